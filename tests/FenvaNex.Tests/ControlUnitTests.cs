@@ -1,0 +1,48 @@
+using System.IO.Ports;
+using System.Threading;
+using Xunit;
+
+namespace FenvaNex.Tests
+{
+    public class ControlUnitTests
+    {
+        static dati_cu Leggi(SerialPort serial, dati_cu dati, int[] confsett)
+        {
+            // each poll reads the reply to the previous one, as the race screen's timer does
+            Thread.Sleep(60);
+            return ControlUnit.leggistringa(serial, dati, confsett);
+        }
+
+        [Fact]
+        public void TheUnitAnswersAndItsRecordsAreDecoded()
+        {
+            using (var sim = new Simulatore("0 pass 1", "0 light 3", "0 false 2"))
+            using (var serial = new SerialPort(sim.Port))
+            {
+                Assert.True(ControlUnit.status(serial));
+                Assert.Equal("SIMCU 1", ControlUnit.versione(serial));
+
+                int[] confsett = { 2, 1, 3, 4, 5, 6, 0, 0 };
+                var dati = new dati_cu();
+                ControlUnit.leggistringa(serial, dati, confsett);
+                Leggi(serial, dati, confsett);
+                Assert.True(dati.valido);
+                Assert.Equal(1, dati.state);
+                Assert.Equal(0, dati.sensore);
+                Assert.Equal(1, dati.pilota);
+
+                Leggi(serial, dati, confsett);
+                Assert.Equal(2, dati.state);
+                Assert.Equal(3, dati.semaforost);
+
+                Leggi(serial, dati, confsett);
+                Assert.Equal(9, dati.semaforost);
+
+                ControlUnit.programma(serial, "[?]");
+                Leggi(serial, dati, confsett);
+                Assert.False(dati.valido);
+                Assert.Contains("SIMCU", dati.datic);
+            }
+        }
+    }
+}
