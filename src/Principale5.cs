@@ -466,10 +466,10 @@ namespace FenvaNex
                     {
                         var cls = new ClassGen
                         {
-                            DriverName = fields[0],
+                            nom = fields[0],
                             minuto = Convert.ToInt32(fields[1]),
                             giri = Convert.ToInt32(fields[2]),
-                            ElapsedMs = Convert.ToInt32(fields[3]),
+                            tprg = Convert.ToInt32(fields[3]),
                         };
                         ArrClassGen.Add(cls);
                     }
@@ -489,7 +489,7 @@ namespace FenvaNex
             for (int i = 0; i < ArrClassGen.Count; i++)
             {
                 var classGen = (ClassGen)ArrClassGen[i];
-                if ((classGen.minuto == min) && (classGen.DriverName == nom)) return false;
+                if ((classGen.minuto == min) && (classGen.nom == nom)) return false;
             }
             return true;
         }
@@ -504,11 +504,11 @@ namespace FenvaNex
             for (int i = 0; i < ArrClassGen.Count; i++)
             {
                 var classGen = (ClassGen)ArrClassGen[i];
-                if ((classGen.minuto == min) && (classGen.DriverName != pilota.Nome))
+                if ((classGen.minuto == min) && (classGen.nom != pilota.Nome))
                 {
                     if (classGen.giri > pilota.Lap)
                         posi++;
-                    else if ((classGen.giri == pilota.Lap) && (classGen.ElapsedMs < pilota.TempoProgGiro))
+                    else if ((classGen.giri == pilota.Lap) && (classGen.tprg < pilota.TempoProgGiro))
                         posi++;
                 }
             }
