@@ -8,9 +8,14 @@ namespace FenvaNex.Tests
     {
         static dati_cu Leggi(SerialPort serial, dati_cu dati, int[] confsett)
         {
-            // each poll reads the reply to the previous one, as the race screen's timer does
-            Thread.Sleep(60);
-            return ControlUnit.leggistringa(serial, dati, confsett);
+            // polls as the race screen's timer does, until a reply is read
+            for (int i = 0; i < 10; i++)
+            {
+                ControlUnit.leggistringa(serial, dati, confsett);
+                if (dati.datic != "") break;
+                Thread.Sleep(60);
+            }
+            return dati;
         }
 
         [Fact]
@@ -21,10 +26,11 @@ namespace FenvaNex.Tests
             {
                 Assert.True(ControlUnit.status(serial));
                 Assert.Equal("SIMCU 1", ControlUnit.versione(serial));
+                Thread.Sleep(100);
+                ControlUnit.clear_cu(serial);   // as the race screen does before polling
 
                 int[] confsett = { 2, 1, 3, 4, 5, 6, 0, 0 };
                 var dati = new dati_cu();
-                ControlUnit.leggistringa(serial, dati, confsett);
                 Leggi(serial, dati, confsett);
                 Assert.True(dati.valido);
                 Assert.Equal(1, dati.state);
