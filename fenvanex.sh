@@ -7,11 +7,17 @@ cd "$(dirname "$0")"
 dotnet build tests/FenvaNex.Tests -v quiet -nologo
 out=$PWD/src/bin/Debug/net48
 export MONO_IOMAP=all
+# The results' upload server: a local FTP server under the code's host name (user FTP_USER).
+grep -q ftp.livepages.example /etc/hosts || echo "127.0.0.1 ftp.livepages.example" >> /etc/hosts
+mkdir -p /tmp/fenvanex-ftp/Live
+/usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 21 -u FTP_USER -P FTP_PASSWORD -d /tmp/fenvanex-ftp -w >/dev/null 2>&1 &
+ftp=$!
+trap 'kill $ftp' EXIT
 case "${1:-start}" in
   test)
     xvfb-run -a env LD_PRELOAD="$out/ptyshim.so" dotnet test tests/FenvaNex.Tests --no-build ;;
   start)
     python3 stubs/ControlUnit/cusim.py /tmp/fenvanex-cu "${2:-stubs/ControlUnit/example.scn}" &
-    trap 'kill $!' EXIT
+    trap 'kill $! $ftp' EXIT
     cd "$out" && LD_PRELOAD="$out/ptyshim.so" mono FenvaNex.exe ;;
 esac

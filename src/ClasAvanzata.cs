@@ -92,7 +92,8 @@ namespace FenvaNex
             DataGritClas.Columns[29].Width = 60;
             DataGritClas.Columns[30].Width = 55;
             // The four layouts differ in whether columns 14 and 15 are shown and in the widths of
-            // the first columns.
+            // the first columns. A column set to its MinimumWidth is one to hide (.NET clamps a
+            // smaller width to it, Mono throws).
             if (benza & uscite)
             {
                 DataGritClas.Columns[0].Width = 23;
@@ -110,7 +111,7 @@ namespace FenvaNex
                 DataGritClas.Columns[12].Width = 18;
                 DataGritClas.Columns[13].Width = 87;
                 DataGritClas.Columns[14].Width = 20;
-                DataGritClas.Columns[15].Width = 0;
+                DataGritClas.Columns[15].Width = DataGritClas.Columns[15].MinimumWidth;
                 DataGritClas.Columns[15].Visible = false;
             }
             else if (benza)
@@ -130,7 +131,7 @@ namespace FenvaNex
                 DataGritClas.Columns[12].Width = 18;
                 DataGritClas.Columns[13].Width = 87;
                 DataGritClas.Columns[14].Width = 23;
-                DataGritClas.Columns[15].Width = 0;
+                DataGritClas.Columns[15].Width = DataGritClas.Columns[15].MinimumWidth;
                 DataGritClas.Columns[15].Visible = false;
             }
             else if (uscite)
@@ -149,7 +150,7 @@ namespace FenvaNex
                 DataGritClas.Columns[11].Width = 62;
                 DataGritClas.Columns[12].Width = 18;
                 DataGritClas.Columns[13].Width = 87;
-                DataGritClas.Columns[14].Width = 0;
+                DataGritClas.Columns[14].Width = DataGritClas.Columns[14].MinimumWidth;
                 DataGritClas.Columns[15].Width = 20;
                 DataGritClas.Columns[14].Visible = false;
             }
@@ -169,8 +170,8 @@ namespace FenvaNex
                 DataGritClas.Columns[11].Width = 62;
                 DataGritClas.Columns[12].Width = 18;
                 DataGritClas.Columns[13].Width = 87;
-                DataGritClas.Columns[14].Width = 0;
-                DataGritClas.Columns[15].Width = 0;
+                DataGritClas.Columns[14].Width = DataGritClas.Columns[14].MinimumWidth;
+                DataGritClas.Columns[15].Width = DataGritClas.Columns[15].MinimumWidth;
                 DataGritClas.Columns[14].Visible = false;
                 DataGritClas.Columns[15].Visible = false;
             }
@@ -260,7 +261,7 @@ namespace FenvaNex
 
             if (!wleader)
             {
-                DataGritClas.Columns[13].Width = 0;
+                DataGritClas.Columns[13].Width = DataGritClas.Columns[13].MinimumWidth;
                 DataGritClas.Columns[13].Visible = false;
                 DataGritClas.Columns[30].Visible= false;
             }

@@ -10,6 +10,8 @@ namespace FenvaNex
     /// </summary>
     public class Form1 : Form
     {
+        /// <summary>Interface language read by the race screen and the results: Italian by default.</summary>
+        public bool ita = true;
         public SerialPort serial = new SerialPort();
         public ComboBox porta;
         public Button connetti;
