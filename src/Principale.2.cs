@@ -343,12 +343,12 @@ namespace FenvaNex
 
 			// Tank units are carbIn * 100, so carbIn = 10 gives a full tank of 1000, the value the
 			// fuel thresholds below are measured against.
-			this.Pilo[0].tank = (float)(carbIn[0] * 100);
-			this.Pilo[1].tank = (float)(carbIn[1] * 100);
-			this.Pilo[2].tank = (float)(carbIn[2] * 100);
-			this.Pilo[3].tank = (float)(carbIn[3] * 100);
-			this.Pilo[4].tank = (float)(carbIn[4] * 100);
-			this.Pilo[5].tank = (float)(carbIn[5] * 100);
+			this.Pilo[0].tank = carbIn[0] * 100;
+			this.Pilo[1].tank = carbIn[1] * 100;
+			this.Pilo[2].tank = carbIn[2] * 100;
+			this.Pilo[3].tank = carbIn[3] * 100;
+			this.Pilo[4].tank = carbIn[4] * 100;
+			this.Pilo[5].tank = carbIn[5] * 100;
 			this.Pilo[0].SettRot = 0;
 			this.Pilo[1].SettRot = 0;
 			this.Pilo[2].SettRot = 0;
@@ -362,12 +362,12 @@ namespace FenvaNex
 			this.Pilo[4].partorota = false;
 			this.Pilo[5].partorota = false;
 			if (this._ctrlVel && !this._real && !this._danni && !this._uscitedanni) {
-				this.Pilo[0].tank = 1000f;
-				this.Pilo[1].tank = 1000f;
-				this.Pilo[2].tank = 1000f;
-				this.Pilo[3].tank = 1000f;
-				this.Pilo[4].tank = 1000f;
-				this.Pilo[5].tank = 1000f;
+				this.Pilo[0].tank = 1000;
+				this.Pilo[1].tank = 1000;
+				this.Pilo[2].tank = 1000;
+				this.Pilo[3].tank = 1000;
+				this.Pilo[4].tank = 1000;
+				this.Pilo[5].tank = 1000;
 			}
 
 			// The default consumption of 10 applies when consumi.txt is missing, fuel is off, or a
@@ -464,8 +464,8 @@ namespace FenvaNex
 							// then takes that driver's full state and is marked as still running.
 							// Only the first matching saved driver is used.
 							for (int i = 0; i < 6; i++) {
-								this.Pilo[i].TempoP = 0f;
-								this.Pilo[i].TempoPgRT = 0f;
+								this.Pilo[i].TempoP = 0;
+								this.Pilo[i].TempoPgRT = 0;
 								this.Pilo[i].scontapar = false;
 								this.Pilo[i].hofattofalsa = false;
 								if (this.Pilo[i].Nome == mi.A1.Nome && mi.A1.TempoRota > 0f) {
@@ -830,7 +830,7 @@ namespace FenvaNex
 					}
 
 					if (!this._fuel) {
-						this.Pilo[i].tank = 1000f;
+						this.Pilo[i].tank = 1000;
 					}
 
 					if (this.terminagiro && this.Pilo[i].TdaFine > 0) {

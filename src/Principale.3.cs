@@ -10,7 +10,6 @@ namespace FenvaNex
     using System.Speech.Synthesis;
     using System.Threading;
     using System.Windows.Forms;
-    using Fleck;
     using Zen.Barcode;
 
     public partial class Principale : Form
@@ -69,7 +68,7 @@ namespace FenvaNex
                             // penalty is still to be served.
                             if ((this.Pilo[ak].TdaFine > 0) || (((this._uscite > 0) && this._scontaPenPart) && (this.Pilo[ak].uscite > 0)))
                             {
-                                this.cu.programma(this.serial_cu, "[" + (ak + 1) + "s]");
+                                ControlUnit.programma(this.serial_cu, "[" + (ak + 1) + "s]");
                             }
                             if ((this._uscite > 0) && (this._scontaPenPart && (this.Pilo[ak].uscite > 0)))
                             {
@@ -167,7 +166,7 @@ namespace FenvaNex
                             {
                                 if (!this._scontaPenPart || ((this._scontaPenPart && (this._uscite > 0) && (this.Pilo[ak].uscite == 0)) || (this._scontaPenPart && (this._uscite == 0))))
                                 {
-                                    this.cu.programma(this.serial_cu, "[" + (ak + 1) + "c]");
+                                    ControlUnit.programma(this.serial_cu, "[" + (ak + 1) + "c]");
                                     this.Pilo[ak].tdafisconta = true;
                                     // tminvar is raised to at least _mintgiro, so the next
                                     // detection on the lane line is not taken as a lap that is too
@@ -273,7 +272,7 @@ namespace FenvaNex
                                 {
                                     this.picChiArr[al].Visible = false;
                                     Pilo[al].scontapar = true;
-                                    this.cu.programma(this.serial_cu, "[" + (al + 1) + "c]");
+                                    ControlUnit.programma(this.serial_cu, "[" + (al + 1) + "c]");
                                     this.grpbxArr[al].BackColor = Color.Transparent;
                                     this.ttotArr[al].Text = "0.000";
                                     this.picArr[al].Refresh();
@@ -344,7 +343,7 @@ namespace FenvaNex
                                             if (!this.Pilo[am].finegara && !this.picFinArr[am].Visible)
                                             {
                                                 this.grpbxArr[am].BackColor = Color.Transparent;
-                                                this.cu.programma(this.serial_cu, "[" + (am + 1) + "c]");
+                                                ControlUnit.programma(this.serial_cu, "[" + (am + 1) + "c]");
                                             }
                                             this.picChiArr[am].Visible = false;
                                         }
@@ -395,7 +394,7 @@ namespace FenvaNex
                         // The timer is stopped before the reset, so this tick's remaining work
                         // cannot act on state that resetta rebuilds.
                         this.timer1_stat = false;
-                        this.cu.programma(this.serial_cu, "[d]");
+                        ControlUnit.programma(this.serial_cu, "[d]");
                         this.resetta(this._garozzo, this._qual);
                     }
                     // An automatic pause fires when the race seconds (excluding pauses) are a
@@ -421,7 +420,7 @@ namespace FenvaNex
                         }
                         else
                         {
-                            this.cu.programma(this.serial_cu, "[p]");
+                            ControlUnit.programma(this.serial_cu, "[p]");
                             this._pautAut = true;
                             this._pauripT = DateTime.Now;
                         }
@@ -511,7 +510,7 @@ namespace FenvaNex
                         this.lapStatusItem.BackColor = Color.Transparent;
                         this.resetbb = false;
                     }
-                    this.carData = this.cu.leggistringa(this.serial_cu, this.carData, this._confSett);
+                    this.carData = ControlUnit.leggistringa(this.serial_cu, this.carData, this._confSett);
                 }
                 catch
                 {
@@ -543,7 +542,7 @@ namespace FenvaNex
                     if ((((this._pautAut && (this._paurip > 0)) && (this.semaforo != null)) && ((DateTime.Now - this._pauripT).TotalSeconds > this._paurip)))
                     {
                         this._pautAut = false;
-                        this.cu.programma(this.serial_cu, "[v]");
+                        ControlUnit.programma(this.serial_cu, "[v]");
                     }
                 }
                 for (int P = 0; P < 6; P++)
@@ -620,12 +619,12 @@ namespace FenvaNex
                             if (((this._uscitedanni && (this.Pilo[P].uscite > 0))))
                             {
                                 this.Pilo[P].progPrest = 1;
-                                this.cu.programma(this.serial_cu, "[" + (P + 1) + "]" + ((this._basepower - (this._fuelperf * 4)) - (20 * this.Pilo[P].uscite)));
+                                ControlUnit.programma(this.serial_cu, "[" + (P + 1) + "]" + ((this._basepower - (this._fuelperf * 4)) - (20 * this.Pilo[P].uscite)));
                             }
                             else
                             {
                                 this.Pilo[P].progPrest = 1;
-                                this.cu.programma(this.serial_cu, "[" + (P + 1) + "]" + (this._basepower - (this._fuelperf * 4)));
+                                ControlUnit.programma(this.serial_cu, "[" + (P + 1) + "]" + (this._basepower - (this._fuelperf * 4)));
                             }
                         }
                         else if ((((this.Pilo[P].tank > 600) && (this.Pilo[P].tank <= 800)) && (this.Pilo[P].progPrest != 2)))
@@ -633,12 +632,12 @@ namespace FenvaNex
                             if (((this._uscitedanni && (this.Pilo[P].uscite > 0))))
                             {
                                 this.Pilo[P].progPrest = 2;
-                                this.cu.programma(this.serial_cu, "[" + (P + 1) + "]" + ((this._basepower - (this._fuelperf * 3)) - (20 * this.Pilo[P].uscite)));
+                                ControlUnit.programma(this.serial_cu, "[" + (P + 1) + "]" + ((this._basepower - (this._fuelperf * 3)) - (20 * this.Pilo[P].uscite)));
                             }
                             else
                             {
                                 this.Pilo[P].progPrest = 2;
-                                this.cu.programma(this.serial_cu, "[" + (P + 1) + "]" + (this._basepower - (this._fuelperf * 3)));
+                                ControlUnit.programma(this.serial_cu, "[" + (P + 1) + "]" + (this._basepower - (this._fuelperf * 3)));
                             }
                         }
                         else if ((((this.Pilo[P].tank > 400) && (this.Pilo[P].tank <= 600)) && (this.Pilo[P].progPrest != 3)))
@@ -646,12 +645,12 @@ namespace FenvaNex
                             if (((this._uscitedanni && (this.Pilo[P].uscite > 0))))
                             {
                                 this.Pilo[P].progPrest = 3;
-                                this.cu.programma(this.serial_cu, "[" + (P + 1) + "]" + ((this._basepower - (this._fuelperf * 2)) - (20 * this.Pilo[P].uscite)));
+                                ControlUnit.programma(this.serial_cu, "[" + (P + 1) + "]" + ((this._basepower - (this._fuelperf * 2)) - (20 * this.Pilo[P].uscite)));
                             }
                             else
                             {
                                 this.Pilo[P].progPrest = 3;
-                                this.cu.programma(this.serial_cu, "[" + (P + 1) + "]" + (this._basepower - (this._fuelperf * 2)));
+                                ControlUnit.programma(this.serial_cu, "[" + (P + 1) + "]" + (this._basepower - (this._fuelperf * 2)));
                             }
                         }
                         else if ((((this.Pilo[P].tank > 200) && (this.Pilo[P].tank <= 400)) && (this.Pilo[P].progPrest != 4)))
@@ -659,12 +658,12 @@ namespace FenvaNex
                             if (((this._uscitedanni && (this.Pilo[P].uscite > 0))))
                             {
                                 this.Pilo[P].progPrest = 4;
-                                this.cu.programma(this.serial_cu, "[" + (P + 1) + "]" + ((this._basepower - this._fuelperf) - (20 * this.Pilo[P].uscite)));
+                                ControlUnit.programma(this.serial_cu, "[" + (P + 1) + "]" + ((this._basepower - this._fuelperf) - (20 * this.Pilo[P].uscite)));
                             }
                             else
                             {
                                 this.Pilo[P].progPrest = 4;
-                                this.cu.programma(this.serial_cu, "[" + (P + 1) + "]" + (this._basepower - this._fuelperf));
+                                ControlUnit.programma(this.serial_cu, "[" + (P + 1) + "]" + (this._basepower - this._fuelperf));
                             }
                         }
                         else if ((((this.Pilo[P].tank <= 200) && (this.Pilo[P].tank > 2)) && (this.Pilo[P].progPrest != 5)))
@@ -672,12 +671,12 @@ namespace FenvaNex
                             if (((this._uscitedanni && (this.Pilo[P].uscite > 0))))
                             {
                                 this.Pilo[P].progPrest = 5;
-                                this.cu.programma(this.serial_cu, "[" + (P + 1) + "]" + (this._basepower - (20 * this.Pilo[P].uscite)));
+                                ControlUnit.programma(this.serial_cu, "[" + (P + 1) + "]" + (this._basepower - (20 * this.Pilo[P].uscite)));
                             }
                             else
                             {
                                 this.Pilo[P].progPrest = 5;
-                                this.cu.programma(this.serial_cu, "[" + (P + 1) + "]" + this._basepower);
+                                ControlUnit.programma(this.serial_cu, "[" + (P + 1) + "]" + this._basepower);
                             }
                         }
                     }
@@ -687,7 +686,7 @@ namespace FenvaNex
                     if ((((!this._real && this._uscitedanni) && (!this._ctrlVel && (this.Pilo[P].progPrest != this.Pilo[P].uscite))) && !this.Pilo[P].indanno))
                     {
                         this.Pilo[P].progPrest = this.Pilo[P].uscite;
-                        this.cu.programma(this.serial_cu, "[" + (P + 1) + "]" + (this._basepower - (20 * this.Pilo[P].uscite)));
+                        ControlUnit.programma(this.serial_cu, "[" + (P + 1) + "]" + (this._basepower - (20 * this.Pilo[P].uscite)));
                     }
                     // Fuel warnings move from orange to red, and then to dark red below 90, each
                     // spoken once. The label colour is what records which warning was already
@@ -837,7 +836,7 @@ namespace FenvaNex
                 // "[al]" command sent earlier. A _velox of 1001 turns this off.
                 if (((this._ledstep > 0) && (this._velox != 1001.0)) && ((this._ledstep == this._step && this.semaforo == null)))
                 {
-                    this.cu.programma(this.serial_cu, "[sl]");
+                    ControlUnit.programma(this.serial_cu, "[sl]");
                 }
                 if (((this._velox < 1000.0) && (this._ledstep > 0)) && (((this._ledstep + 40) == this._step && this.semaforo == null)))
                 {
@@ -881,22 +880,22 @@ namespace FenvaNex
                             if (this.rnd.NextDouble() > 0.8)
                             {
                                 this.nomiarr[nn].Text = (this.IsItalian ? "Cambio" : "Trasmission");
-                                this.cu.programma(this.serial_cu, "[" + (nn + 1) + "]" + (this._basepower - 35 - (this._fuelperf * 4)));
+                                ControlUnit.programma(this.serial_cu, "[" + (nn + 1) + "]" + (this._basepower - 35 - (this._fuelperf * 4)));
                             }
                             else if (this.rnd.NextDouble() > 0.75)
                             {
                                 this.nomiarr[nn].Text = (this.IsItalian ? "Differenziale" : "Engine");
-                                this.cu.programma(this.serial_cu, "[" + (nn + 1) + "]" + (this._basepower - 35 - (this._fuelperf * 4)));
+                                ControlUnit.programma(this.serial_cu, "[" + (nn + 1) + "]" + (this._basepower - 35 - (this._fuelperf * 4)));
                             }
                             else if (this.rnd.NextDouble() > 0.4)
                             {
                                 this.nomiarr[nn].Text = (this.IsItalian ? "Gomma forata" : "Tyre");
-                                this.cu.programma(this.serial_cu, "[" + (nn + 1) + "]" + (this._basepower - 35 - (this._fuelperf * 4)));
+                                ControlUnit.programma(this.serial_cu, "[" + (nn + 1) + "]" + (this._basepower - 35 - (this._fuelperf * 4)));
                             }
                             else
                             {
                                 this.nomiarr[nn].Text = (this.IsItalian ? "Sospensioni" : "Suspension");
-                                this.cu.programma(this.serial_cu, "[" + (nn + 1) + "]" + (this._basepower - 35 - (this._fuelperf * 4)));
+                                ControlUnit.programma(this.serial_cu, "[" + (nn + 1) + "]" + (this._basepower - 35 - (this._fuelperf * 4)));
                             }
                         }
                         parla = this.IsEnglish ? (this.Pilo[nn].Nome + " must enter pits for repair! " + this.nomiarr[nn].Text) : (this.Pilo[nn].Nome + " deve rientrare ai box per un problema al," + this.nomiarr[nn].Text);
@@ -976,10 +975,10 @@ namespace FenvaNex
                                         {
                                             this.timer1_stat = false;
 
-                                            this.cu.programma(this.serial_cu, "[s]");
+                                            ControlUnit.programma(this.serial_cu, "[s]");
 
                                             Thread.Sleep(1000);
-                                            this.cu.programma(this.serial_cu, "[d]");
+                                            ControlUnit.programma(this.serial_cu, "[d]");
                                             Thread.Sleep(1000);
                                             this.resetta(this._garozzo, this._qual);
                                         }
@@ -1120,7 +1119,7 @@ namespace FenvaNex
                                                                     {
                                                                         incoming.finegara = true;
                                                                         this.picFinArr[P].Visible = true;
-                                                                        this.cu.programma(this.serial_cu, "[" + (P + 1) + "s]");
+                                                                        ControlUnit.programma(this.serial_cu, "[" + (P + 1) + "s]");
                                                                     }
                                                                     else if ((this._finegara && this.terminagiro))
                                                                     {
@@ -1128,7 +1127,7 @@ namespace FenvaNex
                                                                         this.picFinArr[P].Visible = true;
                                                                         incoming.TempoRota -= incoming.TdaFine;
                                                                         incoming.TdaFine = 2;
-                                                                        this.cu.programma(this.serial_cu, "[" + (P + 1) + "s]");
+                                                                        ControlUnit.programma(this.serial_cu, "[" + (P + 1) + "s]");
                                                                         incoming.tminvar = this._mintgiro;
                                                                     }
                                                                     else
@@ -1161,7 +1160,7 @@ namespace FenvaNex
                                                                                 if ((this._stopego && (incoming.uscite > 0)
                                                                                     && !this._stopAlim))
                                                                                 {
-                                                                                    this.cu.programma(this.serial_cu, "[" + (P + 1) + "s]");
+                                                                                    ControlUnit.programma(this.serial_cu, "[" + (P + 1) + "s]");
                                                                                 }
                                                                             }
                                                                             // Minimum lap = _mintgiro + time already run on this
@@ -1211,7 +1210,7 @@ namespace FenvaNex
                                                                                 }
                                                                                 if (incoming.uscite < 1)
                                                                                 {
-                                                                                    this.cu.programma(this.serial_cu, "[" + (P + 1) + "c]");
+                                                                                    ControlUnit.programma(this.serial_cu, "[" + (P + 1) + "c]");
                                                                                     this.picChiArr[P].Visible = false;
                                                                                 }
                                                                             }
@@ -1236,7 +1235,7 @@ namespace FenvaNex
                                                                                     // the next tick.
                                                                                     if (!this._real)
                                                                                     {
-                                                                                        this.cu.programma(this.serial_cu, "[" + (P + 1) + "]" + this._basepower);
+                                                                                        ControlUnit.programma(this.serial_cu, "[" + (P + 1) + "]" + this._basepower);
                                                                                     }
                                                                                 }
                                                                             }
@@ -1250,7 +1249,7 @@ namespace FenvaNex
                                                                         {
                                                                             if ((this._ledstep < this._step) && this.semaforo == null)
                                                                             {
-                                                                                this.cu.programma(this.serial_cu, "[al]");
+                                                                                ControlUnit.programma(this.serial_cu, "[al]");
                                                                             }
                                                                             this._ledstep = this._step + 15;
                                                                         }
@@ -1385,7 +1384,7 @@ namespace FenvaNex
                                                                 // comparison uses the converted unit (_convvel).
                                                                 if ((this._velox < 1000.0) && ((((((this._mtspdtrp / secs) * 3.6) + ritard) * this._convvel) > this._velox)))
                                                                 {
-                                                                    this.cu.programma(this.serial_cu, "[al]");
+                                                                    ControlUnit.programma(this.serial_cu, "[al]");
                                                                     this._ledstep = this._step + 4;
                                                                     if (((this.veloArr[P].BackColor == System.Drawing.Color.Transparent)))
                                                                     {
@@ -1908,7 +1907,7 @@ namespace FenvaNex
                                                                     {
                                                                         if (this._ledstep < this._step)
                                                                         {
-                                                                            this.cu.programma(this.serial_cu, "[al]");
+                                                                            ControlUnit.programma(this.serial_cu, "[al]");
                                                                         }
                                                                         this._ledstep = this._step + 15;
                                                                     }
@@ -2217,7 +2216,7 @@ namespace FenvaNex
                                                                             // recorded pause times, with a minimum of 1. This
                                                                             // value then drives the per-lane hold countdown.
                                                                             incoming.TdaFine = System.Math.Max(1, ((int)(System.DateTime.Now - this.finecorsa).TotalMilliseconds) - this._tpausfinefudo - this._tpausfinefudo2);
-                                                                            this.cu.programma(this.serial_cu, "[" + (P + 1) + "s]");
+                                                                            ControlUnit.programma(this.serial_cu, "[" + (P + 1) + "s]");
                                                                             this.ttotArr[P].BackColor = Color.Maroon;
                                                                             this.nomiarr[P].BackColor = Color.Maroon;
                                                                             this.gapArr[P].Text = "STOP";
@@ -2245,8 +2244,8 @@ namespace FenvaNex
                                                                             // power set to 0.
                                                                             if (this._timeRace == 0)
                                                                             {
-                                                                                this.cu.programma(this.serial_cu, "[" + (P + 1) + "s]");
-                                                                                this.cu.programma(this.serial_cu, "[" + (P + 1) + "]0");
+                                                                                ControlUnit.programma(this.serial_cu, "[" + (P + 1) + "s]");
+                                                                                ControlUnit.programma(this.serial_cu, "[" + (P + 1) + "]0");
                                                                             }
                                                                         }
                                                                         if ((((incoming.Pos == 1) && !this._qual) && (this._timeRace == 0)))
@@ -2263,7 +2262,7 @@ namespace FenvaNex
                                                                     // cars gather before the reset.
                                                                     if (this._restartpaut)
                                                                     {
-                                                                        this.cu.programma(this.serial_cu, "[" + (P + 1) + "s]");
+                                                                        ControlUnit.programma(this.serial_cu, "[" + (P + 1) + "s]");
                                                                         this.picFinArr[P].Visible = true;
                                                                     }
                                                                     if ((incoming.varset))
@@ -2460,7 +2459,7 @@ namespace FenvaNex
                             if ((this._real && (this.Pilo[i].progPrest != 6)))
                             {
                                 this.Pilo[i].progPrest = 6;
-                                this.cu.programma(this.serial_cu, "[" + (i + 1) + "]" + ((this._basepower - 50) - (this._fuelperf * 5)));
+                                ControlUnit.programma(this.serial_cu, "[" + (i + 1) + "]" + ((this._basepower - 50) - (this._fuelperf * 5)));
                             }
                         }
                         // The progress bar shows 1 as empty. The percentage is rounded up, so
@@ -2516,7 +2515,7 @@ namespace FenvaNex
                     this._finegara = true;
                     if (!this.terminagiro)
                     {
-                        this.cu.programma(this.serial_cu, "[s]");
+                        ControlUnit.programma(this.serial_cu, "[s]");
                     }
                     this.finecorsa = DateTime.Now;
                     if (((this.ultimoGiroToolStripMenuItem.Checked) && (this.terminagiro)))
@@ -2555,7 +2554,7 @@ namespace FenvaNex
                 if (((((((this._garozzo && (this._tempobase > 0)) && this.DriverA.finegara) && this.DriverB.finegara) && this.DriverC.finegara) && this.DriverD.finegara) && this.DriverE.finegara) && this.DriverF.finegara)
                 {
                     this.timer1_stat = false;
-                    this.cu.programma(this.serial_cu, "[s]");
+                    ControlUnit.programma(this.serial_cu, "[s]");
                     this.apro_risultati();
                 }
                 // External control through marker files in MsgApp. "OFF" holds a lane number as
@@ -2583,7 +2582,7 @@ namespace FenvaNex
                         {
                         }
                         cognitox.Close();
-                        this.cu.programma(this.serial_cu, "[p]");
+                        ControlUnit.programma(this.serial_cu, "[p]");
                         try
                         {
                             File.Delete(@"MsgApp/OFF");
@@ -2594,7 +2593,7 @@ namespace FenvaNex
                     }
                     else if ((this.semaforo != null) && File.Exists(@"MsgApp/ON"))
                     {
-                        this.cu.programma(this.serial_cu, "[v]");
+                        ControlUnit.programma(this.serial_cu, "[v]");
                         try
                         {
                             File.Delete(@"MsgApp/ON");

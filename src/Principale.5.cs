@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
-using ZXing;
 using Zen.Barcode;
 using System.Speech.Synthesis;
 using ClosedXML.Excel;
@@ -12,8 +11,6 @@ using System.Management;
 using System.Threading;
 using System.Drawing.Imaging;
 using System.Xml.Linq;
-using System.Speech.Synthesis.TtsEngine;
-using Fleck;
 
 namespace FenvaNex
 {
@@ -986,8 +983,6 @@ namespace FenvaNex
         {
             coloralabel(carIdLabel2);
         }
-        [DllImport("gdi32.dll")]
-        static extern int GetDeviceCaps(IntPtr hdc, int nIndex);
         private void catturaSchermataToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Screen foundScreen = Screen.FromControl(this);

@@ -9,10 +9,6 @@ using System.Management;
 using System.Speech.Synthesis;
 using ClosedXML.Excel;
 using Zen.Barcode;
-using FenvaNex.Classi;
-using static FenvaNex.Utilità;
-using Fleck;
-using static FenvaNex.Sicurezza;
 
 
 namespace FenvaNex

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Fleck;
 using System.Media;
 using System.Net.NetworkInformation;
 using System.Management;
@@ -28,7 +27,7 @@ namespace FenvaNex
         System.Speech.Synthesis.SpeechSynthesizer _vocal = new System.Speech.Synthesis.SpeechSynthesizer();
 
         AvvisoStart _av = new AvvisoStart();
-        Tab20 timingBoard = new Tab20();
+        Tab20 timingBoard;
         ClassProvv _clpro = new ClassProvv();
 
         bool _ctrlVel;

@@ -28,8 +28,8 @@ namespace FenvaNex
                                 Pilo[4].progPrest++;
                                 // The label shows 10 minus the level. At level 3 it reads -L 5: 7,
                                 // and the unit gets [5] followed by _basepower - 30.
-                                XXXX.Text = @"-L 5: " + (10 - Math.Abs(Pilo[4].progPrest));
-                                XXXX.ForeColor = Color.DarkRed;
+                                lapStatusItem.Text = @"-L 5: " + (10 - Math.Abs(Pilo[4].progPrest));
+                                lapStatusItem.ForeColor = Color.DarkRed;
                                 // After the increment the level is 1 to 9, unless it was negative
                                 // before. Case 0 sends the unchanged _basepower.
                                 switch (Pilo[4].progPrest)
@@ -90,8 +90,8 @@ namespace FenvaNex
                             if (!_uscitedanni)
                             {
                                 Pilo[5].progPrest++;
-                                XXXX.Text = @"-L 6: " + (10 - Math.Abs(Pilo[5].progPrest));
-                                XXXX.ForeColor = Color.DarkRed;
+                                lapStatusItem.Text = @"-L 6: " + (10 - Math.Abs(Pilo[5].progPrest));
+                                lapStatusItem.ForeColor = Color.DarkRed;
                                 switch (Pilo[5].progPrest)
                                 {
                                     case 0:
@@ -186,14 +186,14 @@ namespace FenvaNex
             // azzero tempi, uscite, pit per ogni corsia
             switch (corsia)
             {
-                // Code 9 closes the _tbv window instead of resetting a lane. Clearing the
+                // Code 9 closes the timingBoard window instead of resetting a lane. Clearing the
                 // reference lets later calls skip it.
                 case 9:
-                    if (_tbv != null)
+                    if (timingBoard != null)
                     {
-                        _tbv.close = true;
-                        _tbv.Close();
-                        _tbv = null;
+                        timingBoard.close = true;
+                        timingBoard.Close();
+                        timingBoard = null;
                     }
                     break;
                 case 1:
