@@ -6,7 +6,7 @@ set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build tests/FenvaNex.Tests -v quiet -nologo
 out=$PWD/src/bin/Debug/net48
-export MONO_IOMAP=all
+export MONO_IOMAP=all FONTCONFIG_FILE=$PWD/fonts.conf
 # The results' upload server: a local FTP server under the code's host name (user FTP_USER).
 grep -q ftp.livepages.example /etc/hosts || echo "127.0.0.1 ftp.livepages.example" >> /etc/hosts
 mkdir -p /tmp/fenvanex-ftp/Live
@@ -15,7 +15,7 @@ ftp=$!
 trap 'kill $ftp' EXIT
 case "${1:-start}" in
   test)
-    xvfb-run -a env LD_PRELOAD="$out/ptyshim.so" dotnet test tests/FenvaNex.Tests --no-build ;;
+    xvfb-run -a env LD_PRELOAD="$out/ptyshim.so" dotnet test tests/FenvaNex.Tests --no-build --blame-hang --blame-hang-timeout 5m ;;
   start)
     python3 stubs/ControlUnit/cusim.py /tmp/fenvanex-cu "${2:-stubs/ControlUnit/example.scn}" &
     trap 'kill $! $ftp' EXIT

@@ -419,9 +419,12 @@ namespace FenvaNex
         /// </summary>
         private float getScalingFactor()
         {
-            IntPtr desktop = Graphics.FromHwnd(IntPtr.Zero).GetHdc();
+            Graphics screen = Graphics.FromHwnd(IntPtr.Zero);
+            IntPtr desktop = screen.GetHdc();
             int LogicalScreenHeight = GetDeviceCaps(desktop, (int)DeviceCap.VERTRES);
             int PhysicalScreenHeight = GetDeviceCaps(desktop, (int)DeviceCap.DESKTOPVERTRES);
+            // An hdc still held when the Graphics is finalized kills the process on Mono.
+            screen.ReleaseHdc(desktop);
 
             return (float)PhysicalScreenHeight / (float)LogicalScreenHeight;
         }

@@ -175,7 +175,7 @@ namespace FenvaNex
             confSett = Aggiungi(new TextBox { Text = "1,2,3,4,5,6,0,0" }, "Sensori", 292, 420, 150);
             carbIn = Aggiungi(new TextBox { Text = "10,10,10,10,10,10" }, "Benzina iniziale", 292, 450, 150);
 
-            string[] opzioni = { "F1", "Voce", "Benzina", "Salva giri", "Potenza reale", "Danni", "Potenza a mano", "Stop & go", "Penalità danni", "Classifica provvisoria", "Termina sul giro", "Falsa partenza", "Ripresa automatica", "Relè" };
+            string[] opzioni = { "F1", "Voce", "Benzina", "Salva giri", "Potenza reale", "Danni", "Potenza a mano", "Stop && go", "Penalità danni", "Classifica provvisoria", "Termina sul giro", "Falsa partenza", "Ripresa automatica", "Relè" };
             var scelte = opzioni.Select((n, k) => Opzione(n, k == 13, 600 + 200 * (k / 7), 240 + 28 * (k % 7))).ToArray();
             f1m = scelte[0]; vox = scelte[1]; fuel = scelte[2]; saveLap = scelte[3]; real = scelte[4]; damage = scelte[5]; ultra = scelte[6];
             stgo = scelte[7]; uscitedanni = scelte[8]; scrCG = scelte[9]; terminalap = scelte[10]; falsap = scelte[11]; respaut = scelte[12]; usrele = scelte[13];

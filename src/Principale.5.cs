@@ -1017,6 +1017,8 @@ namespace FenvaNex
             IntPtr desktop = g.GetHdc();
             int LogicalScreenHeight = GetDeviceCaps(desktop, 10);
             int PhysicalScreenWidth = GetDeviceCaps(desktop, 117);
+            // An hdc still held when the Graphics is finalized kills the process on Mono.
+            g.ReleaseHdc(desktop);
             return (float)PhysicalScreenWidth / (float)LogicalScreenHeight;
         }
 

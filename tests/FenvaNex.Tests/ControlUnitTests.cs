@@ -9,11 +9,11 @@ namespace FenvaNex.Tests
         static dati_cu Leggi(SerialPort serial, dati_cu dati, int[] confsett)
         {
             // polls as the race screen's timer does, until a reply is read
-            for (int i = 0; i < 10; i++)
+            for (int i = 0; i < 20; i++)
             {
                 ControlUnit.leggistringa(serial, dati, confsett);
                 if (dati.datic != "") break;
-                Thread.Sleep(60);
+                Thread.Sleep(100);
             }
             return dati;
         }
@@ -21,7 +21,7 @@ namespace FenvaNex.Tests
         [Fact]
         public void TheUnitAnswersAndItsRecordsAreDecoded()
         {
-            using (var sim = new Simulatore("0 pass 1", "0 light 3", "0 false 2"))
+            using (var sim = new Simulatore("0 pass 1", "500 light 3", "1000 false 2"))
             using (var serial = new SerialPort(sim.Port))
             {
                 Assert.True(ControlUnit.status(serial));

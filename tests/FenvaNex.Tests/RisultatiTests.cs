@@ -63,6 +63,7 @@ namespace FenvaNex.Tests
         [Fact]
         public void TheScreenshotIsUploadedAndItsQrCodeShown()
         {
+            foreach (string png in Directory.GetFiles(".", "*.png")) File.Delete(png);
             using (var risultati = Apri())
             {
                 Dialogo.Salva();
