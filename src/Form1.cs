@@ -91,7 +91,7 @@ namespace FenvaNex
             bool aTempo = minuti.Value > 0;
             var principale = new Principale(serial, (int)settori.Value, (int)avvisoB.Value, gara.Checked, aTempo ? 1000000 : (int)giri.Value, nomi, f1m.Checked,
                 (int)usc.Value, vox.Checked, auto, qualifica.Checked, (int)speedtrap.Value, (int)cmpista.Value, (int)temmin.Value, Numeri(confSett, 20), fuel.Checked,
-                saveLap.Checked, !button2.Enabled, (int)minuti.Value * 60, (int)tempofuel.Value, Numeri(carbIn, 6), real.Checked, damage.Checked, ultra.Checked,
+                saveLap.Checked, !button2.Enabled, (int)(minuti.Value * 60), (int)tempofuel.Value, Numeri(carbIn, 6), real.Checked, damage.Checked, ultra.Checked,
                 (int)fuelperf.Value, stgo.Checked, uscitedanni.Checked, (int)basepowerT.Value, (int)pasec.Value, scrCG.Checked, terminalap.Checked, falsap.Checked,
                 respaut.Checked, usrele.Checked);
             if (monitor != null)
@@ -164,6 +164,7 @@ namespace FenvaNex
             gara = Aggiungi(new RadioButton { Text = Globals._mgARA }, null, 360, 100, 110);
             giri = Numero("Giri", 10, 360, 130);
             minuti = Numero("Minuti (0 = a giri)", 0, 360, 160);
+            minuti.DecimalPlaces = 1;
             avvia = Aggiungi(new Button { Text = "AVVIA SESSIONE", Height = 40, Font = new Font("Arial", 11F, FontStyle.Bold) }, null, 600, 50, 180);
             avvia.Click += (s, e) => avvia_Click(s, e);
 

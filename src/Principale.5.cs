@@ -1008,8 +1008,7 @@ namespace FenvaNex
 
         }
         /// <summary>
-        /// The ratio is taken from GetDeviceCaps indexes 117 and 10. The HDC obtained here is never
-        /// released.
+        /// The ratio is taken from GetDeviceCaps indexes 117 and 10.
         /// </summary>
         private float getScalingFactor()
         {

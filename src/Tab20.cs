@@ -1,4 +1,6 @@
+using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace FenvaNex
@@ -36,6 +38,21 @@ namespace FenvaNex
             for (int c = 0; c < tabella.ColumnCount; c++)
                 tabella.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F / tabella.ColumnCount));
             Controls.Add(tabella);
+        }
+
+        /// <summary>
+        /// Closed by the user, the board has the race screen close it, so that the race screen drops
+        /// it and its menu can open a new one.
+        /// </summary>
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            Principale principale = Application.OpenForms.OfType<Principale>().FirstOrDefault();
+            if (!close && principale != null)
+            {
+                e.Cancel = true;
+                BeginInvoke((Action)(() => principale.resetdatab(9)));
+            }
+            base.OnFormClosing(e);
         }
 
         /// <summary>
