@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.IO.Ports;
 using System.Linq;
 using System.Windows.Forms;
@@ -41,6 +43,9 @@ namespace FenvaNex
         /// <summary>Sensor map (8 values) and initial fuel of each lane (6 values), comma separated.</summary>
         public TextBox confSett, carbIn;
         public Button avvia;
+
+        /// <summary>The drivers Form1 held when the heat under way started.</summary>
+        Piloti[] consegnati = new Piloti[6];
 
         static readonly Color[] colori = { Color.Red, Color.DodgerBlue, Color.Lime, Color.Yellow, Color.Orange, Color.Magenta };
 
@@ -88,6 +93,7 @@ namespace FenvaNex
                 MessageBox.Show(ita ? "Connetti prima la CU" : "Connect the CU first");
                 return null;
             }
+            verificaManche();
             bool aTempo = minuti.Value > 0;
             var principale = new Principale(serial, (int)settori.Value, (int)avvisoB.Value, gara.Checked, aTempo ? 1000000 : (int)giri.Value, nomi, f1m.Checked,
                 (int)usc.Value, vox.Checked, auto, qualifica.Checked, (int)speedtrap.Value, (int)cmpista.Value, (int)temmin.Value, Numeri(confSett, 20), fuel.Checked,
@@ -99,8 +105,75 @@ namespace FenvaNex
                 principale.StartPosition = FormStartPosition.Manual;
                 principale.Location = monitor.WorkingArea.Location;
             }
+            principale.FormClosed += (s, a) => verificaManche();
             principale.Show();
             return principale;
+        }
+
+        Piloti[] piloti => new[] { A1, B1, C1, D1, E1, F1 };
+
+        /// <summary>
+        /// Starts a rotation of manche heats; an unfinished one left in rotaz.tem can be taken up again.
+        /// </summary>
+        public void button2_Click(object sender, EventArgs e)
+        {
+            rotazione[0] = (int)manche.Value;
+            rotazione[1] = 0;
+            A1 = new Piloti(); B1 = new Piloti(); C1 = new Piloti(); D1 = new Piloti(); E1 = new Piloti(); F1 = new Piloti();
+            if (File.Exists("rotaz.tem") && MessageBox.Show(ita ? "C'è una rotazione non finita: riprenderla?" : "An unfinished rotation was found: take it up again?",
+                "ROTAZIONE", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                riprendiRotazione();
+            consegnati = piloti;
+            button2.Enabled = false;
+        }
+
+        /// <summary>The heat number and the drivers saved by the race screen at the end of the last heat.</summary>
+        void riprendiRotazione()
+        {
+            var valori = new Dictionary<string, string>();
+            foreach (string riga in File.ReadAllLines("rotaz.tem"))
+                if (riga.Contains(":")) valori[riga.Substring(0, riga.IndexOf(':'))] = riga.Substring(riga.IndexOf(':') + 1);
+            int Valore(string chiave) => valori.ContainsKey(chiave) ? Convert.ToInt32(valori[chiave]) : 0;
+            rotazione[1] = Valore("m");
+            Piloti[] salvati = piloti;
+            for (int i = 0; i < 6; i++)
+            {
+                string n = (i + 1).ToString();
+                salvati[i].Nome = valori["cor" + n];
+                salvati[i].Lap = Valore("lap" + n);
+                salvati[i].BTempoP = Valore("best" + n);
+                salvati[i].corBl = Valore("cbl" + n);
+                salvati[i].TempoRota = Valore("tRot" + n);
+                salvati[i].TempoS = Valore("temS" + n);
+                salvati[i].tank = Valore("tank" + n);
+                salvati[i].tminvar = Valore("tminv" + n);
+                salvati[i].TdaFine = Valore("tdafi" + n);
+                salvati[i].numPilRota[0] = Math.Max(0, Valore("nrot" + n) - 1);
+            }
+            for (int i = 0; i < 6; i++)
+                nomi[(i + 1) % 6].Text = salvati[i].Nome;
+        }
+
+        /// <summary>
+        /// When the race screen has handed its drivers back (the heat ended), the next heat comes up
+        /// with the drivers one lane on; after the last one the rotation is over.
+        /// </summary>
+        void verificaManche()
+        {
+            if (button2.Enabled || A1 == consegnati[0]) return;
+            consegnati = piloti;
+            rotazione[1]++;
+            if (rotazione[1] >= rotazione[0])
+            {
+                rotazione[1] = 0;
+                button2.Enabled = true;
+                File.Delete("rotaz.tem");
+                return;
+            }
+            string ultimo = nomi[5].Text;
+            for (int i = 5; i > 0; i--)
+                nomi[i].Text = nomi[i - 1].Text;
+            nomi[0].Text = ultimo;
         }
 
         /// <summary>Comma-separated whole numbers, padded with zeros to length.</summary>
@@ -182,6 +255,7 @@ namespace FenvaNex
             stgo = scelte[7]; uscitedanni = scelte[8]; scrCG = scelte[9]; terminalap = scelte[10]; falsap = scelte[11]; respaut = scelte[12]; usrele = scelte[13];
 
             button2 = Aggiungi(new Button { Text = "AVVIA ROTAZIONE", Height = 30 }, null, 12, 500, 180);
+            button2.Click += button2_Click;
             avviaq = Opzione("Qualifica a gruppi", false, 12, 540);
             dataGridView1 = Aggiungi(new DataGridView { Height = 120, AllowUserToAddRows = true }, null, 220, 500, 360);
             dataGridView1.Columns.Add("gruppo", "Gruppo");
