@@ -9,7 +9,8 @@ namespace System.Speech.Synthesis
 
     public class VoiceInfo
     {
-        public CultureInfo Culture { get; } = CultureInfo.CurrentUICulture;
+        /// <summary>The user's language; an English voice where none is set.</summary>
+        public CultureInfo Culture { get; } = CultureInfo.CurrentUICulture.Name == "" ? new CultureInfo("en-US") : CultureInfo.CurrentUICulture;
     }
 
     public class SpeechSynthesizer : IDisposable

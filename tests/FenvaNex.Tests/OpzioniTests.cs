@@ -1,0 +1,54 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace FenvaNex.Tests
+{
+    /// <summary>What the speech stand-in says (it writes to standard output) while in use.</summary>
+    sealed class Voce : IDisposable
+    {
+        readonly TextWriter console = Console.Out;
+        readonly StringWriter detto = new StringWriter();
+        public Voce() { Console.SetOut(detto); }
+        public override string ToString() => detto.ToString();
+        public void Dispose() => Console.SetOut(console);
+    }
+
+    /// <summary>The race screen's options, each set in Form1 and run on the stand-in.</summary>
+    public class OpzioniTests
+    {
+        [Fact]
+        public void FuelDrainsPerLapWarnsWhenLowAndAPitStopRefills()
+        {
+            // laps of 2 s; two crossings 0.5 s apart are a pit stop
+            var scenario = Sessione.Luci(300).Concat(new[] { "3000 pass 1", "5000 pass 1", "7000 pass 1", "9000 pass 1", "9500 pass 1" });
+            using (var s = new Sessione(f => { f.gara.Checked = true; f.giri.Value = 20; f.fuel.Checked = true; f.carbIn.Text = "3,10,10,10,10,10"; f.avvisoB.Value = 35; }, scenario))
+            {
+                var tank = Sessione.Trova<ProgressBar>(s.Schermo, "Tank1");
+                Assert.True(s.Attendi(() => s.Testo("giriA") == "2", 8000));
+                int dopoDueGiri = tank.Value;
+                Assert.True(dopoDueGiri < 300);
+                Assert.Equal(Color.Red, tank.ForeColor);
+
+                Assert.True(s.Attendi(() => s.Testo("boxLabel1") == "1", 6000));
+                Assert.True(s.Attendi(() => tank.Value > dopoDueGiri, 2000));
+            }
+        }
+
+        [Fact]
+        public void AFalseStartBeforeGreenPenalisesItsLane()
+        {
+            var scenario = new[] { "300 light 1", "450 light 2", "600 light 3", "700 false 2", "750 light 4", "900 light 5", "1050 light 6", "1200 light 0" };
+            using (var voce = new Voce())
+            using (var s = new Sessione(f => { f.gara.Checked = true; f.usc.Value = 3; f.falsap.Checked = true; f.vox.Checked = true; }, scenario))
+            {
+                Assert.True(s.Attendi(() => voce.ToString().Contains("Pilota 2, False Start!"), 4000));
+                Assert.True(s.Attendi(() => s.Testo("usciteB") == "1", 2000));
+                Assert.NotEqual("1", s.Testo("usciteA"));
+            }
+        }
+    }
+}
