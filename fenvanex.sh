@@ -7,6 +7,7 @@ cd "$(dirname "$0")"
 dotnet build tests/FenvaNex.Tests -v quiet -nologo
 out=$PWD/src/bin/Debug/net48
 export MONO_IOMAP=all FONTCONFIG_FILE=$PWD/fonts.conf
+[ -d /dev/snd ] || export ALSA_CONFIG_PATH=$PWD/stubs/asound.conf
 # The results' upload server: a local FTP server under the code's host name (user FTP_USER).
 grep -q ftp.livepages.example /etc/hosts || echo "127.0.0.1 ftp.livepages.example" >> /etc/hosts
 mkdir -p /tmp/fenvanex-ftp/Live

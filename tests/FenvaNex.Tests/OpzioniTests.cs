@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -20,6 +21,9 @@ namespace FenvaNex.Tests
     /// <summary>The race screen's options, each set in Form1 and run on the stand-in.</summary>
     public class OpzioniTests
     {
+        static void Tasto(Sessione s, Keys tasto) =>
+            typeof(Control).GetMethod("OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(s.Schermo, new object[] { new KeyEventArgs(tasto) });
+
         [Fact]
         public void FuelDrainsPerLapWarnsWhenLowAndAPitStopRefills()
         {
@@ -35,6 +39,38 @@ namespace FenvaNex.Tests
 
                 Assert.True(s.Attendi(() => s.Testo("boxLabel1") == "1", 6000));
                 Assert.True(s.Attendi(() => tank.Value > dopoDueGiri, 2000));
+            }
+        }
+
+        [Fact]
+        public void PenaltiesAreCountedAndTheLimitDisqualifies()
+        {
+            // with a penalty limit the first pass only arms the lane
+            var scenario = Sessione.Luci(300).Concat(new[] { "3000 pass 1", "3500 pass 2", "5000 pass 1", "5500 pass 2" });
+            using (var voce = new Voce())
+            using (var s = new Sessione(f => { f.gara.Checked = true; f.usc.Value = 2; f.vox.Checked = true; }, scenario))
+            {
+                Assert.True(s.Attendi(() => s.Testo("giriB") == "1", 8000));
+                Tasto(s, Keys.D1);
+                Assert.Equal("1", s.Testo("usciteA"));
+                Tasto(s, Keys.D1);
+                Assert.Equal("2", s.Testo("usciteA"));
+                Assert.True(s.Attendi(() => voce.ToString().Contains("Pilota 1 is squalified!"), 2000));
+                Assert.NotEqual("1", s.Testo("usciteB"));
+            }
+        }
+
+        [Fact]
+        public void PauseFromTheMenuAndTheSpaceKeyStopsTheTrack()
+        {
+            using (var s = new Sessione(null, Sessione.Luci(300)))
+            {
+                Func<int> pause = () => s.Sim.Log.Split(new[] { "[p]" }, StringSplitOptions.None).Length - 1;
+                Assert.True(s.Attendi(() => s.Sim.Log.Contains("[mn]") && !Application.OpenForms.OfType<Semaforo>().Any(), 4000));
+                int prima = pause();
+                s.Menu("pAUSAToolStripMenuItem2");
+                Tasto(s, Keys.Space);
+                Assert.True(s.Attendi(() => pause() == prima + 2, 2000));
             }
         }
 
