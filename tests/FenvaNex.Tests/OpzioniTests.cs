@@ -66,12 +66,46 @@ namespace FenvaNex.Tests
             using (var s = new Sessione(null, Sessione.Luci(300)))
             {
                 Func<int> pause = () => s.Sim.Log.Split(new[] { "[p]" }, StringSplitOptions.None).Length - 1;
-                Assert.True(s.Attendi(() => s.Sim.Log.Contains("[mn]") && !Application.OpenForms.OfType<Semaforo>().Any(), 4000));
+                Assert.True(s.Attendi(() => s.Sim.Log.Contains("[mn]") && !Sessione.Aperta<Semaforo>(), 4000));
                 int prima = pause();
                 s.Menu("pAUSAToolStripMenuItem2");
                 Tasto(s, Keys.Space);
                 Assert.True(s.Attendi(() => pause() == prima + 2, 2000));
             }
+        }
+
+        [Fact]
+        public void TheMenuSwitchesTheSessionType()
+        {
+            using (var s = new Sessione(null, new string[0]))
+            {
+                Assert.StartsWith(Globals._mpRATICA, s.Voce("TIPO").Text);
+                s.Menu("gARAToolStripMenuItem");
+                Principale gara = Application.OpenForms.OfType<Principale>().Single();
+                Assert.NotSame(s.Schermo, gara);
+                Assert.StartsWith(Globals._mgARA, gara.Controls.Find("menuStrip1", true).OfType<MenuStrip>().Single().Items["TIPO"].Text);
+            }
+        }
+
+        [Fact]
+        public void ThePhoneAppStopsTheTrackAndHearsTheEnd()
+        {
+            string[] cartelle = { "MsgApp", Path.Combine(Application.StartupPath, "MsgApp") };
+            var scenario = Sessione.Luci(300).Concat(new[] { "2000 pass 1", "3400 pass 1", "4800 pass 1" });
+            using (var s = new Sessione(f => { f.gara.Checked = true; f.giri.Value = 1; }, scenario))
+            {
+                s.Menu("AppVocale");
+                s.Menu("AccettaOff");
+                Assert.True(s.Attendi(() => s.Sim.Log.Contains("[mn]") && !Sessione.Aperta<Semaforo>(), 4000));
+                int prima = s.Sim.Log.Split(new[] { "[p]" }, StringSplitOptions.None).Length;
+                foreach (string cartella in cartelle) File.WriteAllText(Path.Combine(cartella, "OFF"), "1");
+                Assert.True(s.Attendi(() => s.Sim.Log.Split(new[] { "[p]" }, StringSplitOptions.None).Length == prima + 1, 2000));
+                Assert.False(File.Exists("MsgApp/OFF"));
+
+                Assert.True(s.Attendi(Sessione.Aperta<Risultati>, 8000));
+                Assert.Equal("99???", File.ReadAllText(Path.Combine(cartelle[1], "PILOTA 1.txt")).Trim());
+            }
+            foreach (string cartella in cartelle) File.Delete(Path.Combine(cartella, "OFF"));
         }
 
         [Fact]

@@ -9,16 +9,14 @@ namespace FenvaNex.Tests
     /// <summary>Sessions run from Form1 on the control-unit stand-in.</summary>
     public class PrincipaleTests
     {
-        static bool Aperta<T>() => Application.OpenForms.OfType<T>().Any();
-
         [Fact]
         public void PracticeStartsAtGreenAndTimesTheLaps()
         {
             var scenario = Sessione.Luci(300).Concat(new[] { "2000 pass 1", "2500 pass 2", "3400 pass 1", "4200 pass 2", "4600 pass 1" });
             using (var s = new Sessione(null, scenario))
             {
-                Assert.True(s.Attendi(Aperta<Semaforo>, 3000));
-                Assert.True(s.Attendi(() => !Aperta<Semaforo>(), 3000));
+                Assert.True(s.Attendi(Sessione.Aperta<Semaforo>, 3000));
+                Assert.True(s.Attendi(() => !Sessione.Aperta<Semaforo>(), 3000));
                 Assert.True(s.Attendi(() => s.Testo("giriA") == "2", 5000));
                 Assert.Equal("1.200", s.Testo("TgiroA"));
                 Assert.Equal("1.200", s.Testo("BestA"));
@@ -39,8 +37,8 @@ namespace FenvaNex.Tests
                 Assert.Equal("2", s.Testo("PosB"));
                 Assert.StartsWith("+", s.Testo("gapB"));
 
-                Assert.True(s.Attendi(Aperta<Risultati>, 5000));
-                Assert.False(Aperta<Principale>());
+                Assert.True(s.Attendi(Sessione.Aperta<Risultati>, 5000));
+                Assert.False(Sessione.Aperta<Principale>());
                 var righe = Sessione.Trova<DataGridView>(Application.OpenForms.OfType<Risultati>().Single(), "DataGritClas").Rows.Cast<DataGridViewRow>();
                 Assert.Equal(new[] { "Pilota 1", "Pilota 2" }, righe.Select(r => r.Cells[1].Value.ToString()));
             }
@@ -59,9 +57,9 @@ namespace FenvaNex.Tests
                 ClassProvv classifica = Application.OpenForms.OfType<ClassProvv>().Single();
                 Assert.True(s.Attendi(() => classifica.classifica.Items.Count == 2, 70000));
                 Assert.Equal(new[] { "Pilota 1", "Pilota 2" }, classifica.classifica.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
-                Assert.False(Aperta<Risultati>());
+                Assert.False(Sessione.Aperta<Risultati>());
 
-                Assert.True(s.Attendi(Aperta<Risultati>, 15000));
+                Assert.True(s.Attendi(Sessione.Aperta<Risultati>, 15000));
                 Assert.Equal(2, File.ReadAllLines(csv).Count(l => l.Contains(";1;")));
             }
         }
@@ -78,9 +76,9 @@ namespace FenvaNex.Tests
                 Assert.Equal("1.200", board.giri[0].Items[0].SubItems[1].Text);
 
                 board.Close();   // by the user: the race screen lets it go, and the menu opens a new one
-                Assert.True(s.Attendi(() => !Aperta<Tab20>(), 2000));
+                Assert.True(s.Attendi(() => !Sessione.Aperta<Tab20>(), 2000));
                 s.Menu("apriERegistraToolStripMenuItem");
-                Assert.True(Aperta<Tab20>());
+                Assert.True(Sessione.Aperta<Tab20>());
             }
         }
 

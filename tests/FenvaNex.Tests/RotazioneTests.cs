@@ -9,8 +9,6 @@ namespace FenvaNex.Tests
     /// <summary>Rotation heats and qualifying in groups, driven from Form1.</summary>
     public class RotazioneTests
     {
-        static bool Aperta<T>() => Application.OpenForms.OfType<T>().Any();
-
         [Fact]
         public void ARotationCarriesTheDriversIntoTheNextHeatOneLaneOn()
         {
@@ -20,7 +18,7 @@ namespace FenvaNex.Tests
             using (var s = new Sessione(f => { f.gara.Checked = true; f.giri.Value = 2; f.manche.Value = 2; f.button2_Click(null, EventArgs.Empty); }, manche1))
             {
                 Assert.False(s.Config.button2.Enabled);
-                Assert.True(s.Attendi(Aperta<Risultati>, 8000));
+                Assert.True(s.Attendi(Sessione.Aperta<Risultati>, 8000));
                 Assert.Equal(1, s.Config.rotazione[1]);
                 Assert.Equal(new[] { "-", "Pilota 1", "Pilota 2" }, s.Config.nomi.Take(3).Select(n => n.Text));
 

@@ -51,6 +51,8 @@ namespace FenvaNex.Tests
             return cond();
         }
 
+        public static bool Aperta<T>() => Application.OpenForms.OfType<T>().Any();
+
         public static T Trova<T>(Form form, string nome) where T : Control => (T)form.Controls.Find(nome, true).Single();
 
         public string Testo(string nome) => Trova<Control>(Schermo, nome).Text;
