@@ -109,6 +109,32 @@ namespace FenvaNex.Tests
         }
 
         [Fact]
+        public void RealPowerFollowsTheFuelBands()
+        {
+            using (var s = new Sessione(f => { f.fuel.Checked = true; f.real.Checked = true; f.fuelperf.Value = 5; f.basepowerT.Value = 100; f.carbIn.Text = "10,5,10,10,10,10"; }, Sessione.Luci(300)))
+            {
+                // a full tank (above 800) gets base - 4 x fuelperf, 400 to 600 base - 2 x fuelperf
+                Assert.True(s.Attendi(() => s.Sim.Log.Contains(" [1]80") && s.Sim.Log.Contains(" [2]90"), 4000));
+            }
+        }
+
+        [Fact]
+        public void ALapUnderTheMinimumTimeIsNotCountedAndTheSessionIsSaved()
+        {
+            File.Delete("Sessione.tem");
+            // practice: the first pass arms the lane; 3000 is 1 s after it, under the minimum
+            var scenario = Sessione.Luci(300).Concat(new[] { "2000 pass 1", "3000 pass 1", "4000 pass 1" });
+            using (var s = new Sessione(f => { f.temmin.Value = 1500; f.saveLap.Checked = true; }, scenario))
+            {
+                Assert.True(s.Attendi(() => s.Testo("giriA") == "1", 5000));
+                Assert.Equal("2.000", s.Testo("TgiroA"));
+                s.Menu("terminaSessioneToolStripMenuItem");
+                Assert.True(Sessione.Aperta<Risultati>());
+                Assert.Contains("bestl:2000", File.ReadAllLines("Sessione.tem"));
+            }
+        }
+
+        [Fact]
         public void AFalseStartBeforeGreenPenalisesItsLane()
         {
             var scenario = new[] { "300 light 1", "450 light 2", "600 light 3", "700 false 2", "750 light 4", "900 light 5", "1050 light 6", "1200 light 0" };
