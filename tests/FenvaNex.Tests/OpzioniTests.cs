@@ -135,6 +135,20 @@ namespace FenvaNex.Tests
         }
 
         [Fact]
+        public void LanePowerIsSetByHandFromTheCarAndTheName()
+        {
+            using (var s = new Sessione(f => { f.ultra.Checked = true; f.basepowerT.Value = 100; }, new string[0]))
+            {
+                MethodInfo doppio = typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic);
+                doppio.Invoke(Sessione.Trova<Control>(s.Schermo, "carPictureA"), new object[] { EventArgs.Empty });
+                doppio.Invoke(Sessione.Trova<Control>(s.Schermo, "carPictureA"), new object[] { EventArgs.Empty });
+                Assert.True(s.Attendi(() => s.Sim.Log.Contains(" [1]90") && s.Sim.Log.Contains(" [1]80"), 2000));
+                doppio.Invoke(Sessione.Trova<Control>(s.Schermo, "nome1"), new object[] { EventArgs.Empty });
+                Assert.True(s.Attendi(() => s.Sim.Log.Split('\n').Count(l => l.EndsWith(" [1]90")) == 2, 2000));
+            }
+        }
+
+        [Fact]
         public void AFalseStartBeforeGreenPenalisesItsLane()
         {
             var scenario = new[] { "300 light 1", "450 light 2", "600 light 3", "700 false 2", "750 light 4", "900 light 5", "1050 light 6", "1200 light 0" };
