@@ -149,6 +149,22 @@ namespace FenvaNex.Tests
         }
 
         [Fact]
+        public void ASectorSensorSplitsTheLapAndTheSpeedIsShown()
+        {
+            // sensor 7 is lane 1's sector sensor
+            var scenario = Sessione.Luci(300).Concat(new[] { "2000 pass 1", "3000 pass 7", "4200 pass 1", "5200 pass 7" });
+            using (var s = new Sessione(f => { f.settori.Value = 2; f.confSett.Text = "1,2,3,4,5,6,1,0"; f.speedtrap.Value = 1; f.cmpista.Value = 1000; }, scenario))
+            {
+                Assert.True(s.Attendi(() => s.Testo("giriA") == "1", 5000));
+                Assert.Equal("2.200", s.Testo("TgiroA"));
+                Assert.Equal("1", s.Testo("settA"));
+                Assert.NotEqual("-", s.Testo("veloA"));
+                Assert.True(s.Attendi(() => s.Testo("settA") == "2", 2000));
+                Assert.NotEqual("0.000", s.Testo("Tsett1A"));
+            }
+        }
+
+        [Fact]
         public void AFalseStartBeforeGreenPenalisesItsLane()
         {
             var scenario = new[] { "300 light 1", "450 light 2", "600 light 3", "700 false 2", "750 light 4", "900 light 5", "1050 light 6", "1200 light 0" };
