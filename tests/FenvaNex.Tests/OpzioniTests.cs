@@ -91,8 +91,7 @@ namespace FenvaNex.Tests
         public void ThePhoneAppStopsTheTrackAndHearsTheEnd()
         {
             string[] cartelle = { "MsgApp", Path.Combine(Application.StartupPath, "MsgApp") };
-            var scenario = Sessione.Luci(300).Concat(new[] { "2000 pass 1", "3400 pass 1", "4800 pass 1" });
-            using (var s = new Sessione(f => { f.gara.Checked = true; f.giri.Value = 1; }, scenario))
+            using (var s = new Sessione(null, Sessione.Luci(300)))
             {
                 s.Menu("AppVocale");
                 s.Menu("AccettaOff");
@@ -102,7 +101,8 @@ namespace FenvaNex.Tests
                 Assert.True(s.Attendi(() => s.Sim.Log.Split(new[] { "[p]" }, StringSplitOptions.None).Length == prima + 1, 2000));
                 Assert.False(File.Exists("MsgApp/OFF"));
 
-                Assert.True(s.Attendi(Sessione.Aperta<Risultati>, 8000));
+                s.Menu("terminaSessioneToolStripMenuItem");
+                Assert.True(Sessione.Aperta<Risultati>());
                 Assert.Equal("99???", File.ReadAllText(Path.Combine(cartelle[1], "PILOTA 1.txt")).Trim());
             }
             foreach (string cartella in cartelle) File.Delete(Path.Combine(cartella, "OFF"));
@@ -161,6 +161,19 @@ namespace FenvaNex.Tests
                 Assert.NotEqual("-", s.Testo("veloA"));
                 Assert.True(s.Attendi(() => s.Testo("settA") == "2", 2000));
                 Assert.NotEqual("0.000", s.Testo("Tsett1A"));
+            }
+        }
+
+        [Fact]
+        public void TheVoiceAnnouncesTheLastLapAndTheWinner()
+        {
+            var scenario = Sessione.Luci(300).Concat(new[] { "2000 pass 1", "2500 pass 2", "3400 pass 1", "4200 pass 2", "4600 pass 1", "5600 pass 2", "5800 pass 1", "7000 pass 2" });
+            using (var voce = new Voce())
+            using (var s = new Sessione(f => { f.gara.Checked = true; f.giri.Value = 3; f.vox.Checked = true; }, scenario))
+            {
+                Assert.True(s.Attendi(Sessione.Aperta<Risultati>, 10000));
+                Assert.Contains("Last lap for Pilota 1", voce.ToString());
+                Assert.Contains("Pilota 1 win the race!", voce.ToString());
             }
         }
 
