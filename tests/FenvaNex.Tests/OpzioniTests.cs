@@ -178,6 +178,34 @@ namespace FenvaNex.Tests
         }
 
         [Fact]
+        public void CarriedLapsAreReadFromRiporti()
+        {
+            File.WriteAllText("riporti.txt", "Pilota 1;5\n");
+            var scenario = Sessione.Luci(300).Concat(new[] { "2500 pass 1", "4000 pass 1" });
+            using (var s = new Sessione(f => { f.gara.Checked = true; f.giri.Value = 20; }, scenario))
+            {
+                // the 5 carried laps and one lap run
+                Assert.True(s.Attendi(() => s.Testo("giriA") == "6", 5000));
+            }
+            File.Delete("riporti.txt");
+        }
+
+        [Fact]
+        public void ResetOpensAFreshScreenWithTheSameSession()
+        {
+            var scenario = Sessione.Luci(300).Concat(new[] { "2500 pass 1", "4000 pass 1" });
+            using (var s = new Sessione(f => { f.gara.Checked = true; f.giri.Value = 20; }, scenario))
+            {
+                Assert.True(s.Attendi(() => s.Testo("giriA") == "1", 5000));
+                s.Menu("resettaToolStripMenuItem");
+                Principale nuovo = Application.OpenForms.OfType<Principale>().Single();
+                Assert.NotSame(s.Schermo, nuovo);
+                Assert.Equal("0", Sessione.Trova<Control>(nuovo, "giriA").Text);
+                Assert.StartsWith(Globals._mgARA, nuovo.Controls.Find("menuStrip1", true).OfType<MenuStrip>().Single().Items["TIPO"].Text);
+            }
+        }
+
+        [Fact]
         public void AFalseStartBeforeGreenPenalisesItsLane()
         {
             var scenario = new[] { "300 light 1", "450 light 2", "600 light 3", "700 false 2", "750 light 4", "900 light 5", "1050 light 6", "1200 light 0" };
