@@ -83,7 +83,7 @@ namespace FenvaNex.Tests
                 s.Menu("gARAToolStripMenuItem");
                 Principale gara = Application.OpenForms.OfType<Principale>().Single();
                 Assert.NotSame(s.Schermo, gara);
-                Assert.StartsWith(Globals._mgARA, gara.Controls.Find("menuStrip1", true).OfType<MenuStrip>().Single().Items["TIPO"].Text);
+                Assert.StartsWith(Globals._mgARA, Sessione.Voce(gara, "TIPO").Text);
             }
         }
 
@@ -201,7 +201,7 @@ namespace FenvaNex.Tests
                 Principale nuovo = Application.OpenForms.OfType<Principale>().Single();
                 Assert.NotSame(s.Schermo, nuovo);
                 Assert.Equal("0", Sessione.Trova<Control>(nuovo, "giriA").Text);
-                Assert.StartsWith(Globals._mgARA, nuovo.Controls.Find("menuStrip1", true).OfType<MenuStrip>().Single().Items["TIPO"].Text);
+                Assert.StartsWith(Globals._mgARA, Sessione.Voce(nuovo, "TIPO").Text);
             }
         }
 

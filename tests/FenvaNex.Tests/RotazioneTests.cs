@@ -26,8 +26,7 @@ namespace FenvaNex.Tests
                 Assert.True(s.Attendi(() => Sessione.Trova<Control>(manche2, "giriB").Text == "2", 2000));
 
                 var messaggio = Dialogo.Chiudi();
-                manche2.Controls.Find("menuStrip1", true).OfType<MenuStrip>().Single().Items.OfType<ToolStripMenuItem>()
-                    .SelectMany(v => v.DropDownItems.OfType<ToolStripMenuItem>()).Single(v => v.Name == "pRATICAToolStripMenuItem").PerformClick();
+                Sessione.Voce(manche2, "pRATICAToolStripMenuItem").PerformClick();
                 Assert.Equal("ATTENZIONE", messaggio());
                 Assert.False(manche2.IsDisposed);
 

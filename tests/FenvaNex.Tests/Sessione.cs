@@ -57,7 +57,10 @@ namespace FenvaNex.Tests
 
         public string Testo(string nome) => Trova<Control>(Schermo, nome).Text;
 
-        public ToolStripMenuItem Voce(string nome) => Voci(Trova<MenuStrip>(Schermo, "menuStrip1").Items).Single(v => v.Name == nome);
+        public ToolStripMenuItem Voce(string nome) => Voce(Schermo, nome);
+
+        /// <summary>A menu item of a race screen, by name, at any depth.</summary>
+        public static ToolStripMenuItem Voce(Form schermo, string nome) => Voci(Trova<MenuStrip>(schermo, "menuStrip1").Items).Single(v => v.Name == nome);
 
         static IEnumerable<ToolStripMenuItem> Voci(ToolStripItemCollection voci) =>
             voci.OfType<ToolStripMenuItem>().SelectMany(v => new[] { v }.Concat(Voci(v.DropDownItems)));
