@@ -206,6 +206,20 @@ namespace FenvaNex.Tests
         }
 
         [Fact]
+        public void DamageCutsTheLanePowerAfterManyLapsWithoutPits()
+        {
+            // six lanes lapping every 2 s; after 16 laps since the pits the 40 s check damages one
+            var scenario = Sessione.Luci(300).Concat(Enumerable.Range(0, 18).SelectMany(k => Enumerable.Range(1, 6).Select(n => (2000 + 2000 * k + 100 * n) + " pass " + n)));
+            string[] guasti = { "Cambio", "Differenziale", "Gomma forata", "Sospensioni" };
+            using (var s = new Sessione(f => { f.damage.Checked = true; f.basepowerT.Value = 100; f.fuelperf.Value = 5; foreach (int n in Enumerable.Range(2, 4)) f.nomi[n].Text = "Pilota " + (n + 1); }, scenario))
+            {
+                Func<int> guasto = () => Enumerable.Range(1, 6).FirstOrDefault(n => guasti.Contains(s.Testo("nome" + n)));
+                Assert.True(s.Attendi(() => guasto() > 0, 60000));
+                Assert.True(s.Attendi(() => s.Sim.Log.Contains(" [" + guasto() + "]45"), 2000));
+            }
+        }
+
+        [Fact]
         public void AFalseStartBeforeGreenPenalisesItsLane()
         {
             var scenario = new[] { "300 light 1", "450 light 2", "600 light 3", "700 false 2", "750 light 4", "900 light 5", "1050 light 6", "1200 light 0" };
