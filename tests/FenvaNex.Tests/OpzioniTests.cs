@@ -220,6 +220,20 @@ namespace FenvaNex.Tests
         }
 
         [Fact]
+        public void InF1ModeTheLeadersFinishEndsTheRaceForAll()
+        {
+            var scenario = Sessione.Luci(300).Concat(new[] { "2000 pass 1", "2500 pass 2", "3400 pass 1", "4600 pass 1", "5000 pass 2", "5800 pass 1", "7500 pass 2" });
+            using (var voce = new Voce())
+            using (var s = new Sessione(f => { f.gara.Checked = true; f.giri.Value = 3; f.f1m.Checked = true; f.vox.Checked = true; }, scenario))
+            {
+                // Pilota 2 is stopped at its next crossing, one lap short
+                Assert.True(s.Attendi(Sessione.Aperta<Risultati>, 10000));
+                Assert.Contains(" [2s]", s.Sim.Log);
+                Assert.Contains("Last lap of the race", voce.ToString());
+            }
+        }
+
+        [Fact]
         public void AFalseStartBeforeGreenPenalisesItsLane()
         {
             var scenario = new[] { "300 light 1", "450 light 2", "600 light 3", "700 false 2", "750 light 4", "900 light 5", "1050 light 6", "1200 light 0" };
