@@ -234,6 +234,19 @@ namespace FenvaNex.Tests
         }
 
         [Fact]
+        public void WithTheFinishLapATimedRaceEndsOnEachLanesNextCrossing()
+        {
+            // 6 s from green at 1200; lane 1 crosses again at 8000, lane 2 has no lap
+            var scenario = Sessione.Luci(300).Concat(new[] { "2000 pass 1", "4000 pass 1", "6000 pass 1", "8000 pass 1" });
+            using (var s = new Sessione(f => { f.gara.Checked = true; f.minuti.Value = 0.1m; f.terminalap.Checked = true; }, scenario))
+            {
+                // the track runs on after the time until lane 1 is stopped on its line
+                Assert.True(s.Attendi(Sessione.Aperta<Risultati>, 12000));
+                Assert.InRange(s.Sim.Log.IndexOf(" [1s]"), 0, s.Sim.Log.IndexOf(" [s]"));
+            }
+        }
+
+        [Fact]
         public void AFalseStartBeforeGreenPenalisesItsLane()
         {
             var scenario = new[] { "300 light 1", "450 light 2", "600 light 3", "700 false 2", "750 light 4", "900 light 5", "1050 light 6", "1200 light 0" };
