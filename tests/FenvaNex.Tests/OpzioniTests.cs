@@ -247,6 +247,31 @@ namespace FenvaNex.Tests
         }
 
         [Fact]
+        public void TheAutomaticPauseStopsTheTrackEveryPasecSeconds()
+        {
+            using (var s = new Sessione(f => { f.gara.Checked = true; f.minuti.Value = 1; f.pasec.Value = 4; }, Sessione.Luci(300)))
+            {
+                Func<int> pause = () => s.Sim.Log.Split(new[] { "[p]" }, StringSplitOptions.None).Length - 1;
+                Assert.True(s.Attendi(() => s.Sim.Log.Contains("[mn]"), 4000));
+                Assert.False(s.Attendi(() => pause() > 1, 2500));
+                Assert.True(s.Attendi(() => pause() > 1, 3000));
+            }
+        }
+
+        [Fact]
+        public void WithRestartTheAutomaticPauseStopsEachCarOnTheLineThenResets()
+        {
+            // the pause comes 4 s after green (5200); lane 1 is stopped at 6500, lane 2 never ran
+            var scenario = Sessione.Luci(300).Concat(new[] { "2000 pass 1", "3500 pass 1", "5000 pass 1", "6500 pass 1" });
+            using (var s = new Sessione(f => { f.gara.Checked = true; f.minuti.Value = 1; f.pasec.Value = 4; f.respaut.Checked = true; }, scenario))
+            {
+                Assert.True(s.Attendi(() => Application.OpenForms.OfType<Principale>().Any(p => p != s.Schermo), 10000));
+                string log = s.Sim.Log;
+                Assert.DoesNotContain("[p]", log.Substring(log.IndexOf("[mn]"), log.IndexOf(" [1s]") - log.IndexOf("[mn]")));
+            }
+        }
+
+        [Fact]
         public void AFalseStartBeforeGreenPenalisesItsLane()
         {
             var scenario = new[] { "300 light 1", "450 light 2", "600 light 3", "700 false 2", "750 light 4", "900 light 5", "1050 light 6", "1200 light 0" };
