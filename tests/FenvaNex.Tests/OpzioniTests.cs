@@ -109,6 +109,27 @@ namespace FenvaNex.Tests
         }
 
         [Fact]
+        public void ThePhoneAppStartsTheLightsAndGetsEachLap()
+        {
+            var scenario = new[] { "300 light 1", "5000 light 2", "5150 light 3", "5300 light 4", "5450 light 5", "5600 light 6", "5750 light 0", "7000 pass 1", "9000 pass 1" };
+            using (var s = new Sessione(null, scenario))
+            {
+                s.Menu("AppVocale");
+                s.Menu("AccettaOff");
+                Assert.True(s.Attendi(Sessione.Aperta<Semaforo>, 3000));
+                File.WriteAllText("MsgApp/ON", "1");
+                Assert.True(s.Attendi(() => s.Sim.Log.Contains(" [v]"), 2000));
+                Assert.False(File.Exists("MsgApp/ON"));
+
+                // message number 01, marks for the lane's and the session's best lap, the lap time
+                string messaggio = Path.Combine(Application.StartupPath, "MsgApp", "PILOTA 1.txt");
+                File.Delete(messaggio);
+                Assert.True(s.Attendi(() => File.Exists(messaggio), 12000));
+                Assert.Equal("01**-2 00", File.ReadAllText(messaggio).Trim());
+            }
+        }
+
+        [Fact]
         public void RealPowerFollowsTheFuelBands()
         {
             using (var s = new Sessione(f => { f.fuel.Checked = true; f.real.Checked = true; f.fuelperf.Value = 5; f.basepowerT.Value = 100; f.carbIn.Text = "10,5,10,10,10,10"; }, Sessione.Luci(300)))
