@@ -186,13 +186,16 @@ namespace FenvaNex.Tests
         }
 
         [Fact]
-        public void TheVoiceAnnouncesTheLastLapAndTheWinner()
+        public void TheVoiceAnnouncesTheNewLeaderTheLastLapAndTheWinner()
         {
-            var scenario = Sessione.Luci(300).Concat(new[] { "2000 pass 1", "2500 pass 2", "3400 pass 1", "4200 pass 2", "4600 pass 1", "5600 pass 2", "5800 pass 1", "7000 pass 2" });
+            // Pilota 2 completes the first lap first, Pilota 1 passes it on the second
+            var scenario = Sessione.Luci(300).Concat(new[] { "2300 pass 2", "2400 pass 1", "3500 pass 2", "3600 pass 1", "4800 pass 1", "5600 pass 2", "6000 pass 1", "7000 pass 2" });
             using (var voce = new Voce())
             using (var s = new Sessione(f => { f.gara.Checked = true; f.giri.Value = 3; f.vox.Checked = true; }, scenario))
             {
                 Assert.True(s.Attendi(Sessione.Aperta<Risultati>, 10000));
+                Assert.Contains("Pilota 2 is the new leader!", voce.ToString());
+                Assert.Contains("Pilota 1 is the new leader!", voce.ToString());
                 Assert.Contains("Last lap for Pilota 1", voce.ToString());
                 Assert.Contains("Pilota 1 win the race!", voce.ToString());
             }
