@@ -90,6 +90,7 @@ namespace FenvaNex.Tests
         [Fact]
         public void ThePhoneAppStopsTheTrackAndHearsTheEnd()
         {
+            File.Delete("confTab.cfg"); // the app menu items below are saved there
             string[] cartelle = { "MsgApp", Path.Combine(Application.StartupPath, "MsgApp") };
             using (var s = new Sessione(null, Sessione.Luci(300)))
             {
@@ -106,11 +107,13 @@ namespace FenvaNex.Tests
                 Assert.Equal("99???", File.ReadAllText(Path.Combine(cartelle[1], "PILOTA 1.txt")).Trim());
             }
             foreach (string cartella in cartelle) File.Delete(Path.Combine(cartella, "OFF"));
+            File.Delete("confTab.cfg");
         }
 
         [Fact]
         public void ThePhoneAppStartsTheLightsAndGetsEachLap()
         {
+            File.Delete("confTab.cfg"); // the app menu items below are saved there
             var scenario = new[] { "300 light 1", "5000 light 2", "5150 light 3", "5300 light 4", "5450 light 5", "5600 light 6", "5750 light 0", "7000 pass 1", "9000 pass 1" };
             using (var s = new Sessione(null, scenario))
             {
@@ -127,6 +130,7 @@ namespace FenvaNex.Tests
                 Assert.True(s.Attendi(() => File.Exists(messaggio), 12000));
                 Assert.Equal("01**-2 00", File.ReadAllText(messaggio).Trim());
             }
+            File.Delete("confTab.cfg");
         }
 
         [Fact]

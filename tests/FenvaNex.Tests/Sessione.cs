@@ -29,8 +29,6 @@ namespace FenvaNex.Tests
                 Directory.CreateDirectory(cartella);
                 Directory.CreateDirectory(Path.Combine(Application.StartupPath, cartella));
             }
-            // each session starts from the race screen's default menu settings
-            File.Delete("confTab.cfg");
             Sim = new Simulatore(scenario.ToArray());
             Config = new Form1();
             Config.Show();
