@@ -65,12 +65,11 @@ namespace FenvaNex.Tests
         {
             using (var s = new Sessione(null, Sessione.Luci(300)))
             {
-                Func<int> pause = () => s.Sim.Log.Split(new[] { "[p]" }, StringSplitOptions.None).Length - 1;
                 Assert.True(s.Attendi(() => s.Sim.Log.Contains("[mn]") && !Sessione.Aperta<Semaforo>(), 4000));
-                int prima = pause();
+                int prima = s.Sim.Volte("[p]");
                 s.Menu("pAUSAToolStripMenuItem2");
                 Tasto(s, Keys.Space);
-                Assert.True(s.Attendi(() => pause() == prima + 2, 2000));
+                Assert.True(s.Attendi(() => s.Sim.Volte("[p]") == prima + 2, 2000));
             }
         }
 
@@ -97,9 +96,9 @@ namespace FenvaNex.Tests
                 s.Menu("AppVocale");
                 s.Menu("AccettaOff");
                 Assert.True(s.Attendi(() => s.Sim.Log.Contains("[mn]") && !Sessione.Aperta<Semaforo>(), 4000));
-                int prima = s.Sim.Log.Split(new[] { "[p]" }, StringSplitOptions.None).Length;
+                int prima = s.Sim.Volte("[p]");
                 foreach (string cartella in cartelle) File.WriteAllText(Path.Combine(cartella, "OFF"), "1");
-                Assert.True(s.Attendi(() => s.Sim.Log.Split(new[] { "[p]" }, StringSplitOptions.None).Length == prima + 1, 2000));
+                Assert.True(s.Attendi(() => s.Sim.Volte("[p]") == prima + 1, 2000));
                 Assert.False(File.Exists("MsgApp/OFF"));
 
                 s.Menu("terminaSessioneToolStripMenuItem");
@@ -279,10 +278,9 @@ namespace FenvaNex.Tests
         {
             using (var s = new Sessione(f => { f.gara.Checked = true; f.minuti.Value = 1; f.pasec.Value = 4; }, Sessione.Luci(300)))
             {
-                Func<int> pause = () => s.Sim.Log.Split(new[] { "[p]" }, StringSplitOptions.None).Length - 1;
                 Assert.True(s.Attendi(() => s.Sim.Log.Contains("[mn]"), 4000));
-                Assert.False(s.Attendi(() => pause() > 1, 2500));
-                Assert.True(s.Attendi(() => pause() > 1, 3000));
+                Assert.False(s.Attendi(() => s.Sim.Volte("[p]") > 1, 2500));
+                Assert.True(s.Attendi(() => s.Sim.Volte("[p]") > 1, 3000));
             }
         }
 

@@ -38,6 +38,9 @@ namespace FenvaNex.Tests
 
         public string Log { get { lock (log) return log.ToString(); } }
 
+        /// <summary>How many times the program has sent this command.</summary>
+        public int Volte(string comando) => Log.Split(new[] { comando }, StringSplitOptions.None).Length - 1;
+
         /// <summary>An event emitted at once, as typed on the stand-in's standard input.</summary>
         public void Invia(string evento)
         {
