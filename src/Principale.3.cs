@@ -1812,10 +1812,10 @@ namespace FenvaNex
                                                                     }
                                                                 }
                                                             }
-                                                            // Sector crossing: the sector time is tempocu −
-                                                            // _tempobase − TempoT + _temporeset. During a
-                                                            // rotation lap, TempoSet is not added to, so it
-                                                            // holds the total for the lap so far.
+                                                            // Sector crossing: TempoSet becomes the time since
+                                                            // the line, tempocu − _tempobase − TempoT +
+                                                            // _temporeset. During a rotation lap it is not set,
+                                                            // so it keeps its last value.
                                                             if (((!incoming.inbox && (incoming.tank > 0)) && ((incoming.Settore > 1) && (this.carData.sensore > this.carData.pilota))) && (incoming.Settore <= this._settori))
                                                             {
                                                                 if ((((this.carData.tempocu - this._tempobase) - incoming.TempoT) + this._temporeset) > 0 && !incoming.varset)
@@ -1833,7 +1833,7 @@ namespace FenvaNex
                                                                 }
                                                                 if (!incoming.partorota)
                                                                 {
-                                                                    incoming.TempoSet += ((this.carData.tempocu - this._tempobase) - incoming.TempoT) + this._temporeset;
+                                                                    incoming.TempoSet = ((this.carData.tempocu - this._tempobase) - incoming.TempoT) + this._temporeset;
                                                                 }
                                                                 t.datiTel[1] = incoming.Lap + 1;
                                                                 t.datiTel[2] = incoming.TempoSet;

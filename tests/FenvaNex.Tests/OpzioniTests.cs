@@ -189,6 +189,23 @@ namespace FenvaNex.Tests
         }
 
         [Fact]
+        public void EachSectorSplitIsTheTimeSinceTheLine()
+        {
+            // sensors 3 and 5 split lane 1's laps: a best lap of 4 s split at 1.000 and 3.100 s,
+            // then splits at 1.100 and 3.300 s
+            File.Delete("Sessione.tem");
+            var scenario = Sessione.Luci(300).Concat(new[] { "2000 pass 1", "3000 pass 3", "5100 pass 5", "6000 pass 1", "7100 pass 3", "9300 pass 5" });
+            using (var s = new Sessione(f => { f.settori.Value = 3; f.confSett.Text = "1,2,1,2,1,2,1,2"; f.saveLap.Checked = true; }, scenario))
+            {
+                Assert.True(s.Attendi(() => s.Testo("Tsett1A") == "+0.100", 8000));
+                Assert.True(s.Attendi(() => s.Testo("Tsett1A") != "+0.100", 3000));
+                Assert.Equal("+0.200", s.Testo("Tsett1A"));
+                s.Menu("terminaSessioneToolStripMenuItem");
+                Assert.Contains("sett2:3100", File.ReadAllLines("Sessione.tem"));
+            }
+        }
+
+        [Fact]
         public void TheVoiceAnnouncesTheNewLeaderTheLastLapAndTheWinner()
         {
             // Pilota 2 completes the first lap first, Pilota 1 passes it on the second
