@@ -18,7 +18,7 @@ case "${1:-start}" in
   test)
     xvfb-run -a env LD_PRELOAD="$out/ptyshim.so" dotnet test tests/FenvaNex.Tests --no-build --blame-hang --blame-hang-timeout 5m ;;
   start)
-    python3 stubs/ControlUnit/cusim.py /tmp/fenvanex-cu "${2:-stubs/ControlUnit/example.scn}" &
+    python3 stubs/ControlUnit/cusim.py /tmp/fenvanex-cu "${2:-stubs/ControlUnit/example.scn}" <&0 &
     trap 'kill $! $ftp' EXIT
     cd "$out" && LD_PRELOAD="$out/ptyshim.so" mono FenvaNex.exe ;;
 esac
