@@ -53,6 +53,8 @@ namespace FenvaNex
             dtracec = dd.Copy();
             dtracec.Columns.Add("gap");
             ita = ital;
+            // Mono binds the grid again when its handle is made, dropping the column settings below.
+            _ = DataGritClas.Handle;
             DataGritClas.DataSource = dtracec;
             ccorsia = colocor;
             DataGritClas.Columns[7].Visible = gr3;
@@ -198,7 +200,8 @@ namespace FenvaNex
                 int totalMilliseconds = (int)(1000 * Convert.ToDouble(DataGritClas.Rows[p].Cells[13].Value.ToString()));
                 // Column 13 holds total seconds and becomes h:mm:ss,fff; 83.456 s gives 83456 ms
                 // and "0:01:23,456". The gap code and the Excel export parse this text back with
-                // TimeSpan.Parse, so format and parse must change together.
+                // TimeSpan.ParseExact in this same fixed format, whatever the machine's culture,
+                // so format and parse must change together.
                 DataGritClas.Rows[p].Cells[13].Value = string.Format("{0:0}:{1:00}:{2:00},{3:000}", totalMilliseconds / 1000 / 3600, (totalMilliseconds / 1000 / 60) % 60, (totalMilliseconds / 1000) % 60, totalMilliseconds % 1000);
                 double nut = Convert.ToDouble(DataGritClas.Rows[p].Cells[4].Value.ToString());
                 DataGritClas.Rows[p].Cells[4].Value = nut.ToString("0.000");
@@ -221,7 +224,7 @@ namespace FenvaNex
                 {
 
                     wleader = true;
-                    nlapleaderTime = TimeSpan.Parse(DataGritClas.Rows[0].Cells[13].Value.ToString()).TotalMilliseconds;
+                    nlapleaderTime = TimeSpan.ParseExact(DataGritClas.Rows[0].Cells[13].Value.ToString(), @"h\:mm\:ss\,fff", null).TotalMilliseconds;
 
                     // The lookup uses the name cell as already changed above, so a leader with a
                     // value in column 22 is looked up with its "(n) " prefix.
@@ -273,7 +276,7 @@ namespace FenvaNex
                     try
                     {
                         int nlaptemp = (int) Convert.ToDouble(DataGritClas.Rows[p].Cells[4].Value);
-                        double ll = TimeSpan.Parse(DataGritClas.Rows[p].Cells[13].Value.ToString()).TotalMilliseconds;
+                        double ll = TimeSpan.ParseExact(DataGritClas.Rows[p].Cells[13].Value.ToString(), @"h\:mm\:ss\,fff", null).TotalMilliseconds;
                         string gaptemp = "";
                         // A rider whose total time is below the leader's is counted one lap
                         // further on, so the gap is measured against the leader's previous lap
@@ -457,7 +460,7 @@ namespace FenvaNex
             savefilace.FilterIndex = 1;
             savefilace.Title = (ita == true ? "Per generare QRcode non cambiare il nome del file" : "To generate QRcode dont change file's name");
             savefilace.RestoreDirectory = true;
-            savefilace.InitialDirectory = Application.StartupPath + @"\Screen\";
+            savefilace.InitialDirectory = Path.Combine(Application.StartupPath, "Screen");
             string nomess = System.DateTime.Now.ToString("yyMMdd-HHmmss") + "_Classifica";
             savefilace.FileName = nomess;
             if (savefilace.ShowDialog() == System.Windows.Forms.DialogResult.OK)
@@ -621,7 +624,7 @@ namespace FenvaNex
                             {
                                 lap = Convert.ToDouble(DataGritClas.Rows[i].Cells[4].Value) - Convert.ToInt32(DataGritClas.Rows[i].Cells[22].Value.ToString());
                             }
-                            worksheet.Cell(i + 2, 31).Value = ((TimeSpan.Parse(DataGritClas.Rows[i].Cells[13].Value.ToString()).TotalMilliseconds/lap)/1000);
+                            worksheet.Cell(i + 2, 31).Value = ((TimeSpan.ParseExact(DataGritClas.Rows[i].Cells[13].Value.ToString(), @"h\:mm\:ss\,fff", null).TotalMilliseconds/lap)/1000);
                             worksheet.Cell(i + 2, 31).Style.NumberFormat.SetFormat("0.000");
                         }
                         else

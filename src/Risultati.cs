@@ -14,7 +14,7 @@ namespace FenvaNex
     {
         public Risultati(Piloti[] piloti, int bestlap, PictureBox[] pic, ArrayList tele, bool qual, bool gara, int uscite, int cmpista, bool saveDatiRota, int nonUsato, ArrayList teleAv)
             : base(Tabella(piloti, qual), Italiano(), false, false, false, false,
-                  gara ? Globals._rgara : qual ? Globals._rquali : Globals._rprat,
+                  qual ? Globals._rquali : gara ? Globals._rgara : Globals._rprat,
                   piloti.Any(p => p.Nome != "-" && p.soste > 0), uscite > 0, pic.Select(p => p.BackColor).ToArray())
         {
         }

@@ -6,8 +6,9 @@ namespace FenvaNex.Tests
 {
     /// <summary>
     /// Answers the next file dialog that the code under test opens (Mono's dialog form): presses
-    /// its Save button, keeping the name that the code suggested, in the current folder. It waits a
-    /// second first: Mono's dialog deadlocks when closed while it is still drawing thumbnails.
+    /// its Save button, keeping the name that the code suggested, in the current folder or (qui
+    /// false) in the dialog's own. It waits a second first: Mono's dialog deadlocks when closed
+    /// while it is still drawing thumbnails.
     /// </summary>
     static class Dialogo
     {
@@ -28,7 +29,7 @@ namespace FenvaNex.Tests
             return () => testo;
         }
 
-        public static void Salva()
+        public static void Salva(bool qui = true)
         {
             var timer = new Timer { Interval = 300 };
             int visto = 0;
@@ -38,7 +39,7 @@ namespace FenvaNex.Tests
                 if (dialogo == null || ++visto < 4) return;
                 timer.Stop();
                 ComboBox nome = dialogo.Controls.OfType<ComboBox>().First(c => !c.Text.Contains("(*."));
-                nome.Text = System.IO.Path.Combine(Environment.CurrentDirectory, nome.Text);
+                if (qui) nome.Text = System.IO.Path.Combine(Environment.CurrentDirectory, nome.Text);
                 dialogo.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
             };
             timer.Start();

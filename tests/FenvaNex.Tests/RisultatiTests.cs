@@ -59,17 +59,76 @@ namespace FenvaNex.Tests
                 Assert.Equal("Verdi", foglio.Cell(4, 2).GetString());
             }
         }
+    }
+
+    /// <summary>The results window at the end of sessions run from Form1 on the stand-in.</summary>
+    public class RisultatiSessioneTests
+    {
+        /// <summary>A 2-lap race timed from the first crossing: Pilota 1 ends in 9.800 s, Pilota 2 in 10.700 s.</summary>
+        static Sessione Gara() => new Sessione(f => { f.gara.Checked = true; f.giri.Value = 2; },
+            Sessione.Luci(300).Concat(new[] { "2000 pass 1", "2100 pass 2", "6000 pass 1", "7000 pass 2", "11800 pass 1", "12700 pass 2" }));
+
+        static Risultati Fine(Sessione s)
+        {
+            Assert.True(s.Attendi(Sessione.Aperta<Risultati>, 15000));
+            return Application.OpenForms.OfType<Risultati>().Single();
+        }
+
+        static DataGridView Griglia(Risultati risultati) => Sessione.Trova<DataGridView>(risultati, "DataGritClas");
+
+        static string Titolo(Risultati risultati) => risultati.Controls.OfType<TextBox>().First().Text;
 
         [Fact]
-        public void TheScreenshotIsUploadedAndItsQrCodeShown()
+        public void AQualifyingSessionsResultsAreTitledQualifying()
         {
-            foreach (string png in Directory.GetFiles(".", "*.png")) File.Delete(png);
-            using (var risultati = Apri())
+            using (var s = new Sessione(f => f.qualifica.Checked = true, new string[0]))
             {
+                s.Menu("terminaSessioneToolStripMenuItem");
+                Assert.EndsWith(" " + Globals._rquali, Titolo(Fine(s)));
+            }
+        }
+
+        [Fact]
+        public void TheGapAndTheExcelAverageLapAreFilled()
+        {
+            string file = "QuadalioLap(" + DateTime.Now.ToString("yyyy-MM-dd") + ").xlsx";
+            File.Delete(file);
+            using (var s = Gara())
+            {
+                Risultati risultati = Fine(s);
+                Assert.EndsWith(" " + Globals._rgara, Titolo(risultati));
+                Assert.Equal("+0.9", Griglia(risultati).Rows[1].Cells[30].Value.ToString());
                 Dialogo.Salva();
+                risultati.ExportToExcelWithFormatting(Griglia(risultati));
+            }
+            using (var workbook = new XLWorkbook(file))
+                Assert.Equal(5.35, workbook.Worksheet(1).Cell(3, 31).GetDouble(), 3);
+        }
+
+        [Fact]
+        public void TheResultsWindowHidesTheUnusedRoundsAndFitsTheRest()
+        {
+            using (var s = Gara())
+            {
+                DataGridView griglia = Griglia(Fine(s));
+                var visibili = griglia.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).ToList();
+                Assert.Equal(new[] { 0, 1, 2, 3, 4, 5, 6, 11, 12, 13, 29, 30 }, visibili.Select(c => c.Index));
+                Assert.True(visibili.Sum(c => c.Width) <= griglia.ClientSize.Width);
+            }
+        }
+
+        [Fact]
+        public void KeepingTheScreenshotsNameSavesUploadsAndShowsTheQrCode()
+        {
+            using (var s = new Sessione(null, new string[0]))
+            {
+                s.Menu("terminaSessioneToolStripMenuItem");
+                Risultati risultati = Fine(s);
+                Dialogo.Salva(qui: false);
                 typeof(ClasAvanzata).GetMethod("pictureBox1_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(risultati, new object[] { null, EventArgs.Empty });
-                string caricato = Directory.GetFiles("/tmp/fenvanex-ftp/Live", "*_Classifica.png").OrderBy(File.GetLastWriteTime).Last();
-                Assert.True(DateTime.Now - File.GetLastWriteTime(caricato) < TimeSpan.FromSeconds(30));
+                string salvato = Directory.GetFiles(Path.Combine(Application.StartupPath, "Screen"), "*_Classifica.png").OrderBy(File.GetLastWriteTime).Last();
+                Assert.True(DateTime.Now - File.GetLastWriteTime(salvato) < TimeSpan.FromSeconds(30));
+                Assert.Equal(File.ReadAllBytes(salvato), File.ReadAllBytes(Path.Combine("/tmp/fenvanex-ftp/Live", Path.GetFileName(salvato))));
                 var qr = (PictureBox)typeof(ClasAvanzata).GetField("picQR", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(risultati);
                 Assert.NotNull(qr.Image);
             }
