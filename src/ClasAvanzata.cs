@@ -25,6 +25,9 @@ namespace FenvaNex
         static extern int GetDeviceCaps(IntPtr hdc, int nIndex);
 
 
+        /// <summary>How the total time of column 13 is read back: the text that the constructor writes there.</summary>
+        const string formatoTempoTot = @"h\:mm\:ss\,fff";
+
         System.Data.DataTable dtracec = new System.Data.DataTable();
         bool ita = true;
         private bool colorato;
@@ -200,8 +203,8 @@ namespace FenvaNex
                 int totalMilliseconds = (int)(1000 * Convert.ToDouble(DataGritClas.Rows[p].Cells[13].Value.ToString()));
                 // Column 13 holds total seconds and becomes h:mm:ss,fff; 83.456 s gives 83456 ms
                 // and "0:01:23,456". The gap code and the Excel export parse this text back with
-                // TimeSpan.ParseExact in this same fixed format, whatever the machine's culture,
-                // so format and parse must change together.
+                // formatoTempoTot, the same fixed format whatever the machine's culture, so format
+                // and parse must change together.
                 DataGritClas.Rows[p].Cells[13].Value = string.Format("{0:0}:{1:00}:{2:00},{3:000}", totalMilliseconds / 1000 / 3600, (totalMilliseconds / 1000 / 60) % 60, (totalMilliseconds / 1000) % 60, totalMilliseconds % 1000);
                 double nut = Convert.ToDouble(DataGritClas.Rows[p].Cells[4].Value.ToString());
                 DataGritClas.Rows[p].Cells[4].Value = nut.ToString("0.000");
@@ -224,7 +227,7 @@ namespace FenvaNex
                 {
 
                     wleader = true;
-                    nlapleaderTime = TimeSpan.ParseExact(DataGritClas.Rows[0].Cells[13].Value.ToString(), @"h\:mm\:ss\,fff", null).TotalMilliseconds;
+                    nlapleaderTime = TimeSpan.ParseExact(DataGritClas.Rows[0].Cells[13].Value.ToString(), formatoTempoTot, null).TotalMilliseconds;
 
                     // The lookup uses the name cell as already changed above, so a leader with a
                     // value in column 22 is looked up with its "(n) " prefix.
@@ -276,7 +279,7 @@ namespace FenvaNex
                     try
                     {
                         int nlaptemp = (int) Convert.ToDouble(DataGritClas.Rows[p].Cells[4].Value);
-                        double ll = TimeSpan.ParseExact(DataGritClas.Rows[p].Cells[13].Value.ToString(), @"h\:mm\:ss\,fff", null).TotalMilliseconds;
+                        double ll = TimeSpan.ParseExact(DataGritClas.Rows[p].Cells[13].Value.ToString(), formatoTempoTot, null).TotalMilliseconds;
                         string gaptemp = "";
                         // A rider whose total time is below the leader's is counted one lap
                         // further on, so the gap is measured against the leader's previous lap
@@ -624,7 +627,7 @@ namespace FenvaNex
                             {
                                 lap = Convert.ToDouble(DataGritClas.Rows[i].Cells[4].Value) - Convert.ToInt32(DataGritClas.Rows[i].Cells[22].Value.ToString());
                             }
-                            worksheet.Cell(i + 2, 31).Value = ((TimeSpan.ParseExact(DataGritClas.Rows[i].Cells[13].Value.ToString(), @"h\:mm\:ss\,fff", null).TotalMilliseconds/lap)/1000);
+                            worksheet.Cell(i + 2, 31).Value = ((TimeSpan.ParseExact(DataGritClas.Rows[i].Cells[13].Value.ToString(), formatoTempoTot, null).TotalMilliseconds/lap)/1000);
                             worksheet.Cell(i + 2, 31).Style.NumberFormat.SetFormat("0.000");
                         }
                         else

@@ -26,7 +26,7 @@ namespace FenvaNex.Tests
             return risultati;
         }
 
-        static DataGridView Griglia(Form form) => form.Controls.OfType<DataGridView>().First();
+        internal static DataGridView Griglia(Form form) => form.Controls.OfType<DataGridView>().First();
 
         [Fact]
         public void TheResultsListTheUsedLanesInOrder()
@@ -74,8 +74,6 @@ namespace FenvaNex.Tests
             return Application.OpenForms.OfType<Risultati>().Single();
         }
 
-        static DataGridView Griglia(Risultati risultati) => Sessione.Trova<DataGridView>(risultati, "DataGritClas");
-
         static string Titolo(Risultati risultati) => risultati.Controls.OfType<TextBox>().First().Text;
 
         [Fact]
@@ -97,9 +95,9 @@ namespace FenvaNex.Tests
             {
                 Risultati risultati = Fine(s);
                 Assert.EndsWith(" " + Globals._rgara, Titolo(risultati));
-                Assert.Equal("+0.9", Griglia(risultati).Rows[1].Cells[30].Value.ToString());
+                Assert.Equal("+0.9", RisultatiTests.Griglia(risultati).Rows[1].Cells[30].Value.ToString());
                 Dialogo.Salva();
-                risultati.ExportToExcelWithFormatting(Griglia(risultati));
+                risultati.ExportToExcelWithFormatting(RisultatiTests.Griglia(risultati));
             }
             using (var workbook = new XLWorkbook(file))
                 Assert.Equal(5.35, workbook.Worksheet(1).Cell(3, 31).GetDouble(), 3);
@@ -110,7 +108,7 @@ namespace FenvaNex.Tests
         {
             using (var s = Gara())
             {
-                DataGridView griglia = Griglia(Fine(s));
+                DataGridView griglia = RisultatiTests.Griglia(Fine(s));
                 var visibili = griglia.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).ToList();
                 Assert.Equal(new[] { 0, 1, 2, 3, 4, 5, 6, 11, 12, 13, 29, 30 }, visibili.Select(c => c.Index));
                 Assert.True(visibili.Sum(c => c.Width) <= griglia.ClientSize.Width);
