@@ -237,13 +237,13 @@ namespace FenvaNex
                     {
                         try
                         {
-                            StreamReader leggi = new StreamReader(pathleader);
+                            using StreamReader leggi = new StreamReader(pathleader);
                             string linea;
                             while ((linea = leggi.ReadLine()) != null)
                             {
                                 // Only the last line of the file is kept. It is subtracted from
                                 // the leader's total in milliseconds, so it is read as
-                                // milliseconds. A read or parse failure leaves it at 0.
+                                // milliseconds. A read or parse failure keeps the last good line.
                                 salvatemp = Convert.ToInt32(linea);
                             }
                             leggi.Close();
@@ -431,6 +431,7 @@ namespace FenvaNex
             int PhysicalScreenHeight = GetDeviceCaps(desktop, (int)DeviceCap.DESKTOPVERTRES);
             // An hdc still held when the Graphics is finalized kills the process on Mono.
             screen.ReleaseHdc(desktop);
+            screen.Dispose();
 
             return (float)PhysicalScreenHeight / (float)LogicalScreenHeight;
         }
@@ -458,6 +459,7 @@ namespace FenvaNex
             Bitmap bmp = new Bitmap((int)screenWidth, (int)screenHeightS, PixelFormat.Format24bppRgb);
             Graphics FromImg = Graphics.FromImage(bmp);
             FromImg.CopyFromScreen(myPointupper, myPoint, bmp.Size);
+            FromImg.Dispose();
             SaveFileDialog savefilace = new System.Windows.Forms.SaveFileDialog();
             savefilace.Filter = "png files (*.png)|*.png";
             savefilace.FilterIndex = 1;
@@ -479,18 +481,20 @@ namespace FenvaNex
                         FtpWebRequest request;
                         request = (FtpWebRequest)WebRequest.Create(("ftp://ftp.livepages.example/Live/" + Path.GetFileName(savefilace.FileName)));
                         request.Method = WebRequestMethods.Ftp.UploadFile;
-                        request.Credentials = new NetworkCredential("FTP_USER", "FTP_PASSWORD");
+                        // The account is a setting in FenvaNex.exe.config, beside this assembly.
+                        var ftp = System.Configuration.ConfigurationManager.OpenExeConfiguration(typeof(ClasAvanzata).Assembly.Location).AppSettings.Settings;
+                        request.Credentials = new NetworkCredential(ftp["FtpUser"].Value, ftp["FtpPassword"].Value);
                         request.UsePassive = true;
                         // Binary mode sends the PNG bytes unchanged; KeepAlive false closes the
                         // connection after this single upload.
                         request.UseBinary = true;
                         request.KeepAlive = false;
-                        FileStream stream = File.OpenRead(savefilace.FileName);
+                        using FileStream stream = File.OpenRead(savefilace.FileName);
                         byte[] buffer = new byte[stream.Length];
                         stream.Read(buffer, 0, buffer.Length);
                         stream.Close();
 
-                        Stream reqStream = request.GetRequestStream();
+                        using Stream reqStream = request.GetRequestStream();
                         reqStream.Write(buffer, 0, buffer.Length);
                         reqStream.Close();
 
@@ -503,6 +507,7 @@ namespace FenvaNex
                     }
                 }
             }
+            bmp.Dispose();
             esporta.Show();
         }
 
@@ -603,15 +608,17 @@ namespace FenvaNex
                             {
                                 worksheet.Cell(i + 2, j + 1).Style.DateFormat.SetFormat("[h]:mm:ss.000");
                             }
-                            // Only non-empty cells get the grid's alignment, back colour and font.
-                            if (worksheet.Cell(i + 2, j + 1).Value.ToString().Length > 0)
+                            // Only non-empty cells get the grid's alignment, back colour and font;
+                            // the gap sits in sheet column 32.
+                            int colonna = (j == 30 ? j + 2 : j + 1);
+                            if (worksheet.Cell(i + 2, colonna).Value.ToString().Length > 0)
                             {
-                                worksheet.Cell(i + 2, j + 1).Style.Alignment.Horizontal = ClosedXML.Excel.XLAlignmentHorizontalValues.Left;
+                                worksheet.Cell(i + 2, colonna).Style.Alignment.Horizontal = ClosedXML.Excel.XLAlignmentHorizontalValues.Left;
                                 ClosedXML.Excel.XLColor cellBackColor = ClosedXML.Excel.XLColor.FromColor(dataGridView1.Rows[i].Cells[j].Style.BackColor);
-                                worksheet.Cell(i + 2, j + 1).Style.Fill.SetBackgroundColor(cellBackColor);
+                                worksheet.Cell(i + 2, colonna).Style.Fill.SetBackgroundColor(cellBackColor);
 
-                                worksheet.Cell(i + 2, j + 1).Style.Font.FontName = dataGridView1.Font.Name;
-                                worksheet.Cell(i + 2, j + 1).Style.Font.FontSize = dataGridView1.Font.Size;
+                                worksheet.Cell(i + 2, colonna).Style.Font.FontName = dataGridView1.Font.Name;
+                                worksheet.Cell(i + 2, colonna).Style.Font.FontSize = dataGridView1.Font.Size;
                             }
                         }                      
                     }
@@ -653,11 +660,12 @@ namespace FenvaNex
         {
             try
             {
-                // Excel failures are swallowed so the CSV dialog still follows.
+                // An Excel failure is shown, and the CSV dialog still follows.
                 ExportToExcelWithFormatting(DataGritClas);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
 
             SaveFileDialog savefilace = new System.Windows.Forms.SaveFileDialog();
@@ -690,8 +698,9 @@ namespace FenvaNex
                 {
                     File.WriteAllText(savefilace.FileName, columnsCsv);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message);
                 }
             }
         }
@@ -735,10 +744,10 @@ namespace FenvaNex
             }
             else if (colorato)
             {
-                // Only the round cells 5 to 10 are reset here.
+                // Every cell coloured above is reset: rounds, best laps and the best values.
                 for (int p = 0; p < DataGritClas.Rows.Count; p++)
                 {
-                    for (int g = 5; g < 11; g++)
+                    for (int g = 0; g < DataGritClas.Columns.Count; g++)
                     {
                         DataGritClas.Rows[p].Cells[g].Style.BackColor = Color.Empty;
                     }

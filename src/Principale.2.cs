@@ -28,7 +28,7 @@ namespace FenvaNex
 			// A missing or unreadable confTab.cfg, or a non-numeric value, throws into the catch
 			// below. Any options already read are kept and the rest stay at their field defaults.
 			try {
-				StreamReader sr = new StreamReader("confTab.cfg");
+				using StreamReader sr = new StreamReader("confTab.cfg");
 				string line;
 				while ((line = sr.ReadLine()) != null) {
 					// Each option is matched on a fixed-length prefix of the line. Text after the
@@ -380,7 +380,7 @@ namespace FenvaNex
 			this._cons[5] = 10;
 			if (File.Exists("consumi.txt") && this._fuel) {
 				try {
-					StreamReader sr2 = new StreamReader("consumi.txt");
+					using StreamReader sr2 = new StreamReader("consumi.txt");
 					string line;
 					while ((line = sr2.ReadLine()) != null) {
 						for (int i = 0; i < 6; i++) {
@@ -403,7 +403,7 @@ namespace FenvaNex
 			var ngiri = 0;
 			if (File.Exists("riporti.txt")) {
 				try {
-					StreamReader sr = new StreamReader("riporti.txt");
+					using StreamReader sr = new StreamReader("riporti.txt");
 					string line;
 					while ((line = sr.ReadLine()) != null) {
 						for (int i = 0; i < 6; i++) {
@@ -623,7 +623,7 @@ namespace FenvaNex
 
 			if (this._savelap && this._garozzo) {
 				try {
-					StreamReader sr = new StreamReader("Sessione.tem");
+					using StreamReader sr = new StreamReader("Sessione.tem");
 					string line;
 					while ((line = sr.ReadLine()) != null) {
 						if (line.Substring(0, Math.Min(line.Length, 6)) == "sett1:") {
@@ -1007,13 +1007,16 @@ namespace FenvaNex
 					}
 				}
 				else if (this._timeRace > 0) {
-					// This float version has no carry step, so rounding can show 60 in the seconds
-					// field.
+					// Rounding can give 60 seconds, which is carried into the minutes.
 					float tempo = this._timeRace / 3600f;
 					var ore = (int)tempo;
 					float minuti = tempo - ore;
 					var min = (int)(minuti * 60);
 					var sec = (int)(((minuti * 60) - min) * 60 + 0.5);
+					if (sec == 60) {
+						sec = 0;
+						min++;
+					}
 					if (this._mostra) {
 						this.TIPO.Text = this._qual ? "QUALIFYING " + ore.ToString("00") + ":" + min.ToString("00") + ":" + sec.ToString("00") : "RACE " + ore.ToString("00") + ":" + min.ToString("00") + ":" + sec.ToString("00");
 						if (this.mostraTempoRimanenteIngranditoToolStripMenuItem.Checked) {

@@ -109,15 +109,19 @@ namespace FenvaNex
                                     if (this.picArr[ak].ImageLocation.Length > 1)
                                     {
                                         this.picArr[ak].Refresh();
-                                        this.picArr[ak].CreateGraphics().Clear(this.nomiarr[ak].ForeColor);
-                                        this.picArr[ak].CreateGraphics().DrawString(this.dimcharLastInt[ak].ToString(), new System.Drawing.Font("Verdana", (float)Math.Min(c, this.dimchar[ak]), FontStyle.Bold), Brushes.Black, -5f, -8f);
+                                        using Graphics conta = this.picArr[ak].CreateGraphics();
+                                        using System.Drawing.Font carattere = new System.Drawing.Font("Verdana", (float)Math.Min(c, this.dimchar[ak]), FontStyle.Bold);
+                                        conta.Clear(this.nomiarr[ak].ForeColor);
+                                        conta.DrawString(this.dimcharLastInt[ak].ToString(), carattere, Brushes.Black, -5f, -8f);
                                     }
                                     else
                                     {
                                         if (this.dimchar[ak] < 70)
                                         {
-                                            this.picArr[ak].CreateGraphics().Clear(this.nomiarr[ak].ForeColor);
-                                            this.picArr[ak].CreateGraphics().DrawString(this.dimcharLastInt[ak].ToString(), new System.Drawing.Font("Verdana", (float)Math.Min(c, this.dimchar[ak]), FontStyle.Bold), Brushes.Black, -5f, -8f);
+                                            using Graphics conta = this.picArr[ak].CreateGraphics();
+                                            using System.Drawing.Font carattere = new System.Drawing.Font("Verdana", (float)Math.Min(c, this.dimchar[ak]), FontStyle.Bold);
+                                            conta.Clear(this.nomiarr[ak].ForeColor);
+                                            conta.DrawString(this.dimcharLastInt[ak].ToString(), carattere, Brushes.Black, -5f, -8f);
                                         }
                                     }
                                 }
@@ -143,15 +147,19 @@ namespace FenvaNex
                                     if (this.picArr[ak].ImageLocation.Length > 1)
                                     {
                                         this.picArr[ak].Refresh();
-                                        this.picArr[ak].CreateGraphics().Clear(this.nomiarr[ak].ForeColor);
-                                        this.picArr[ak].CreateGraphics().DrawString(this.dimcharLastInt[ak].ToString(), new System.Drawing.Font("Verdana", (float)Math.Min(d1, this.dimchar[ak]), FontStyle.Bold), Brushes.Black, -5f, -8f);
+                                        using Graphics conta = this.picArr[ak].CreateGraphics();
+                                        using System.Drawing.Font carattere = new System.Drawing.Font("Verdana", (float)Math.Min(d1, this.dimchar[ak]), FontStyle.Bold);
+                                        conta.Clear(this.nomiarr[ak].ForeColor);
+                                        conta.DrawString(this.dimcharLastInt[ak].ToString(), carattere, Brushes.Black, -5f, -8f);
                                     }
                                     else
                                     {
                                         if (this.dimchar[ak] < 70)
                                         {
-                                            this.picArr[ak].CreateGraphics().Clear(this.nomiarr[ak].ForeColor);
-                                            this.picArr[ak].CreateGraphics().DrawString(this.dimcharLastInt[ak].ToString(), new System.Drawing.Font("Verdana", (float)Math.Min(d1, this.dimchar[ak]), FontStyle.Bold), Brushes.Black, -5f, -8f);
+                                            using Graphics conta = this.picArr[ak].CreateGraphics();
+                                            using System.Drawing.Font carattere = new System.Drawing.Font("Verdana", (float)Math.Min(d1, this.dimchar[ak]), FontStyle.Bold);
+                                            conta.Clear(this.nomiarr[ak].ForeColor);
+                                            conta.DrawString(this.dimcharLastInt[ak].ToString(), carattere, Brushes.Black, -5f, -8f);
                                         }
                                     }
                                 }
@@ -221,15 +229,19 @@ namespace FenvaNex
                                         if (this.picArr[al].ImageLocation.Length > 1)
                                         {
                                             this.picArr[al].Refresh();
-                                            this.picArr[al].CreateGraphics().Clear(this.nomiarr[al].ForeColor);
-                                            this.picArr[al].CreateGraphics().DrawString(this.dimcharLastInt[al].ToString(), new System.Drawing.Font("Verdana", (float)Math.Min(d, this.dimchar[al]), FontStyle.Bold), Brushes.Black, -5f, -8f);
+                                            using Graphics conta = this.picArr[al].CreateGraphics();
+                                            using System.Drawing.Font carattere = new System.Drawing.Font("Verdana", (float)Math.Min(d, this.dimchar[al]), FontStyle.Bold);
+                                            conta.Clear(this.nomiarr[al].ForeColor);
+                                            conta.DrawString(this.dimcharLastInt[al].ToString(), carattere, Brushes.Black, -5f, -8f);
                                         }
                                         else
                                         {
                                             if (this.dimchar[al] < 70)
                                             {
-                                                this.picArr[al].CreateGraphics().Clear(this.nomiarr[al].ForeColor);
-                                                this.picArr[al].CreateGraphics().DrawString(this.dimcharLastInt[al].ToString(), new System.Drawing.Font("Verdana", (float)Math.Min(d, this.dimchar[al]), FontStyle.Bold), Brushes.Black, -5f, -8f);
+                                                using Graphics conta = this.picArr[al].CreateGraphics();
+                                                using System.Drawing.Font carattere = new System.Drawing.Font("Verdana", (float)Math.Min(d, this.dimchar[al]), FontStyle.Bold);
+                                                conta.Clear(this.nomiarr[al].ForeColor);
+                                                conta.DrawString(this.dimcharLastInt[al].ToString(), carattere, Brushes.Black, -5f, -8f);
                                             }
                                         }
                                     }
@@ -727,8 +739,9 @@ namespace FenvaNex
                         this.picFinArr[P].Visible = true;
                         if (this._voce)
                         {
-                            SpeechSynthesizer vocal2 = new SpeechSynthesizer();
-                            vocal2.SpeakAsync(this.IsEnglish ? (this.Pilo[P].Nome + " is squalified!") : (this.Pilo[P].Nome + Globals._squalifi));
+                            this._vocal?.Dispose();
+                            this._vocal = new SpeechSynthesizer();
+                            this._vocal.SpeakAsync(this.IsEnglish ? (this.Pilo[P].Nome + " is squalified!") : (this.Pilo[P].Nome + Globals._squalifi));
                         }
                     }
                     // For 30 ticks after an event (lamp), labels flash every 3rd tick. While the
@@ -788,9 +801,9 @@ namespace FenvaNex
                                 }
                             }
                             // The speed-trap value counts down from 20 while flashing. A value of
-                            // 25 means the trap is armed and waiting for its second sensor, which
-                            // is between 24 and 30, so it is not touched here.
-                            if ((this.Pilo[P].spdtrp > 0) && (this.Pilo[P].spdtrp < 30))
+                            // 25 means the trap is armed and waiting for its second sensor, so it
+                            // is not touched here.
+                            if ((this.Pilo[P].spdtrp > 0) && (this.Pilo[P].spdtrp < 25))
                             {
                                 this.veloArr[P].ForeColor = (this.veloArr[P].ForeColor == System.Drawing.Color.Crimson) ? System.Drawing.Color.Maroon : System.Drawing.Color.Crimson;
                                 this.Pilo[P].spdtrp--;
@@ -956,6 +969,7 @@ namespace FenvaNex
                                     else
                                     {
                                         incoming.hofattofalsa = true;
+                                        this._vocal?.Dispose();
                                         this._vocal = new SpeechSynthesizer();
                                         this._vocal.SpeakAsync(this.IsItalian ? ("Partenza irregolare di," + incoming.Nome + ", corsia" + (P + 1)) : ("Irregular start of, " + incoming.Nome));
                                     }
@@ -2285,7 +2299,7 @@ namespace FenvaNex
                                                                         {
                                                                             if (((this._timeRace - ((DateTime.Now - this.tempogara).TotalSeconds)) > 120.0))
                                                                             {
-                                                                                if ((this._timeRace - ((DateTime.Now - this.tempogara).TotalSeconds)) < (120 + (incoming.TempoP / 9000)))
+                                                                                if ((this._timeRace - ((DateTime.Now - this.tempogara).TotalSeconds)) < (120 + (incoming.TempoP / 9000.0)))
                                                                                 {
                                                                                     parla1 = (parla1 + (this.IsEnglish ? ", 2 minuts to go" : (", 2 " + Globals._appmint)));
                                                                                     tempoAnnunciato = true;
@@ -2298,7 +2312,7 @@ namespace FenvaNex
                                                                         {
                                                                             if (((this._timeRace - ((DateTime.Now - this.tempogara).TotalSeconds)) > 180.0))
                                                                             {
-                                                                                if ((this._timeRace - ((DateTime.Now - this.tempogara).TotalSeconds)) < (180 + (incoming.TempoP / 9000)))
+                                                                                if ((this._timeRace - ((DateTime.Now - this.tempogara).TotalSeconds)) < (180 + (incoming.TempoP / 9000.0)))
                                                                                 {
                                                                                     parla1 = (parla1 + (this.IsEnglish ? ", 3 minuts to go" : (", 3 " + Globals._appmint)));
                                                                                     tempoAnnunciato = true;
@@ -2311,7 +2325,7 @@ namespace FenvaNex
                                                                         {
                                                                             if (((this._timeRace - ((DateTime.Now - this.tempogara).TotalSeconds)) > 60.0))
                                                                             {
-                                                                                if ((this._timeRace - ((DateTime.Now - this.tempogara).TotalSeconds)) < (60 + (incoming.TempoP / 9000)))
+                                                                                if ((this._timeRace - ((DateTime.Now - this.tempogara).TotalSeconds)) < (60 + (incoming.TempoP / 9000.0)))
                                                                                 {
                                                                                     parla1 = (parla1 + (this.IsEnglish ? ", 1 minut to go" : (", " + Globals._unminalt)));
                                                                                     tempoAnnunciato = true;
@@ -2471,8 +2485,9 @@ namespace FenvaNex
 
                         try
                         {
-                            Graphics fuel = this.tankArr[i].CreateGraphics();
-                            fuel.DrawString(((this.tankArr[i].Value + 9) / 10).ToString() + "%", new System.Drawing.Font("Verdana", 24f, FontStyle.Regular), Brushes.WhiteSmoke, (float)((this.tankArr[i].Width / 2) - 30), (float)((this.tankArr[i].Height / 2) - 19));
+                            using Graphics fuel = this.tankArr[i].CreateGraphics();
+                            using System.Drawing.Font carattere = new System.Drawing.Font("Verdana", 24f, FontStyle.Regular);
+                            fuel.DrawString(((this.tankArr[i].Value + 9) / 10).ToString() + "%", carattere, Brushes.WhiteSmoke, (float)((this.tankArr[i].Width / 2) - 30), (float)((this.tankArr[i].Height / 2) - 19));
                         }
                         catch
                         {
@@ -2503,6 +2518,7 @@ namespace FenvaNex
                     }
                     else
                     {
+                        this._vocal?.Dispose();
                         this._vocal = new SpeechSynthesizer();
                     }
                     this._vocal.SpeakAsync(parla);
@@ -2566,7 +2582,7 @@ namespace FenvaNex
                     if (((this.semaforo == null) && !this._tOff) && File.Exists(@"MsgApp/OFF"))
                     {
                         this._tOff = true;
-                        StreamReader cognitox = new StreamReader(System.Windows.Forms.Application.StartupPath + @"\MsgApp\OFF");
+                        StreamReader cognitox = new StreamReader(@"MsgApp/OFF");
                         try
                         {
                             // A first character that is not a digit from 1 to 6 throws inside the

@@ -325,6 +325,7 @@ namespace FenvaNex
 					}
 					catch
 					{
+						MessageBox.Show("errore nella salvataggio dati pilota");
 					}
 				}
 				else
@@ -360,6 +361,7 @@ namespace FenvaNex
 						}
 						catch
 						{
+							MessageBox.Show("errore nella salvataggio dati pilota");
 						}
 					}
 				}
@@ -1048,8 +1050,9 @@ namespace FenvaNex
 			bool flag2 = num > 0 && px.Pos == 1 && this._voce && !px.partorota;
 			if (flag2)
 			{
-				SpeechSynthesizer speechSynthesizer = new SpeechSynthesizer();
-				speechSynthesizer.SpeakAsync(this.IsEnglish ? (px.Nome + " is the new leader!") : (px.Nome + Globals._epintesta));
+				this._vocal?.Dispose();
+				this._vocal = new SpeechSynthesizer();
+				this._vocal.SpeakAsync(this.IsEnglish ? (px.Nome + " is the new leader!") : (px.Nome + Globals._epintesta));
 			}
 			for (int j = 0; j < 6; j++)
 			{

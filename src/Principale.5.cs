@@ -206,6 +206,7 @@ namespace FenvaNex
               
                 if (_voce)
                 {
+                    _vocal?.Dispose();
                     _vocal = new SpeechSynthesizer();
                     if (IsEnglish)
                     {
@@ -412,9 +413,7 @@ namespace FenvaNex
                                 screen.Text = "verificare passaggi durante la pausa";
                                 if (_finegara)
                                 {
-                                    // Note this is an assignment, not an addition, unlike the
-                                    // state-6 path.
-                                    _tpausfinefudo = spaziot;
+                                    _tpausfinefudo += spaziot;
                                 }
                                 if (_PautSec > 0)
                                 {
@@ -682,14 +681,15 @@ namespace FenvaNex
             // not the first pass after a start.
             if (pos1 > 0 && px.Pos == 1 && _voce && !px.partorota)
             {
-                SpeechSynthesizer announcer = new SpeechSynthesizer();
+                _vocal?.Dispose();
+                _vocal = new SpeechSynthesizer();
                 if (IsEnglish)
                 {
-                    announcer.SpeakAsync(px.Nome + " is the new leader!");
+                    _vocal.SpeakAsync(px.Nome + " is the new leader!");
                 }
                 else
                 {
-                    announcer.SpeakAsync(px.Nome + Globals._epintesta);
+                    _vocal.SpeakAsync(px.Nome + Globals._epintesta);
                 }
             }
             for (int i = 0; i < 6; i++)
@@ -725,8 +725,8 @@ namespace FenvaNex
         }
 
         /// <summary>
-        /// Cars with name "-" (empty lanes) take the positions after the highest ID held by a named
-        /// car. Note that the code uses the highest ID, not the highest rank.
+        /// Cars with name "-" (empty lanes) take the positions after the highest rank held by a
+        /// named car.
         /// </summary>
         private void assgnoTuttePos()
         {
@@ -763,9 +763,9 @@ namespace FenvaNex
             idmax = 0;
             for (int i = 0; i < 6; i++)
             {
-                if (arrayPos[i] > idmax)
+                if (arrayPos[i] > 0)
                 {
-                    idmax = arrayPos[i];
+                    idmax = i + 1;
                 }
             }
             int pos;
@@ -995,9 +995,10 @@ namespace FenvaNex
             var screenwid = getwidSR * getScalingFactor();
             getheiSR = getheiSR * getScalingFactor();
             // определяем область, которая попадает в рабочую область экрана
-            Bitmap srcImg = new Bitmap((int)screenwid, (int)getheiSR, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+            using Bitmap srcImg = new Bitmap((int)screenwid, (int)getheiSR, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
             //делаем скриншот
-            Graphics.FromImage(srcImg).CopyFromScreen(foundScreen.WorkingArea.Location,
+            using (Graphics copia = Graphics.FromImage(srcImg))
+                copia.CopyFromScreen(foundScreen.WorkingArea.Location,
                                                        location, srcImg.Size,
                                                  CopyPixelOperation.SourceCopy);
             //сохраняем скриншот
@@ -1018,6 +1019,7 @@ namespace FenvaNex
             int PhysicalScreenWidth = GetDeviceCaps(desktop, 117);
             // An hdc still held when the Graphics is finalized kills the process on Mono.
             g.ReleaseHdc(desktop);
+            g.Dispose();
             return (float)PhysicalScreenWidth / (float)LogicalScreenHeight;
         }
 

@@ -81,7 +81,7 @@ namespace FenvaNex
 			{
 				// Settings are read line by line and matched by prefix; lines that match no key
 				// are ignored, so an empty or partial file leaves the field defaults in place.
-				StreamReader f2 = new StreamReader("confTab.cfg");
+				using StreamReader f2 = new StreamReader("confTab.cfg");
 				string sx2;
                 while ((sx2 = f2.ReadLine()) != null)
                 {
@@ -147,8 +147,8 @@ namespace FenvaNex
 
                 
                 }
-				// If any conversion above throws, control jumps to the catch, the reader is never
-				// closed, and the remaining lines are skipped.
+				// If any conversion above throws, control jumps to the catch, the reader is closed
+				// on the way, and the remaining lines are skipped.
 				f2.Close();
 				// The presence of bl.ver causes the current settings to be written back and the
 				// marker deleted, both when the file reads cleanly and when it fails.
@@ -309,7 +309,7 @@ namespace FenvaNex
             {
                 try
                 {
-                    StreamReader f = new StreamReader("consumi.txt");
+                    using StreamReader f = new StreamReader("consumi.txt");
                     string sc;
                     while ((sc = f.ReadLine()) != null)
                     {
@@ -337,7 +337,7 @@ namespace FenvaNex
             {
                 try
                 {
-                    StreamReader f = new StreamReader("riporti.txt");
+                    using StreamReader f = new StreamReader("riporti.txt");
                     string sc;
                     while ((sc = f.ReadLine()) != null)
                     {
@@ -376,10 +376,9 @@ namespace FenvaNex
                             qualifyStarted = true;
                             for (int c = 0; c < frm.dataGridView1.Rows.Count; c++)
                             {
-                                // Only nonzero, non-empty qualifying times are kept. A null cell
-                                // Value makes ToString throw, and the outer catch then skips
-                                // everything that remains in this block.
-                                if (frm.dataGridView1.Rows[c].Cells[2].Value.ToString() != null && frm.dataGridView1.Rows[c].Cells[2].Value.ToString() != "0" && frm.dataGridView1.Rows[c].Cells[2].Value.ToString() != "") { tempiqualarr.Add(Convert.ToDouble(frm.dataGridView1.Rows[c].Cells[2].Value.ToString())); }
+                                // Only nonzero, non-empty qualifying times are kept; null cells
+                                // are skipped.
+                                if (frm.dataGridView1.Rows[c].Cells[2].Value != null && frm.dataGridView1.Rows[c].Cells[2].Value.ToString() != "0" && frm.dataGridView1.Rows[c].Cells[2].Value.ToString() != "") { tempiqualarr.Add(Convert.ToDouble(frm.dataGridView1.Rows[c].Cells[2].Value.ToString())); }
                             }
                         }
 
@@ -578,7 +577,7 @@ namespace FenvaNex
                         // The sector bests and best lap are reloaded from the session file only
                         // when both lap saving and race mode are set; a missing file is silently
                         // skipped.
-                        StreamReader f = new StreamReader("Sessione.tem");
+                        using StreamReader f = new StreamReader("Sessione.tem");
                         string sc;
                         while ((sc = f.ReadLine()) != null)
                         {

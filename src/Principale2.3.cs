@@ -67,13 +67,17 @@ namespace FenvaNex
                                     if (this.picArr[index].ImageLocation.Length > 1)
                                     {
                                         this.picArr[index].Refresh();
-                                        this.picArr[index].CreateGraphics().Clear(this.nomiarr[index].ForeColor);
-                                        this.picArr[index].CreateGraphics().DrawString(this.dimcharLastInt[index].ToString(), new Font("Verdana", (float)Math.Min(fontSize, this.dimchar[index]), FontStyle.Bold), Brushes.Black, new PointF(-5f, -8f));
+                                        using Graphics conta = this.picArr[index].CreateGraphics();
+                                        using Font carattere = new Font("Verdana", (float)Math.Min(fontSize, this.dimchar[index]), FontStyle.Bold);
+                                        conta.Clear(this.nomiarr[index].ForeColor);
+                                        conta.DrawString(this.dimcharLastInt[index].ToString(), carattere, Brushes.Black, new PointF(-5f, -8f));
                                     }
                                     else if (this.dimchar[index] < 80)
                                     {
-                                        this.picArr[index].CreateGraphics().Clear(this.nomiarr[index].ForeColor);
-                                        this.picArr[index].CreateGraphics().DrawString(this.dimcharLastInt[index].ToString(), new Font("Verdana", (float)Math.Min(fontSize, this.dimchar[index]), FontStyle.Bold), Brushes.Black, new PointF(-5f, -8f));
+                                        using Graphics conta = this.picArr[index].CreateGraphics();
+                                        using Font carattere = new Font("Verdana", (float)Math.Min(fontSize, this.dimchar[index]), FontStyle.Bold);
+                                        conta.Clear(this.nomiarr[index].ForeColor);
+                                        conta.DrawString(this.dimcharLastInt[index].ToString(), carattere, Brushes.Black, new PointF(-5f, -8f));
                                     }
                                 }
                                 catch
@@ -96,13 +100,17 @@ namespace FenvaNex
                                     if (this.picArr[index].ImageLocation.Length > 1)
                                     {
                                         this.picArr[index].Refresh();
-                                        this.picArr[index].CreateGraphics().Clear(this.nomiarr[index].ForeColor);
-                                        this.picArr[index].CreateGraphics().DrawString(this.dimcharLastInt[index].ToString(), new Font("Verdana", (float)Math.Min(fontSize, this.dimchar[index]), FontStyle.Bold), Brushes.Black, new PointF(-5f, -8f));
+                                        using Graphics conta = this.picArr[index].CreateGraphics();
+                                        using Font carattere = new Font("Verdana", (float)Math.Min(fontSize, this.dimchar[index]), FontStyle.Bold);
+                                        conta.Clear(this.nomiarr[index].ForeColor);
+                                        conta.DrawString(this.dimcharLastInt[index].ToString(), carattere, Brushes.Black, new PointF(-5f, -8f));
                                     }
                                     else if (this.dimchar[index] < 80)
                                     {
-                                        this.picArr[index].CreateGraphics().Clear(this.nomiarr[index].ForeColor);
-                                        this.picArr[index].CreateGraphics().DrawString(this.dimcharLastInt[index].ToString(), new Font("Verdana", (float)Math.Min(fontSize, this.dimchar[index]), FontStyle.Bold), Brushes.Black, new PointF(-5f, -8f));
+                                        using Graphics conta = this.picArr[index].CreateGraphics();
+                                        using Font carattere = new Font("Verdana", (float)Math.Min(fontSize, this.dimchar[index]), FontStyle.Bold);
+                                        conta.Clear(this.nomiarr[index].ForeColor);
+                                        conta.DrawString(this.dimcharLastInt[index].ToString(), carattere, Brushes.Black, new PointF(-5f, -8f));
                                     }
                                 }
                                 catch
@@ -158,13 +166,17 @@ namespace FenvaNex
                                         if (this.picArr[index].ImageLocation.Length > 1)
                                         {
                                             this.picArr[index].Refresh();
-                                            this.picArr[index].CreateGraphics().Clear(this.nomiarr[index].ForeColor);
-                                            this.picArr[index].CreateGraphics().DrawString(this.dimcharLastInt[index].ToString(), new Font("Verdana", (float)Math.Min(fontSize, this.dimchar[index]), FontStyle.Bold), Brushes.Black, new PointF(-5f, -8f));
+                                            using Graphics conta = this.picArr[index].CreateGraphics();
+                                            using Font carattere = new Font("Verdana", (float)Math.Min(fontSize, this.dimchar[index]), FontStyle.Bold);
+                                            conta.Clear(this.nomiarr[index].ForeColor);
+                                            conta.DrawString(this.dimcharLastInt[index].ToString(), carattere, Brushes.Black, new PointF(-5f, -8f));
                                         }
                                         else if (this.dimchar[index] < 80)
                                         {
-                                            this.picArr[index].CreateGraphics().Clear(this.nomiarr[index].ForeColor);
-                                            this.picArr[index].CreateGraphics().DrawString(this.dimcharLastInt[index].ToString(), new Font("Verdana", (float)Math.Min(fontSize, this.dimchar[index]), FontStyle.Bold), Brushes.Black, new PointF(-5f, -8f));
+                                            using Graphics conta = this.picArr[index].CreateGraphics();
+                                            using Font carattere = new Font("Verdana", (float)Math.Min(fontSize, this.dimchar[index]), FontStyle.Bold);
+                                            conta.Clear(this.nomiarr[index].ForeColor);
+                                            conta.DrawString(this.dimcharLastInt[index].ToString(), carattere, Brushes.Black, new PointF(-5f, -8f));
                                         }
                                     }
                                     catch
@@ -572,7 +584,11 @@ namespace FenvaNex
                         this.Pilo[index].finegara = true;
                         this.picFinArr[index].Visible = true;
                         if (this._voce)
-                            new System.Speech.Synthesis.SpeechSynthesizer().SpeakAsync(this.isEnglish ? this.Pilo[index].Nome + " is squalified!" : this.Pilo[index].Nome + Globals._squalifi);
+                        {
+                            this._vocal?.Dispose();
+                            this._vocal = new System.Speech.Synthesis.SpeechSynthesizer();
+                            this._vocal.SpeakAsync(this.isEnglish ? this.Pilo[index].Nome + " is squalified!" : this.Pilo[index].Nome + Globals._squalifi);
+                        }
                     }
                     // For 30 steps after lamp, the driver's labels blink every 3 steps. Under the
                     // start lights lamp moves forward, so the window does not run out.
@@ -592,7 +608,7 @@ namespace FenvaNex
                                 this.tsett1Arr[index].ForeColor = Color.Gainsboro;
                             if (this.Pilo[index].lapbestlap == this.Pilo[index].Lap)
                                 this.bestArr[index].ForeColor = this.bestArr[index].ForeColor != Color.Teal ? Color.Teal : Color.Black;
-                            if (this.Pilo[index].spdtrp > 0 && this.Pilo[index].spdtrp < 30)
+                            if (this.Pilo[index].spdtrp > 0 && this.Pilo[index].spdtrp < 25)
                             {
                                 this.veloArr[index].ForeColor = this.veloArr[index].ForeColor == Color.Crimson ? Color.Maroon : Color.Crimson;
                                 // A closed speed trap counts down from 20, so the speed blinks
@@ -711,10 +727,11 @@ namespace FenvaNex
                             this.tankArr[index].Value = this.Pilo[index].tank;
                         try
                         {
-                            Graphics graphics = this.tankArr[index].CreateGraphics();
+                            using Graphics graphics = this.tankArr[index].CreateGraphics();
+                            using Font carattere = new Font("Verdana", 26f, FontStyle.Regular);
                             // The percentage rounds up, for example 1000 → 100, 5 → 1.
                             int percent = (this.tankArr[index].Value + 9) / 10;
-                            graphics.DrawString(percent.ToString() + "%", new Font("Verdana", 26f, FontStyle.Regular), Brushes.WhiteSmoke, new PointF((float)(this.tankArr[index].Width / 2 - 30), (float)(this.tankArr[index].Height / 2 - 16)));
+                            graphics.DrawString(percent.ToString() + "%", carattere, Brushes.WhiteSmoke, new PointF((float)(this.tankArr[index].Width / 2 - 30), (float)(this.tankArr[index].Height / 2 - 16)));
                         }
                         catch
                         {
@@ -737,6 +754,7 @@ namespace FenvaNex
                     }
                     else
                     {
+                        this._vocal?.Dispose();
                         this._vocal = new System.Speech.Synthesis.SpeechSynthesizer();
                     }
                     this._vocal.SpeakAsync(text);
@@ -788,7 +806,7 @@ namespace FenvaNex
                 if (this.semaforo == null && !this._tOff && File.Exists("MsgApp/OFF"))
                 {
                     this._tOff = true;
-                    StreamReader streamReader = new StreamReader(Application.StartupPath + "\\MsgApp\\OFF");
+                    StreamReader streamReader = new StreamReader("MsgApp/OFF");
                     try
                     {
                         // The first character of OFF is the lane number, 1 to 6. A bad value is
@@ -875,6 +893,7 @@ namespace FenvaNex
                             if (this._usrele || pilot.userel || pilot.hofattofalsa)
                                 return;
                             pilot.hofattofalsa = true;
+                            this._vocal?.Dispose();
                             this._vocal = new System.Speech.Synthesis.SpeechSynthesizer();
                             this._vocal.SpeakAsync(this.isItalian ? "Partenza irregolare di," + pilot.Nome + ", corsia" + (pilota + 1).ToString() : "Irregular start of, " + pilot.Nome);
                         }

@@ -285,6 +285,7 @@ namespace FenvaNex
                     }
                     catch
                     {
+                        MessageBox.Show("errore nella salvataggio dati pilota");
                     }
                 }
                 else if (_timeRace == 0)
@@ -315,6 +316,7 @@ namespace FenvaNex
                     }
                     catch
                     {
+                        MessageBox.Show("errore nella salvataggio dati pilota");
                     }
                 }
             }

@@ -518,8 +518,9 @@ namespace FenvaNex
             // set are never announced.
             if (x > 0 && px.Pos == 1 && _voce && !px.partorota)
             {
-                SpeechSynthesizer reader1 = new SpeechSynthesizer();
-                reader1.SpeakAsync(isEnglish ? px.Nome + " is the new leader!" : px.Nome + Globals._epintesta);
+                _vocal?.Dispose();
+                _vocal = new SpeechSynthesizer();
+                _vocal.SpeakAsync(isEnglish ? px.Nome + " is the new leader!" : px.Nome + Globals._epintesta);
             }
 
             for (int i = 0; i < 6; i++)
@@ -595,8 +596,9 @@ namespace FenvaNex
 
             if (x > 0 && px.Pos == 1 && _voce && !px.partorota)
             {
-                SpeechSynthesizer reader1 = new SpeechSynthesizer();
-                reader1.SpeakAsync(isEnglish ? px.Nome + " is the new leader!" : px.Nome + Globals._epintesta);
+                _vocal?.Dispose();
+                _vocal = new SpeechSynthesizer();
+                _vocal.SpeakAsync(isEnglish ? px.Nome + " is the new leader!" : px.Nome + Globals._epintesta);
             }
 
             for (int i = 0; i < 6; i++)

@@ -27,8 +27,9 @@ namespace FenvaNex
                 int numpilota = CarState.semaforost - 9;
                 if (_voce)
                 {
-                    // A new synthesizer is created on every false start; SpeakAsync returns at
-                    // once, so the light sequence keeps running while it speaks.
+                    // A new synthesizer replaces the last one on every false start; SpeakAsync
+                    // returns at once, so the light sequence keeps running while it speaks.
+                    _vocal?.Dispose();
                     _vocal = new SpeechSynthesizer();
                     // Speak a simple string.
                     _vocal.SpeakAsync(isEnglish ?
@@ -263,9 +264,7 @@ namespace FenvaNex
                                     screen.Text = "verificare passaggi durante la pausa";
                                     if (_finegara)
                                     {
-                                        // This branch assigns the pause rather than adding it,
-                                        // unlike the state 6 branch.
-                                        _tpausfinefudo = tfrenaggio;
+                                        _tpausfinefudo += tfrenaggio;
                                     }
 
                                     if (_PautSec > 0)
@@ -506,9 +505,9 @@ namespace FenvaNex
         }
 
         /// <summary>
-        /// Gives positions to hidden panels after the highest ID held by a visible panel. Positions
-        /// outside 1 to 6 are ignored, and Post holds IDs, not positions, so numbering follows the
-        /// largest ID. Example: visible IDs 2 and 4 give hidden lanes 5, 6, 7 and so on.
+        /// Gives positions to hidden panels after the highest position held by a visible panel.
+        /// Positions outside 1 to 6 are ignored. Example: visible drivers in positions 1 and 2
+        /// give hidden lanes 3, 4, 5 and 6.
         /// </summary>
         private void assgnoTuttePos()
         {
@@ -550,9 +549,9 @@ namespace FenvaNex
             int maxpos = 0;
             for (int u = 0; u < 6; u++)
             {
-                if (Post[u] > maxpos)
+                if (Post[u] > 0)
                 {
-                    maxpos = Post[u];
+                    maxpos = u + 1;
                 }
             }
             int newpos = maxpos + 1;
@@ -779,8 +778,9 @@ namespace FenvaNex
             System.Drawing.Point topLeftCopyToPoint = new System.Drawing.Point(0, 0);
             float wtot = width * getScalingFactor();
             height = height * getScalingFactor();
-            Bitmap screenShot = new Bitmap((int)wtot, (int)height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
-            Graphics.FromImage(screenShot).CopyFromScreen(res.Location, topLeftCopyToPoint, screenShot.Size, CopyPixelOperation.SourceCopy);
+            using Bitmap screenShot = new Bitmap((int)wtot, (int)height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+            using (Graphics copia = Graphics.FromImage(screenShot))
+                copia.CopyFromScreen(res.Location, topLeftCopyToPoint, screenShot.Size, CopyPixelOperation.SourceCopy);
 
             // The shown name and the saved name read the clock separately, so they can differ by a
             // second; the save fails if the Screen folder is missing.
@@ -789,8 +789,7 @@ namespace FenvaNex
         }
 
         /// <summary>
-        /// Ratio of physical to logical desktop height, 1.0 when no scaling applies. The device
-        /// context is not released.
+        /// Ratio of physical to logical desktop height, 1.0 when no scaling applies.
         /// </summary>
         private float getScalingFactor()
         {
@@ -798,6 +797,8 @@ namespace FenvaNex
             IntPtr desktop = g.GetHdc();
             int LogicalScreenHeight = GetDeviceCaps(desktop, (int)DeviceCap.VERTRES);
             int PhysicalScreenHeight = GetDeviceCaps(desktop, (int)DeviceCap.DESKTOPVERTRES);
+            g.ReleaseHdc(desktop);
+            g.Dispose();
 
             return (float)PhysicalScreenHeight / (float)LogicalScreenHeight;
         }

@@ -730,7 +730,7 @@ namespace FenvaNex {
 		/// </summary>
 		private void CaricaClassGeneraleCSV() {
 			try {
-				StreamReader readerCass = new StreamReader(Application.StartupPath + "\\Avanzate\\Tmp\\ClassProv.csv");
+				using StreamReader readerCass = new StreamReader(Application.StartupPath + "\\Avanzate\\Tmp\\ClassProv.csv");
 				String line;
 				while ((line = readerCass.ReadLine()) != null) {
 					string[] pprov = line.Split(';');

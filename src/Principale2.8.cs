@@ -119,7 +119,7 @@ namespace FenvaNex {
                 if (Pilo[_pil].TempoP == bestlap && bestlap > 0) {
                     bestArr[_pil].BackColor = Color.Yellow;
                 } else {
-                    for (int i = 0; i < 4; i++) {
+                    for (int i = 0; i < 6; i++) {
                         if (Pilo[i].TempoP == bestlap && bestlap > 0) {
                             bestArr[i].BackColor = Color.Yellow;
                         } else {

@@ -73,7 +73,7 @@ namespace FenvaNex
             // CARICA CONFIGURAZIONE
             try
             {
-                System.IO.StreamReader fic = new System.IO.StreamReader("confTab.cfg");
+                using System.IO.StreamReader fic = new System.IO.StreamReader("confTab.cfg");
                 string linea;
                 while ((linea = fic.ReadLine()) != null)
                 {
@@ -340,7 +340,7 @@ namespace FenvaNex
             {
                 try
                 {
-                    System.IO.StreamReader fic = new System.IO.StreamReader("consumi.txt");
+                    using System.IO.StreamReader fic = new System.IO.StreamReader("consumi.txt");
                     string linea;
                     while ((linea = fic.ReadLine()) != null)
                     {
@@ -365,7 +365,7 @@ namespace FenvaNex
             {
                 try
                 {
-                    System.IO.StreamReader ficr = new System.IO.StreamReader("riporti.txt");
+                    using System.IO.StreamReader ficr = new System.IO.StreamReader("riporti.txt");
                     string lineaR;
                     while ((lineaR = ficr.ReadLine()) != null)
                     {
@@ -407,9 +407,9 @@ namespace FenvaNex
                             _avviaQ = true;
                             for (int lppq = 0; lppq < ristatistiche.dataGridView1.Rows.Count; lppq++)
                             {
-                                // Empty cells and cells holding "0" are skipped, so tempiqualarr
-                                // holds only real qualifying times.
-                                if (ristatistiche.dataGridView1.Rows[lppq].Cells[2].Value.ToString() != null && ristatistiche.dataGridView1.Rows[lppq].Cells[2].Value.ToString() != "0" && ristatistiche.dataGridView1.Rows[lppq].Cells[2].Value.ToString() != "")
+                                // Null and empty cells and cells holding "0" are skipped, so
+                                // tempiqualarr holds only real qualifying times.
+                                if (ristatistiche.dataGridView1.Rows[lppq].Cells[2].Value != null && ristatistiche.dataGridView1.Rows[lppq].Cells[2].Value.ToString() != "0" && ristatistiche.dataGridView1.Rows[lppq].Cells[2].Value.ToString() != "")
                                 {
                                     string ola = ristatistiche.dataGridView1.Rows[lppq].Cells[2].Value.ToString();
                                     tempiqualarr.Add(Convert.ToDouble(ola));
@@ -601,7 +601,7 @@ namespace FenvaNex
             {
                 try
                 {
-                    System.IO.StreamReader fico = new System.IO.StreamReader("Sessione.tem");
+                    using System.IO.StreamReader fico = new System.IO.StreamReader("Sessione.tem");
                     string linea;
                     while ((linea = fico.ReadLine()) != null)
                     {
@@ -900,12 +900,13 @@ namespace FenvaNex
                     if (_timeRace > 0)
                     {
                         // The same split is done for the English label. For example, 3600 s is
-                        // shown as 01:00:00.
+                        // shown as 01:00:00. A rounded 60 is carried into the minutes.
                         float tosec58 = _timeRace / 3600f;
                         int hgio = (int)tosec58;
                         float frernd = (tosec58 - hgio);
                         int mingio = (int)(frernd * 60);
                         int secgio = (int)((((frernd * 60) - mingio) * 60) + 0.5);
+                        if (secgio == 60) { secgio = 0; mingio = mingio + 1; }
                         if (_mostra)
                         {
                             if (_qual)

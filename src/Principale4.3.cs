@@ -71,11 +71,11 @@ namespace FenvaNex
                                     dimchar[i] += 10; int Math_Min = (dimcharLastInt[i] > 99) ? 40 : (dimcharLastInt[i] > 9) ? 55 : 70;
                                     if (picArr[i].ImageLocation.Length > 1)
                                     {
-                                        picArr[i].Refresh(); picArr[i].CreateGraphics().Clear(nomiarr[i].ForeColor);
-                                        picArr[i].CreateGraphics().DrawString(dimcharLastInt[i].ToString(), new Font("Verdana", Math.Min(Math_Min, dimchar[i]), FontStyle.Bold), Brushes.Black, new PointF(-5, -8));
+                                        picArr[i].Refresh(); using Graphics conta = picArr[i].CreateGraphics(); using Font carattere = new Font("Verdana", Math.Min(Math_Min, dimchar[i]), FontStyle.Bold); conta.Clear(nomiarr[i].ForeColor);
+                                        conta.DrawString(dimcharLastInt[i].ToString(), carattere, Brushes.Black, new PointF(-5, -8));
 
                                     }
-                                    else if (dimchar[i] < 80) { picArr[i].CreateGraphics().Clear(nomiarr[i].ForeColor); picArr[i].CreateGraphics().DrawString(dimcharLastInt[i].ToString(), new Font("Verdana", Math.Min(Math_Min, dimchar[i]), FontStyle.Bold), Brushes.Black, new PointF(-5, -8)); }
+                                    else if (dimchar[i] < 80) { using Graphics conta = picArr[i].CreateGraphics(); using Font carattere = new Font("Verdana", Math.Min(Math_Min, dimchar[i]), FontStyle.Bold); conta.Clear(nomiarr[i].ForeColor); conta.DrawString(dimcharLastInt[i].ToString(), carattere, Brushes.Black, new PointF(-5, -8)); }
                                 }catch
                                 {
 
@@ -93,11 +93,11 @@ namespace FenvaNex
                                     dimchar[i] += 10; int Math_Min = (dimcharLastInt[i] > 99) ? 40 : (dimcharLastInt[i] > 9) ? 55 : 70;
                                     if (picArr[i].ImageLocation.Length > 1)
                                     {
-                                        picArr[i].Refresh(); picArr[i].CreateGraphics().Clear(nomiarr[i].ForeColor);
-                                        picArr[i].CreateGraphics().DrawString(dimcharLastInt[i].ToString(), new Font("Verdana", Math.Min(Math_Min, dimchar[i]), FontStyle.Bold), Brushes.Black, new PointF(-5, -8));
+                                        picArr[i].Refresh(); using Graphics conta = picArr[i].CreateGraphics(); using Font carattere = new Font("Verdana", Math.Min(Math_Min, dimchar[i]), FontStyle.Bold); conta.Clear(nomiarr[i].ForeColor);
+                                        conta.DrawString(dimcharLastInt[i].ToString(), carattere, Brushes.Black, new PointF(-5, -8));
 
                                     }
-                                    else if (dimchar[i] < 80) { picArr[i].CreateGraphics().Clear(nomiarr[i].ForeColor); picArr[i].CreateGraphics().DrawString(dimcharLastInt[i].ToString(), new Font("Verdana", Math.Min(Math_Min, dimchar[i]), FontStyle.Bold), Brushes.Black, new PointF(-5, -8)); }
+                                    else if (dimchar[i] < 80) { using Graphics conta = picArr[i].CreateGraphics(); using Font carattere = new Font("Verdana", Math.Min(Math_Min, dimchar[i]), FontStyle.Bold); conta.Clear(nomiarr[i].ForeColor); conta.DrawString(dimcharLastInt[i].ToString(), carattere, Brushes.Black, new PointF(-5, -8)); }
                                 }catch
                                 {
 
@@ -152,11 +152,11 @@ namespace FenvaNex
                                             dimchar[i] += 10; int Math_Min = (dimcharLastInt[i] > 99) ? 40 : (dimcharLastInt[i] > 9) ? 55 : 70;
                                             if (picArr[i].ImageLocation.Length > 1)
                                             {
-                                                picArr[i].Refresh(); picArr[i].CreateGraphics().Clear(nomiarr[i].ForeColor);
-                                                picArr[i].CreateGraphics().DrawString(dimcharLastInt[i].ToString(), new Font("Verdana", Math.Min(Math_Min, dimchar[i]), FontStyle.Bold), Brushes.Black, new PointF(-5, -8));
+                                                picArr[i].Refresh(); using Graphics conta = picArr[i].CreateGraphics(); using Font carattere = new Font("Verdana", Math.Min(Math_Min, dimchar[i]), FontStyle.Bold); conta.Clear(nomiarr[i].ForeColor);
+                                                conta.DrawString(dimcharLastInt[i].ToString(), carattere, Brushes.Black, new PointF(-5, -8));
 
                                             }
-                                            else if (dimchar[i] < 80) { picArr[i].CreateGraphics().Clear(nomiarr[i].ForeColor); picArr[i].CreateGraphics().DrawString(dimcharLastInt[i].ToString(), new Font("Verdana", Math.Min(Math_Min, dimchar[i]), FontStyle.Bold), Brushes.Black, new PointF(-5, -8)); }
+                                            else if (dimchar[i] < 80) { using Graphics conta = picArr[i].CreateGraphics(); using Font carattere = new Font("Verdana", Math.Min(Math_Min, dimchar[i]), FontStyle.Bold); conta.Clear(nomiarr[i].ForeColor); conta.DrawString(dimcharLastInt[i].ToString(), carattere, Brushes.Black, new PointF(-5, -8)); }
                                         }catch
                                         {
 
@@ -523,7 +523,7 @@ namespace FenvaNex
                     {
                         Pilo[i].finegara = true;
                         picFinArr[i].Visible = true;
-                        if (_voce) { SpeechSynthesizer filmato = new SpeechSynthesizer(); filmato.SpeakAsync(englishVoice ? Pilo[i].Nome + " is squalified!" : Pilo[i].Nome + Globals._squalifi); }
+                        if (_voce) { _vocal?.Dispose(); _vocal = new SpeechSynthesizer(); _vocal.SpeakAsync(englishVoice ? Pilo[i].Nome + " is squalified!" : Pilo[i].Nome + Globals._squalifi); }
                     }
                     // A pass starts a 30-tick blink, toggling every third tick. While the lights
                     // are up, lamp advances with _step so the window does not run out.
@@ -562,7 +562,7 @@ namespace FenvaNex
                                 if (bestArr[i].ForeColor == Color.Teal) { bestArr[i].ForeColor = Color.Black; }
                                 else { bestArr[i].ForeColor = Color.Teal; }
                             }
-                            if (Pilo[i].spdtrp > 0 && Pilo[i].spdtrp < 30)
+                            if (Pilo[i].spdtrp > 0 && Pilo[i].spdtrp < 25)
                             {
                                 veloArr[i].ForeColor = (veloArr[i].ForeColor == System.Drawing.Color.Crimson) ? Color.Maroon : Color.Crimson; Pilo[i].spdtrp--;
                             }
@@ -691,6 +691,7 @@ namespace FenvaNex
                                     if (!_usrele && !Pil.userel && !Pil.hofattofalsa)
                                     {
                                         Pil.hofattofalsa = true;
+                                        _vocal?.Dispose();
                                         _vocal = new SpeechSynthesizer();
                                         _vocal.SpeakAsync(italianUi ? "Partenza irregolare di," + Pil.Nome + ", corsia" + (pilota + 1) : "Irregular start of, " + Pil.Nome);
                                     }
@@ -1519,7 +1520,7 @@ namespace FenvaNex
                             {
                             // The percentage rounds up on the 0..1000 scale: 995 shows 100%, and 1
                             // shows 1%.
-                            Graphics Slaida = tankArr[z1].CreateGraphics(); Slaida.DrawString(((tankArr[z1].Value + 9) / 10).ToString() + "%", new Font("Verdana", 26, FontStyle.Regular), Brushes.WhiteSmoke, new PointF(tankArr[z1].Width / 2 - 30, tankArr[z1].Height / 2 - 16));
+                            using Graphics Slaida = tankArr[z1].CreateGraphics(); using Font carattere = new Font("Verdana", 26, FontStyle.Regular); Slaida.DrawString(((tankArr[z1].Value + 9) / 10).ToString() + "%", carattere, Brushes.WhiteSmoke, new PointF(tankArr[z1].Width / 2 - 30, tankArr[z1].Height / 2 - 16));
                             }
                             catch
                             {
@@ -1546,6 +1547,7 @@ namespace FenvaNex
                     }
                     else
                     {
+                        _vocal?.Dispose();
                         _vocal = new SpeechSynthesizer();
                     }
                     _vocal.SpeakAsync(appo);
@@ -1592,7 +1594,7 @@ namespace FenvaNex
                     if (semaforo == null && !_tOff && File.Exists("MsgApp/OFF"))
                     {
                         _tOff = true;
-                        StreamReader Off = new StreamReader(Application.StartupPath + "\\MsgApp\\OFF");
+                        StreamReader Off = new StreamReader("MsgApp/OFF");
                         try
                         {
                             // The first character of the file is the lane number 1..6, turned here

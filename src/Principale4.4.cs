@@ -288,6 +288,7 @@ namespace FenvaNex
 					}
 					catch
 					{
+						MessageBox.Show("errore nella salvataggio dati pilota");
 					}
 				}
 				else if (_timeRace == 0)
@@ -320,6 +321,7 @@ namespace FenvaNex
 					}
 					catch
 					{
+						MessageBox.Show("errore nella salvataggio dati pilota");
 					}
 				}
 			}

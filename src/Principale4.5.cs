@@ -546,8 +546,9 @@ namespace FenvaNex
             // and partorota is false.
             if (tempPos > 0 && px.Pos == 1 && _voce && !px.partorota)
             {
-                SpeechSynthesizer leader = new SpeechSynthesizer();
-                leader.SpeakAsync(englishVoice? px.Nome + " is the new leader!" : px.Nome + Globals._epintesta);
+                _vocal?.Dispose();
+                _vocal = new SpeechSynthesizer();
+                _vocal.SpeakAsync(englishVoice? px.Nome + " is the new leader!" : px.Nome + Globals._epintesta);
             }
             for (int i = 0; i < 6; i++)
             {
@@ -608,8 +609,9 @@ namespace FenvaNex
             tempPos -= px.Pos;
             if (tempPos > 0 && px.Pos == 1 && _voce && !px.partorota)
             {
-                SpeechSynthesizer leader = new SpeechSynthesizer();
-                leader.SpeakAsync(englishVoice ? px.Nome + " is the new leader!" : px.Nome + Globals._epintesta);
+                _vocal?.Dispose();
+                _vocal = new SpeechSynthesizer();
+                _vocal.SpeakAsync(englishVoice ? px.Nome + " is the new leader!" : px.Nome + Globals._epintesta);
             }
             for (int i = 0; i < 6; i++)
             {

@@ -22,6 +22,7 @@ namespace FenvaNex
 				int num = cuData.semaforost - 9;
 				if (_voce)
 				{
+					_vocal?.Dispose();
 					_vocal = new SpeechSynthesizer();
 					_vocal.SpeakAsync(englishVoice ? (Pilo[num].Nome + ", False Start!") : (Globals._falsapartdi + Pilo[num].Nome + ", corsia" + (num + 1).ToString()));
 				}
@@ -205,7 +206,7 @@ namespace FenvaNex
 								screen.Text = "verificare passaggi durante la pausa";
 								if (_finegara)
 								{
-									_tpausfinefudo = num5;
+									_tpausfinefudo += num5;
 								}
 								if (_PautSec > 0)
 								{
@@ -415,9 +416,9 @@ namespace FenvaNex
 		}
 
 		/// <summary>
-		/// Lists the IDs of visible drivers by their position, takes the highest ID, and numbers
-		/// hidden lanes from there. For example, if the highest ID is 4, hidden lanes get positions
-		/// 5 and 6 in lane order. An empty slot counts as ID 0.
+		/// Lists the IDs of visible drivers by their position, takes the highest position held, and
+		/// numbers hidden lanes from there. For example, if positions 1 to 4 are held, hidden lanes
+		/// get positions 5 and 6 in lane order. An empty slot counts as ID 0.
 		/// </summary>
 		private void assgnoTuttePos()
 		{
@@ -456,9 +457,9 @@ namespace FenvaNex
 			int num = 0;
 			for (int j = 0; j < 6; j++)
 			{
-				if (array[j] > num)
+				if (array[j] > 0)
 				{
-					num = array[j];
+					num = j + 1;
 				}
 			}
 			int pos2 = num + 1;
@@ -677,8 +678,9 @@ namespace FenvaNex
 			Point point = new Point(0, 0);
 			float num3 = num * getScalingFactor();
 			num2 *= getScalingFactor();
-			Bitmap bitmap = new Bitmap((int)num3, (int)num2, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
-			Graphics.FromImage(bitmap).CopyFromScreen(Screen.FromControl(this).WorkingArea.Location, point, bitmap.Size, CopyPixelOperation.SourceCopy);
+			using Bitmap bitmap = new Bitmap((int)num3, (int)num2, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+			using (Graphics copia = Graphics.FromImage(bitmap))
+				copia.CopyFromScreen(Screen.FromControl(this).WorkingArea.Location, point, bitmap.Size, CopyPixelOperation.SourceCopy);
 			screen.Text = "Tab_" + DateTime.Now.ToString("yyMMdd-HHmmss") + ".png salvato";
 			bitmap.Save("Screen/sessione" + DateTime.Now.ToString("yyMMdd-HHmmss") + ".png");
 		}
@@ -689,9 +691,13 @@ namespace FenvaNex
 		/// </summary>
 		private float getScalingFactor()
 		{
-			IntPtr hdc = Graphics.FromHwnd(IntPtr.Zero).GetHdc();
+			Graphics g = Graphics.FromHwnd(IntPtr.Zero);
+			IntPtr hdc = g.GetHdc();
 			int deviceCaps = GetDeviceCaps(hdc, 10);
-			return (float)GetDeviceCaps(hdc, 117) / (float)deviceCaps;
+			float fattore = (float)GetDeviceCaps(hdc, 117) / (float)deviceCaps;
+			g.ReleaseHdc(hdc);
+			g.Dispose();
+			return fattore;
 		}
 
 		/// <summary>
@@ -749,7 +755,7 @@ namespace FenvaNex
 					if (form is Form1)
 					{
 						var form2 = form as Form1;
-							if (form2 == null || form2.rotazione[0] > 0 || !form2.button2.Enabled)
+							if (form2 == null || form2.rotazione[0] <= 0 || form2.button2.Enabled)
 							{
 								if (form2 == null || _avviaQ)
 								{

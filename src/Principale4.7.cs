@@ -775,7 +775,7 @@ namespace FenvaNex
                 // Any failure is swallowed by the empty catch: a missing file, a short line or a
                 // non-numeric field. Rows added before the failing line stay in ArrClassGen and
                 // the rest of the file is skipped.
-                System.IO.StreamReader file = new System.IO.StreamReader(System.Windows.Forms.Application.StartupPath + "\\Avanzate\\Tmp\\ClassProv.csv");
+                using System.IO.StreamReader file = new System.IO.StreamReader(System.Windows.Forms.Application.StartupPath + "\\Avanzate\\Tmp\\ClassProv.csv");
                 string linea;
                 while ((linea = file.ReadLine()) != null)
                 {

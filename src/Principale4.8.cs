@@ -136,9 +136,7 @@ namespace FenvaNex
                     }
                     else
                     {
-                        // Only the first four drivers' best-lap highlights are recomputed,
-                        // matching the four Best handlers.
-                        for (int i = 0; i < 4; i++)
+                        for (int i = 0; i < 6; i++)
                         {
                             if (Pilo[i].TempoP == bestlap && bestlap > 0)
                             {

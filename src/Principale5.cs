@@ -455,7 +455,7 @@ namespace FenvaNex
             {
                 // Any failure is swallowed and ends the read, such as a missing file, a short row
                 // or a non-numeric field. Rows added before the failure stay in ArrClassGen.
-                StreamReader sr = new StreamReader(Application.StartupPath + @"\Avanzate\Tmp\ClassProv.csv");
+                using StreamReader sr = new StreamReader(Application.StartupPath + @"\Avanzate\Tmp\ClassProv.csv");
                 string line;
                 while ((line = sr.ReadLine()) != null)
                 {

@@ -167,15 +167,14 @@ namespace FenvaNex
 
                         // Light codes are remapped through the lane table. For example, "c" gives
                         // 11 (index 2), and with confsett[2] = 4 this becomes 4 - 1 + 9 = 12. The
-                        // loop matches one index at most, and codes above 16 are left unchanged.
+                        // loop stops at the first match, and codes above 16 are left unchanged.
                         if (codice > 8) {//è un semaforo
                             for (int p = 0; p < 8; p++) {
                             
                                 if (codice-9 == p)
                                 {
-                                    // The reassigned codice can equal a later p + 9, but p has
-                                    // already passed it, so no second remap occurs.
                                     codice = confsett[p] - 1 + 9;
+                                    break;
                                 }
 
                             }

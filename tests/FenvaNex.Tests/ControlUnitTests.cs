@@ -21,7 +21,7 @@ namespace FenvaNex.Tests
         [Fact]
         public void TheUnitAnswersAndItsRecordsAreDecoded()
         {
-            using (var sim = new Simulatore("0 pass 1", "500 light 3", "1000 false 2"))
+            using (var sim = new Simulatore("0 pass 1", "500 light 3", "1000 false 2", "1500 false 1"))
             using (var serial = new SerialPort(sim.Port))
             {
                 Assert.True(ControlUnit.status(serial));
@@ -43,6 +43,10 @@ namespace FenvaNex.Tests
 
                 Leggi(serial, dati, confsett);
                 Assert.Equal(9, dati.semaforost);
+
+                // sensor 1 is lane 2's: remapped once, not again at index 1
+                Leggi(serial, dati, confsett);
+                Assert.Equal(10, dati.semaforost);
 
                 ControlUnit.programma(serial, "[?]");
                 Leggi(serial, dati, confsett);

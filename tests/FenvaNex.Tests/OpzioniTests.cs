@@ -133,6 +133,21 @@ namespace FenvaNex.Tests
         }
 
         [Fact]
+        public void ThePhoneAppGetsTheLastMinuteOfATimedRace()
+        {
+            File.Delete("confTab.cfg"); // the app menu item below is saved there
+            // 78 s from green at 1200; the lap ending at 18800 (best lap 7 s) leaves 60.4 s
+            var scenario = Sessione.Luci(300).Concat(new[] { "4000 pass 1", "11000 pass 1", "18800 pass 1" });
+            using (var s = new Sessione(f => { f.gara.Checked = true; f.minuti.Value = 1.3m; }, scenario))
+            {
+                s.Menu("AppVocale");
+                Assert.True(s.Attendi(() => s.Testo("giriA") == "2", 22000));
+                Assert.Contains(", 1 minut to go", File.ReadAllText(Path.Combine(Application.StartupPath, "MsgApp", "PILOTA 1.txt")));
+            }
+            File.Delete("confTab.cfg");
+        }
+
+        [Fact]
         public void RealPowerFollowsTheFuelBands()
         {
             using (var s = new Sessione(f => { f.fuel.Checked = true; f.real.Checked = true; f.fuelperf.Value = 5; f.basepowerT.Value = 100; f.carbIn.Text = "10,5,10,10,10,10"; }, Sessione.Luci(300)))
@@ -287,6 +302,20 @@ namespace FenvaNex.Tests
                 // the track runs on after the time until lane 1 is stopped on its line
                 Assert.True(s.Attendi(Sessione.Aperta<Risultati>, 12000));
                 Assert.InRange(s.Sim.Log.IndexOf(" [1s]"), 0, s.Sim.Log.IndexOf(" [s]"));
+            }
+        }
+
+        [Fact]
+        public void EveryPauseInTheFinishLapPhaseIsTakenOffTheFinishTime()
+        {
+            // the time runs out near 7200; two 1 s pauses (lights 1, then green); lane 1 ends at 12000
+            var scenario = Sessione.Luci(300).Concat(new[] { "2000 pass 1", "4000 pass 1", "6000 pass 1", "8000 light 1", "9000 light 0", "10000 light 1", "11000 light 0", "12000 pass 1" });
+            using (var s = new Sessione(f => { f.gara.Checked = true; f.minuti.Value = 0.1m; f.terminalap.Checked = true; }, scenario))
+            {
+                Assert.True(s.Attendi(Sessione.Aperta<Risultati>, 15000));
+                // the 6 s race plus 4.8 s after the time ran out, less 2 s of pauses
+                var totale = RisultatiTests.Griglia(Application.OpenForms.OfType<Risultati>().Single()).Rows[0].Cells[13].Value.ToString();
+                Assert.InRange(TimeSpan.ParseExact(totale, @"h\:mm\:ss\,fff", null).TotalSeconds, 8.6, 9.0);
             }
         }
 
