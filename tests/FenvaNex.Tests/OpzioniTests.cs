@@ -312,9 +312,8 @@ namespace FenvaNex.Tests
             var scenario = Sessione.Luci(300).Concat(new[] { "2000 pass 1", "4000 pass 1", "6000 pass 1", "8000 light 1", "9000 light 0", "10000 light 1", "11000 light 0", "12000 pass 1" });
             using (var s = new Sessione(f => { f.gara.Checked = true; f.minuti.Value = 0.1m; f.terminalap.Checked = true; }, scenario))
             {
-                Assert.True(s.Attendi(Sessione.Aperta<Risultati>, 15000));
                 // the 6 s race plus 4.8 s after the time ran out, less 2 s of pauses
-                var totale = RisultatiTests.Griglia(Application.OpenForms.OfType<Risultati>().Single()).Rows[0].Cells[13].Value.ToString();
+                var totale = RisultatiTests.Griglia(RisultatiSessioneTests.Fine(s)).Rows[0].Cells[13].Value.ToString();
                 Assert.InRange(TimeSpan.ParseExact(totale, @"h\:mm\:ss\,fff", null).TotalSeconds, 8.6, 9.0);
             }
         }

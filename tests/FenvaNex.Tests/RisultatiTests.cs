@@ -68,7 +68,7 @@ namespace FenvaNex.Tests
         static Sessione Gara() => new Sessione(f => { f.gara.Checked = true; f.giri.Value = 2; },
             Sessione.Luci(300).Concat(new[] { "2000 pass 1", "2100 pass 2", "6000 pass 1", "7000 pass 2", "11800 pass 1", "12700 pass 2" }));
 
-        static Risultati Fine(Sessione s)
+        internal static Risultati Fine(Sessione s)
         {
             Assert.True(s.Attendi(Sessione.Aperta<Risultati>, 15000));
             return Application.OpenForms.OfType<Risultati>().Single();
