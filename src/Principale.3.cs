@@ -83,16 +83,16 @@ namespace FenvaNex
                                 // penalties reached + finish time + pause − elapsed ms) / 1000.
                                 // For example, with _tempostgo 5, two penalties, TdaFine 3000, no
                                 // pause and 9000 ms elapsed: (10000 + 3000 − 9000) / 1000 = 4.000.
-                                this.ttotArr[ak].Text = (((double)(((this._tempostgo * 0x3e8) * this.uscinit[ak]) + (this.Pilo[ak].TdaFine + this._tempopausa)) - (DateTime.Now - this.tempogara).TotalMilliseconds) / 1000.0).ToString("0.000");
+                                this.ttotArr[ak].Text = (((double)(((this._tempostgo * 1000) * this.uscinit[ak]) + (this.Pilo[ak].TdaFine + this._tempopausa)) - (DateTime.Now - this.tempogara).TotalMilliseconds) / 1000.0).ToString("0.000");
                                 try
                                 {
                                     // The whole seconds shown are rounded up by adding 0.9 before
                                     // truncating, so 3.2 s is drawn as 4. When that number
                                     // changes, the growing-text animation starts again from size
                                     // 0.
-                                    if (this.dimcharLastInt[ak] != ((int)((((((this._tempostgo * 0x3e8) * this.uscinit[ak]) + (this.Pilo[ak].TdaFine + this._tempopausa)) - (DateTime.Now - this.tempogara).TotalMilliseconds) / 1000.0) + 0.9)))
+                                    if (this.dimcharLastInt[ak] != ((int)((((((this._tempostgo * 1000) * this.uscinit[ak]) + (this.Pilo[ak].TdaFine + this._tempopausa)) - (DateTime.Now - this.tempogara).TotalMilliseconds) / 1000.0) + 0.9)))
                                     {
-                                        this.dimcharLastInt[ak] = (int)((((((this._tempostgo * 0x3e8) * this.uscinit[ak]) + (this.Pilo[ak].TdaFine + this._tempopausa)) - (DateTime.Now - this.tempogara).TotalMilliseconds) / 1000.0) + 0.9);
+                                        this.dimcharLastInt[ak] = (int)((((((this._tempostgo * 1000) * this.uscinit[ak]) + (this.Pilo[ak].TdaFine + this._tempopausa)) - (DateTime.Now - this.tempogara).TotalMilliseconds) / 1000.0) + 0.9);
                                         this.dimchar[ak] = 0;
                                         this.picArr[ak].Refresh();
                                     }
@@ -100,7 +100,7 @@ namespace FenvaNex
                                     // is 35 for three digits, 45 for two and 60 for one, so wider
                                     // numbers still fit in the picture box.
                                     this.dimchar[ak] += 10;
-                                    int c = (this.dimcharLastInt[ak] > 99) ? 0x23 : ((this.dimcharLastInt[ak] > 9) ? 0x2d : 60);
+                                    int c = (this.dimcharLastInt[ak] > 99) ? 35 : ((this.dimcharLastInt[ak] > 9) ? 45 : 60);
                                     // When the box shows an image, the box is refreshed and the
                                     // number is drawn over it on every tick. Without an image,
                                     // drawing stops once the size reaches 70, leaving the last
@@ -143,7 +143,7 @@ namespace FenvaNex
                                         this.picArr[ak].Refresh();
                                     }
                                     this.dimchar[ak] += 10;
-                                    int d1 = (this.dimcharLastInt[ak] > 99) ? 0x23 : ((this.dimcharLastInt[ak] > 9) ? 0x2d : 60);
+                                    int d1 = (this.dimcharLastInt[ak] > 99) ? 35 : ((this.dimcharLastInt[ak] > 9) ? 45 : 60);
                                     if (this.picArr[ak].ImageLocation.Length > 1)
                                     {
                                         this.picArr[ak].Refresh();
@@ -215,17 +215,17 @@ namespace FenvaNex
                                     // Unlike the finish countdown, this one is measured from
                                     // tempogaragiri and clamped at 0, so its text never goes
                                     // negative.
-                                    this.ttotArr[al].Text = Math.Max(0.0, ((double)(((this._tempostgo * 0x3e8) * this.uscinit[al]) + this._tempopausa) - (DateTime.Now - this.tempogaragiri).TotalMilliseconds) / 1000.0).ToString("0.00");
+                                    this.ttotArr[al].Text = Math.Max(0.0, ((double)(((this._tempostgo * 1000) * this.uscinit[al]) + this._tempopausa) - (DateTime.Now - this.tempogaragiri).TotalMilliseconds) / 1000.0).ToString("0.00");
                                     try
                                     {
-                                        if (this.dimcharLastInt[al] != ((int)((((((this._tempostgo * 0x3e8) * this.uscinit[al]) + this._tempopausa) - (DateTime.Now - this.tempogaragiri).TotalMilliseconds) / 1000.0) + 0.9)))
+                                        if (this.dimcharLastInt[al] != ((int)((((((this._tempostgo * 1000) * this.uscinit[al]) + this._tempopausa) - (DateTime.Now - this.tempogaragiri).TotalMilliseconds) / 1000.0) + 0.9)))
                                         {
-                                            this.dimcharLastInt[al] = (int)((((((this._tempostgo * 0x3e8) * this.uscinit[al]) + this._tempopausa) - (DateTime.Now - this.tempogaragiri).TotalMilliseconds) / 1000.0) + 0.9);
+                                            this.dimcharLastInt[al] = (int)((((((this._tempostgo * 1000) * this.uscinit[al]) + this._tempopausa) - (DateTime.Now - this.tempogaragiri).TotalMilliseconds) / 1000.0) + 0.9);
                                             this.dimchar[al] = 0;
                                             this.picArr[al].Refresh();
                                         }
                                         this.dimchar[al] += 10;
-                                        int d = (this.dimcharLastInt[al] > 99) ? 0x23 : ((this.dimcharLastInt[al] > 9) ? 0x2d : 60);
+                                        int d = (this.dimcharLastInt[al] > 99) ? 35 : ((this.dimcharLastInt[al] > 9) ? 45 : 60);
                                         if (this.picArr[al].ImageLocation.Length > 1)
                                         {
                                             this.picArr[al].Refresh();
@@ -252,9 +252,9 @@ namespace FenvaNex
                             }
                             if (((this.Pilo[al].uscite > 1) && ((DateTime.Now - this.Pilo[al].datadanno).TotalSeconds > this._tempostgo)) || ((this.Pilo[al].uscite == 1) && (Convert.ToDouble(this.ttotArr[al].Text) < 0.01)))
                             {
-                                SoundPlayer player5 = new SoundPlayer(@"Sfx/Din.wav");
-                                player5.Play();
-                                player5.Dispose();
+                                SoundPlayer player = new SoundPlayer(@"Sfx/Din.wav");
+                                player.Play();
+                                player.Dispose();
                                 Pilo[al].uscite--;
                                 switch (al)
                                 {
@@ -316,9 +316,9 @@ namespace FenvaNex
                                 {
                                     if ((DateTime.Now - this.Pilo[am].datadanno).TotalSeconds > this._tempostpau)
                                     {
-                                        SoundPlayer player6 = new SoundPlayer(@"Sfx/Din.wav");
-                                        player6.Play();
-                                        player6.Dispose();
+                                        SoundPlayer player = new SoundPlayer(@"Sfx/Din.wav");
+                                        player.Play();
+                                        player.Dispose();
                                         this.Pilo[am].uscite--;
                                         switch (am)
                                         {
@@ -395,7 +395,7 @@ namespace FenvaNex
                     // when every lane either has a best lap and shows its finish flag, or has
                     // never crossed the line (TempoT 0).
                     if (this._restartpaut
-                        && (((DateTime.Now - this._pauripT).TotalMilliseconds > (this.bestlap + 0x7d0))
+                        && (((DateTime.Now - this._pauripT).TotalMilliseconds > (this.bestlap + 2000))
                             || ((((this.DriverA.TempoP > 0) && this.picFinArr[0].Visible) || (this.DriverA.TempoT == 0))
                                 && (((this.DriverF.TempoP > 0) && this.picFinArr[5].Visible) || (this.DriverF.TempoT == 0))
                                 && (((this.DriverE.TempoP > 0) && this.picFinArr[4].Visible) || (this.DriverE.TempoT == 0))
@@ -425,9 +425,9 @@ namespace FenvaNex
                             this._pauripT = DateTime.Now;
                             if (this.ultimoGiroToolStripMenuItem.Checked)
                             {
-                                SoundPlayer player7 = new SoundPlayer(@"Sfx/LastLap.wav");
-                                player7.Play();
-                                player7.Dispose();
+                                SoundPlayer player = new SoundPlayer(@"Sfx/LastLap.wav");
+                                player.Play();
+                                player.Dispose();
                             }
                         }
                         else
@@ -443,27 +443,27 @@ namespace FenvaNex
                     // not on a minute boundary.
                     if (this.scrivoCG)
                     {
-                        int nnn = ((int)(DateTime.Now - this.tempogara).TotalSeconds) - (this._tempopausa / 1000);
-                        int nnnv = 0;
-                        if (((nnn % 60) == 0) && (nnn > 59) && !this.aggiornocla)
+                        int secondi = ((int)(DateTime.Now - this.tempogara).TotalSeconds) - (this._tempopausa / 1000);
+                        int secondiTotali = 0;
+                        if (((secondi % 60) == 0) && (secondi > 59) && !this.aggiornocla)
                         {
                             this.aggiornocla = true;
                             for (int i = 0; i < 6; i++)
                             {
                                 if (this.Pilo[i].TempoP > 0 && this.Pilo[i].Lap > 0)
                                 {
-                                    nnnv = ((int)(DateTime.Now - this.tempogara).TotalSeconds) - (this._tempopausa / 1000);
+                                    secondiTotali = ((int)(DateTime.Now - this.tempogara).TotalSeconds) - (this._tempopausa / 1000);
                                     // The minute stamp adds numPilRota[0] × _timeRacenp to the
                                     // seconds elapsed, so rows carry on across rotation heats
                                     // instead of starting again at 0.
-                                    nnnv += this.Pilo[i].numPilRota[0] * this._timeRacenp;
-                                    if (this.verificaDoppioinCG(this.Pilo[i].Nome, nnnv / 60))
+                                    secondiTotali += this.Pilo[i].numPilRota[0] * this._timeRacenp;
+                                    if (this.verificaDoppioinCG(this.Pilo[i].Nome, secondiTotali / 60))
                                     {
                                         ClassGen cg = new ClassGen
                                         {
                                             nom = this.Pilo[i].Nome
                                         };
-                                        this.Pilo[i].numPilRota[1] = nnnv / 60;
+                                        this.Pilo[i].numPilRota[1] = secondiTotali / 60;
                                         cg.minuto = this.Pilo[i].numPilRota[1];
                                         cg.giri = this.Pilo[i].Lap;
                                         cg.tprg = this.Pilo[i].TempoProgGiro;
@@ -482,10 +482,10 @@ namespace FenvaNex
                             }
                             for (int i = 0; i < 6; i++)
                             {
-                                // nnnv keeps the value from the last lane processed in the loop
+                                // secondiTotali keeps the value from the last lane processed in the loop
                                 // above. If no lane had a best lap it stays 0 and positions are
                                 // not checked.
-                                if ((this.Pilo[i].Lap > 0) && (nnnv > 0))
+                                if ((this.Pilo[i].Lap > 0) && (secondiTotali > 0))
                                 {
                                     this.verificaPosCG(this.Pilo[i], this.Pilo[i].numPilRota[1]);
                                 }
@@ -626,7 +626,7 @@ namespace FenvaNex
                     // further 20 more.
                     if ((this._real && !this.Pilo[P].indanno))
                     {
-                        if ((((this.Pilo[P].tank > 800) && (this.Pilo[P].tank <= 0x3e8)) && (this.Pilo[P].progPrest != 1)))
+                        if ((((this.Pilo[P].tank > 800) && (this.Pilo[P].tank <= 1000)) && (this.Pilo[P].progPrest != 1)))
                         {
                             if (((this._uscitedanni && (this.Pilo[P].uscite > 0))))
                             {
@@ -713,7 +713,7 @@ namespace FenvaNex
                             }
                             this.tankArr[P].ForeColor = Color.Red;
                         }
-                        if ((((this.Pilo[P].tank < 0x5a) && (this.Pilo[P].tank > 2)) && (this.tankArr[P].ForeColor == Color.Red)))
+                        if ((((this.Pilo[P].tank < 90) && (this.Pilo[P].tank > 2)) && (this.tankArr[P].ForeColor == Color.Red)))
                         {
                             if (this._voce)
                             {
@@ -914,8 +914,8 @@ namespace FenvaNex
                         parla = this.IsEnglish ? (this.Pilo[nn].Nome + " must enter pits for repair! " + this.nomiarr[nn].Text) : (this.Pilo[nn].Nome + " deve rientrare ai box per un problema al," + this.nomiarr[nn].Text);
                         if (this.dannoAutoToolStripMenuItem.Checked)
                         {
-                            SoundPlayer player9 = new SoundPlayer(@"Sfx/Allarme.wav");
-                            player9.Play();
+                            SoundPlayer player = new SoundPlayer(@"Sfx/Allarme.wav");
+                            player.Play();
                         }
                     }
                 }
@@ -977,7 +977,7 @@ namespace FenvaNex
                                 // Crossings in the finish phase are processed only when the lane
                                 // has no finish time, or when more than 1000 ms have passed since
                                 // its finish time.
-                                if (!salta && (!this.terminagiro || (incoming.TdaFine <= 0) || ((DateTime.Now - this.tempogaragiri).TotalMilliseconds >= (incoming.TdaFine + 0x3e8))))
+                                if (!salta && (!this.terminagiro || (incoming.TdaFine <= 0) || ((DateTime.Now - this.tempogaragiri).TotalMilliseconds >= (incoming.TdaFine + 1000))))
                                 {
                                     // With the false-start reset on, the first crossing by a lane
                                     // with no finish time during the false-start window stops the
@@ -1287,9 +1287,9 @@ namespace FenvaNex
                                                                                 {
                                                                                     incoming.tank += 10;
                                                                                 }
-                                                                                if ((incoming.tank > 0x3e8))
+                                                                                if ((incoming.tank > 1000))
                                                                                 {
-                                                                                    incoming.tank = 0x3e8;
+                                                                                    incoming.tank = 1000;
                                                                                 }
                                                                                 incoming.tminvar = Math.Max(this._mintgiro, (this._mintgiro + ((incoming.TempoS + this.carData.tempocu) - this._tempobase)) - incoming.TempoT + this._temporeset);
                                                                                 this.tankArr[P].Refresh();
@@ -1304,9 +1304,9 @@ namespace FenvaNex
                                                                             incoming.databox = incoming.databox.Subtract(TimeSpan.FromMilliseconds(500.0));
                                                                             if ((incoming.lamp + 24) < this._step)
                                                                             {
-                                                                                SoundPlayer player10 = new SoundPlayer(@"Sfx/BoxNoFuel.wav");
-                                                                                player10.Play();
-                                                                                player10.Dispose();
+                                                                                SoundPlayer player = new SoundPlayer(@"Sfx/BoxNoFuel.wav");
+                                                                                player.Play();
+                                                                                player.Dispose();
                                                                                 if ((this._timeRace > 0))
                                                                                 {
                                                                                     TeleAvanzate newTele = new TeleAvanzate();
@@ -1314,10 +1314,10 @@ namespace FenvaNex
                                                                                     newTele.datiTelAv[1] = incoming.Lap;
                                                                                     newTele.datiTelAv[2] = 0;
                                                                                     // The telemetry time is rotation offset + race
-                                                                                    // milliseconds without pauses. The code 99 (0x63)
+                                                                                    // milliseconds without pauses. The code 99
                                                                                     // and lap time 0 mark this row as a dry pit stop.
-                                                                                    newTele.datiTelAv[3] = ((incoming.numPilRota[0] * this._timeRacenp) * 0x3e8) + (((int)(DateTime.Now - this.tempogara).TotalMilliseconds) - this._tempopausa);
-                                                                                    newTele.datiTelAv[4] = 0x63;
+                                                                                    newTele.datiTelAv[3] = ((incoming.numPilRota[0] * this._timeRacenp) * 1000) + (((int)(DateTime.Now - this.tempogara).TotalMilliseconds) - this._tempopausa);
+                                                                                    newTele.datiTelAv[4] = 99;
                                                                                     newTele.datiTelAv[5] = 0;
                                                                                     newTele.datiTelAv[6] = 0;
                                                                                     this.TeleAvArr.Add(newTele);
@@ -1447,9 +1447,9 @@ namespace FenvaNex
                                                                     }
                                                                     try
                                                                     {
-                                                                        SoundPlayer player11 = new SoundPlayer(@"Sfx/police.wav");
-                                                                        player11.Play();
-                                                                        player11.Dispose();
+                                                                        SoundPlayer player = new SoundPlayer(@"Sfx/police.wav");
+                                                                        player.Play();
+                                                                        player.Dispose();
                                                                     }
                                                                     catch
                                                                     {
@@ -1514,7 +1514,7 @@ namespace FenvaNex
                                                                     // interval mode.
                                                                     if (this.dalPrimoToolStripMenuItem.Checked)
                                                                     {
-                                                                        int zzzz;
+                                                                        int punteggioMax;
                                                                         for (int i = 0; i < this.StocazzoArr.Count; i++)
                                                                         {
                                                                             Stocazzo fissato = this.StocazzoArr[i] as Stocazzo;
@@ -1554,20 +1554,20 @@ namespace FenvaNex
                                                                         // lap's worth of sectors replaces the time with "+1
                                                                         // Lap" or "+N Laps". For example, with 3 sectors and
                                                                         // a difference of 7, N = 7/3 → 2.
-                                                                        zzzz = this.ProgressScore(incoming);
+                                                                        punteggioMax = this.ProgressScore(incoming);
                                                                         for (int i = 0; i < 6; i++)
                                                                         {
-                                                                            zzzz = Math.Max(this.ProgressScore(this.Pilo[i]), zzzz);
+                                                                            punteggioMax = Math.Max(this.ProgressScore(this.Pilo[i]), punteggioMax);
                                                                         }
-                                                                        if ((zzzz - this.ProgressScore(incoming)) >= this._settori)
+                                                                        if ((punteggioMax - this.ProgressScore(incoming)) >= this._settori)
                                                                         {
-                                                                            if ((zzzz - this.ProgressScore(incoming)) < (this._settori * 2))
+                                                                            if ((punteggioMax - this.ProgressScore(incoming)) < (this._settori * 2))
                                                                             {
                                                                                 this.gapArr[P].Text = this.IsItalian ? "+1 Giro" : "+1 Lap";
                                                                             }
                                                                             else
                                                                             {
-                                                                                this.gapArr[P].Text = "+" + ((int)((zzzz - this.ProgressScore(incoming)) / ((double)this._settori))).ToString() + (this.IsItalian ? "Giri" : "Laps");
+                                                                                this.gapArr[P].Text = "+" + ((int)((punteggioMax - this.ProgressScore(incoming)) / ((double)this._settori))).ToString() + (this.IsItalian ? "Giri" : "Laps");
                                                                             }
                                                                         }
                                                                     }
@@ -1577,13 +1577,13 @@ namespace FenvaNex
                                                                     // lap count is shown instead.
                                                                     if (!this.dalPrimoToolStripMenuItem.Checked)
                                                                     {
-                                                                        bool ghy = false;
+                                                                        bool trovato = false;
                                                                         for (int i = 0; i < this.StocazzoArr.Count; i++)
                                                                         {
                                                                             Stocazzo fissato1 = this.StocazzoArr[i] as Stocazzo;
                                                                             if (fissato1.ID == ((incoming.Lap * this._settori) + incoming.Settore))
                                                                             {
-                                                                                ghy = true;
+                                                                                trovato = true;
                                                                                 switch (incoming.Pos)
                                                                                 {
                                                                                     case 2:
@@ -1726,14 +1726,14 @@ namespace FenvaNex
                                                                         // has not reached it yet (it is lapped behind). A
                                                                         // new entry is added with this lane's time, and only
                                                                         // lap counts can be shown.
-                                                                        if (!ghy)
+                                                                        if (!trovato)
                                                                         {
-                                                                            Stocazzo kk = new Stocazzo();
-                                                                            kk.ID = (incoming.Lap * this._settori) + incoming.Settore;
+                                                                            Stocazzo nuovo = new Stocazzo();
+                                                                            nuovo.ID = (incoming.Lap * this._settori) + incoming.Settore;
                                                                             switch (incoming.Pos)
                                                                             {
                                                                                 case 2:
-                                                                                    kk.TempoSecondo = (this.carData.tempocu - this._tempobase) + this._temporeset;
+                                                                                    nuovo.TempoSecondo = (this.carData.tempocu - this._tempobase) + this._temporeset;
                                                                                     for (int O = 0; O < 6; O++)
                                                                                     {
                                                                                         if ((this.Pilo[O].Pos == 1) && ((this.ProgressScore(this.Pilo[O]) - this.ProgressScore(incoming)) >= this._settori))
@@ -1751,7 +1751,7 @@ namespace FenvaNex
                                                                                     break;
 
                                                                                 case 3:
-                                                                                    kk.TempoTerzo = (this.carData.tempocu - this._tempobase) + this._temporeset;
+                                                                                    nuovo.TempoTerzo = (this.carData.tempocu - this._tempobase) + this._temporeset;
                                                                                     for (int Y = 0; Y < 6; Y++)
                                                                                     {
                                                                                         if ((this.Pilo[Y].Pos == 2) && ((this.ProgressScore(this.Pilo[Y]) - this.ProgressScore(incoming)) >= this._settori))
@@ -1769,7 +1769,7 @@ namespace FenvaNex
                                                                                     break;
 
                                                                                 case 4:
-                                                                                    kk.TempoQuarto = (this.carData.tempocu - this._tempobase) + this._temporeset;
+                                                                                    nuovo.TempoQuarto = (this.carData.tempocu - this._tempobase) + this._temporeset;
                                                                                     for (int Q = 0; Q < 6; Q++)
                                                                                     {
                                                                                         if ((this.Pilo[Q].Pos == 3) && ((this.ProgressScore(this.Pilo[Q]) - this.ProgressScore(incoming)) >= this._settori))
@@ -1787,7 +1787,7 @@ namespace FenvaNex
                                                                                     break;
 
                                                                                 case 5:
-                                                                                    kk.TempoQuinto = (this.carData.tempocu - this._tempobase) + this._temporeset;
+                                                                                    nuovo.TempoQuinto = (this.carData.tempocu - this._tempobase) + this._temporeset;
                                                                                     for (int R = 0; R < 6; R++)
                                                                                     {
                                                                                         if ((this.Pilo[R].Pos == 4) && ((this.ProgressScore(this.Pilo[R]) - this.ProgressScore(incoming)) >= this._settori))
@@ -1821,7 +1821,7 @@ namespace FenvaNex
                                                                                     }
                                                                                     break;
                                                                             }
-                                                                            this.StocazzoArr.Add(kk);
+                                                                            this.StocazzoArr.Add(nuovo);
                                                                         }
                                                                     }
                                                                 }
@@ -1870,9 +1870,9 @@ namespace FenvaNex
                                                                     this.tsett1Arr[P].ForeColor = Color.Yellow;
                                                                     if (this.toolStripMenuItem1.Checked)
                                                                     {
-                                                                        SoundPlayer playerlll = new SoundPlayer(@"Sfx/Dindin.wav");
-                                                                        playerlll.Play();
-                                                                        playerlll.Dispose();
+                                                                        SoundPlayer player = new SoundPlayer(@"Sfx/Dindin.wav");
+                                                                        player.Play();
+                                                                        player.Dispose();
                                                                     }
 
                                                                 }
@@ -1899,8 +1899,8 @@ namespace FenvaNex
                                                                             // lap time is read back from the tgiroArr label
                                                                             // before it is overwritten below. So that label must
                                                                             // hold a number, even at the start.
-                                                                            double jjj = (((((incoming.TempoS + this.carData.tempocu) - this._tempobase) - incoming.TempoT) + this._temporeset) / 1000.0) - Convert.ToDouble(this.tgiroArr[P].Text);
-                                                                            this.ttotArr[P].Text = (jjj > 0) ? ("+" + jjj.ToString("0.000")) : jjj.ToString("0.000");
+                                                                            double diffGiro = (((((incoming.TempoS + this.carData.tempocu) - this._tempobase) - incoming.TempoT) + this._temporeset) / 1000.0) - Convert.ToDouble(this.tgiroArr[P].Text);
+                                                                            this.ttotArr[P].Text = (diffGiro > 0) ? ("+" + diffGiro.ToString("0.000")) : diffGiro.ToString("0.000");
                                                                         }
                                                                     }
                                                                     else
@@ -1938,39 +1938,39 @@ namespace FenvaNex
                                                                     incoming.TempoT += ((this.carData.tempocu - this._tempobase) - incoming.TempoT) + this._temporeset;
                                                                     if ((this._timeRace > 0))
                                                                     {
-                                                                        int tttx = incoming.TempoProgGiro;
+                                                                        int giroOrologio = incoming.TempoProgGiro;
                                                                         incoming.TempoProgGiro = (int)(DateTime.Now - this.tempogara).TotalMilliseconds - this._tempopausa;
-                                                                        tttx = incoming.TempoProgGiro - tttx;
+                                                                        giroOrologio = incoming.TempoProgGiro - giroOrologio;
                                                                         // If the stored lap time is more than 2.5 s longer
                                                                         // than the wall-clock time between this lap and the
                                                                         // last one, the clock gap is taken as a fault. The
                                                                         // wall-clock value is used and the lap is flagged
                                                                         // varset.
-                                                                        if (((tttx + 2500) < incoming.TempoS))
+                                                                        if (((giroOrologio + 2500) < incoming.TempoS))
                                                                         {
                                                                             incoming.varset = true;
-                                                                            incoming.TempoS = tttx;
+                                                                            incoming.TempoS = giroOrologio;
                                                                         }
-                                                                        TeleAvanzate test = new TeleAvanzate();
-                                                                        test.datiTelAv[0] = P;
-                                                                        test.datiTelAv[1] = incoming.Lap;
-                                                                        test.datiTelAv[2] = incoming.TempoS;
-                                                                        test.datiTelAv[3] = ((incoming.numPilRota[0] * this._timeRacenp) * 0x3e8) + incoming.TempoProgGiro;
+                                                                        TeleAvanzate tele = new TeleAvanzate();
+                                                                        tele.datiTelAv[0] = P;
+                                                                        tele.datiTelAv[1] = incoming.Lap;
+                                                                        tele.datiTelAv[2] = incoming.TempoS;
+                                                                        tele.datiTelAv[3] = ((incoming.numPilRota[0] * this._timeRacenp) * 1000) + incoming.TempoProgGiro;
                                                                         if ((incoming.giriDaBox == 0) && (incoming.Lap > 1))
                                                                         {
-                                                                            test.datiTelAv[4] = 1;
+                                                                            tele.datiTelAv[4] = 1;
                                                                         }
 
-                                                                        test.datiTelAv[5] = incoming.tank;
+                                                                        tele.datiTelAv[5] = incoming.tank;
                                                                         try
                                                                         {
-                                                                            test.datiTelAv[6] = (int)(100.0 * Convert.ToDouble(incoming.vmg));
+                                                                            tele.datiTelAv[6] = (int)(100.0 * Convert.ToDouble(incoming.vmg));
                                                                         }
                                                                         catch
                                                                         {
-                                                                            test.datiTelAv[6] = 0;
+                                                                            tele.datiTelAv[6] = 0;
                                                                         }
-                                                                        this.TeleAvArr.Add(test);
+                                                                        this.TeleAvArr.Add(tele);
                                                                     }
                                                                     this.tgiroArr[P].Text = (incoming.TempoS / 1000.0).ToString("0.000");
                                                                     parla1 = (incoming.TempoS / 1000.0).ToString("0.00");
@@ -2004,9 +2004,9 @@ namespace FenvaNex
                                                                     }
                                                                     if ((this.dannoAutoToolStripMenuItem.Checked))
                                                                     {
-                                                                        SoundPlayer playerx = new SoundPlayer(@"Sfx/Lap.wav");
-                                                                        playerx.Play();
-                                                                        playerx.Dispose();
+                                                                        SoundPlayer player = new SoundPlayer(@"Sfx/Lap.wav");
+                                                                        player.Play();
+                                                                        player.Dispose();
                                                                     }
                                                                     // A new personal best is stored only for a normal
                                                                     // lap. On a rotation first lap with no best yet,
@@ -2027,16 +2027,16 @@ namespace FenvaNex
                                                                             }
                                                                             if ((this.giroMigliorePilotaToolStripMenuItem.Checked && (incoming.Lap > 1)) && (incoming.TempoP > this.bestlap))
                                                                             {
-                                                                                SoundPlayer player13 = new SoundPlayer(@"Sfx/BestLap.wav");
-                                                                                player13.Play();
-                                                                                player13.Dispose();
+                                                                                SoundPlayer player = new SoundPlayer(@"Sfx/BestLap.wav");
+                                                                                player.Play();
+                                                                                player.Dispose();
                                                                             }
                                                                             mm += "*";
                                                                             this.bestArr[P].Text = (incoming.TempoP / 1000.0).ToString("0.000");
                                                                         }
                                                                         else if ((incoming.partorota && (incoming.TempoP == 0)))
                                                                         {
-                                                                            incoming.TempoP = incoming.TempoS + 0x270f;
+                                                                            incoming.TempoP = incoming.TempoS + 9999;
                                                                         }
                                                                     }
                                                                     if ((this._fuel && incoming.indanno))
@@ -2059,13 +2059,13 @@ namespace FenvaNex
                                                                             // _temFuel, from 1 to 3000) makes a term that falls
                                                                             // from about 96 to near 0. The clamp term adds from
                                                                             // 1 to 17. For example, a lap 400 ms above the
-                                                                            // reference gives zaz ≈ 4.47, zaz2 ≈ 49.6, and clamp
+                                                                            // reference gives radice4 ≈ 4.47, termineVelocita ≈ 49.6, and clamp
                                                                             // 1, so z = _cons + 40. The total is then divided by
                                                                             // _xFuel when it is above 1.
                                                                             int z = this._cons[P];
-                                                                            double zaz = Math.Sqrt(Math.Sqrt(Math.Max(1, Math.Min(incoming.TempoS - this._temFuel, 3000))));
-                                                                            double zaz2 = ((11.0 - (zaz * 10.0) / 7.401)) * 10;
-                                                                            z += (int)(zaz2 + Math.Min(17, Math.Max(1, (400 - (incoming.TempoS - this._temFuel)) / 10)) - 10);
+                                                                            double radice4 = Math.Sqrt(Math.Sqrt(Math.Max(1, Math.Min(incoming.TempoS - this._temFuel, 3000))));
+                                                                            double termineVelocita = ((11.0 - (radice4 * 10.0) / 7.401)) * 10;
+                                                                            z += (int)(termineVelocita + Math.Min(17, Math.Max(1, (400 - (incoming.TempoS - this._temFuel)) / 10)) - 10);
                                                                             if ((this._xFuel > 1))
                                                                             {
                                                                                 z = Math.Max(1, (z + 1) / this._xFuel);
@@ -2123,8 +2123,8 @@ namespace FenvaNex
                                                                     {
                                                                         if ((this.giroLentoToolStripMenuItem.Checked))
                                                                         {
-                                                                            SoundPlayer player14 = new SoundPlayer(@"Sfx/Girolento.wav");
-                                                                            player14.Play();
+                                                                            SoundPlayer player = new SoundPlayer(@"Sfx/Girolento.wav");
+                                                                            player.Play();
                                                                         }
                                                                         this.tgiroArr[P].BackColor = Color.DarkRed;
                                                                     }
@@ -2147,9 +2147,9 @@ namespace FenvaNex
                                                                         }
                                                                         if ((this.giroMiglioreToolStripMenuItem.Checked && (incoming.Lap > 1)))
                                                                         {
-                                                                            SoundPlayer player15 = new SoundPlayer(@"Sfx/BestLapAll.wav");
-                                                                            player15.Play();
-                                                                            player15.Dispose();
+                                                                            SoundPlayer player = new SoundPlayer(@"Sfx/BestLapAll.wav");
+                                                                            player.Play();
+                                                                            player.Dispose();
                                                                         }
                                                                         // The time is added to the fastest-lap announcement
                                                                         // only when it is over 4250 ms.
@@ -2169,7 +2169,7 @@ namespace FenvaNex
                                                                     // overall best lap and places are sorted by best
                                                                     // lap. Lanes with a best lap of 9999999 or more are
                                                                     // left out of practice.
-                                                                    if ((this._qual || (!this._garozzo && (incoming.TempoP < 0x98967f))))
+                                                                    if ((this._qual || (!this._garozzo && (incoming.TempoP < 9999999))))
                                                                     {
                                                                         incoming.gap = incoming.TempoP - this.bestlap;
                                                                         this.gapArr[P].Text = "+" + (incoming.gap / 1000.0).ToString("0.000");
@@ -2188,9 +2188,9 @@ namespace FenvaNex
                                                                     {
                                                                         if ((this.ultimoGiroToolStripMenuItem.Checked && (incoming.Pos == 1)))
                                                                         {
-                                                                            SoundPlayer player16 = new SoundPlayer(@"Sfx/LastLap.wav");
-                                                                            player16.Play();
-                                                                            player16.Dispose();
+                                                                            SoundPlayer player = new SoundPlayer(@"Sfx/LastLap.wav");
+                                                                            player.Play();
+                                                                            player.Dispose();
                                                                         }
                                                                         if ((this._f1mod && (incoming.Pos == 1)))
                                                                         {
@@ -2218,9 +2218,9 @@ namespace FenvaNex
                                                                         incoming.finegara = true;
                                                                         if ((this.fineSessioneToolStripMenuItem.Checked && (incoming.Pos == 1) && (this._timeRace == 0)))
                                                                         {
-                                                                            SoundPlayer player17 = new SoundPlayer(@"Sfx/Vittoria.wav");
-                                                                            player17.Play();
-                                                                            player17.Dispose();
+                                                                            SoundPlayer player = new SoundPlayer(@"Sfx/Vittoria.wav");
+                                                                            player.Play();
+                                                                            player.Dispose();
                                                                         }
                                                                         if ((this._timeRace > 0 && this.terminagiro))
                                                                         {
@@ -2292,7 +2292,7 @@ namespace FenvaNex
                                                                     // left is within 2, 3 or 1 minutes plus a lap margin
                                                                     // (TempoP/9000 s). Only the first match is added,
                                                                     // and only for best laps over 5000 ms.
-                                                                    if ((this.AppVocale.Checked && (incoming.TempoP > 0x1388)))
+                                                                    if ((this.AppVocale.Checked && (incoming.TempoP > 5000)))
                                                                     {
                                                                         bool tempoAnnunciato = false;
                                                                         if ((this._garozzo && (this._timeRace > 0)))
@@ -2351,7 +2351,7 @@ namespace FenvaNex
                                                                                 parla1 = parla1 + (this.IsEnglish ? " . lap" : (" . " + Globals._appgiro + " ")) + incoming.Lap.ToString();
 
                                                                             }
-                                                                            else if ((((incoming.Pos > 1) && this._garozzo) && (Math.Abs(incoming.gapApp - incoming.gap) > 0x1f4)))
+                                                                            else if ((((incoming.Pos > 1) && this._garozzo) && (Math.Abs(incoming.gapApp - incoming.gap) > 500)))
                                                                             {
                                                                                 if ((incoming.gap <= this.bestlap))
                                                                                 {
@@ -2499,9 +2499,9 @@ namespace FenvaNex
                     // The one-minute notice is given while the time left is between 60000 and
                     // 60100 ms. With a short tick it can be given on more than one tick in that
                     // window.
-                    if ((((this._timeRace * 0x3e8) - ((DateTime.Now - this.tempogara).TotalMilliseconds)) > 60000.0))
+                    if ((((this._timeRace * 1000) - ((DateTime.Now - this.tempogara).TotalMilliseconds)) > 60000.0))
                     {
-                        if ((((this._timeRace * 0x3e8) - ((DateTime.Now - this.tempogara).TotalMilliseconds)) < 60100.0))
+                        if ((((this._timeRace * 1000) - ((DateTime.Now - this.tempogara).TotalMilliseconds)) < 60100.0))
                         {
                             parla = (this.IsEnglish ? "1 minut to go" : Globals._unminalt);
                             this.Orologio.ForeColor = Color.OrangeRed;
@@ -2526,7 +2526,7 @@ namespace FenvaNex
                 // A timed race ends on time only when the lap count is set above 999999, which
                 // marks it as time-based. Outside the finish-lap phase all lanes are stopped
                 // together with "[s]".
-                if (((!this._finegara && (this._timeRace > 0)) && ((((int)(DateTime.Now - this.tempogara).TotalMilliseconds) >= (this._timeRace * 0x3e8)) && (this._giri > 0xf423f))) && (this._garozzo && this.semaforo == null))
+                if (((!this._finegara && (this._timeRace > 0)) && ((((int)(DateTime.Now - this.tempogara).TotalMilliseconds) >= (this._timeRace * 1000)) && (this._giri > 999999))) && (this._garozzo && this.semaforo == null))
                 {
                     this._finegara = true;
                     if (!this.terminagiro)
@@ -2582,22 +2582,22 @@ namespace FenvaNex
                     if (((this.semaforo == null) && !this._tOff) && File.Exists(@"MsgApp/OFF"))
                     {
                         this._tOff = true;
-                        StreamReader cognitox = new StreamReader(@"MsgApp/OFF");
+                        StreamReader fileOff = new StreamReader(@"MsgApp/OFF");
                         try
                         {
                             // A first character that is not a digit from 1 to 6 throws inside the
                             // try, so that lane is skipped, but the pause is still sent.
-                            int abc = Convert.ToInt32(cognitox.ReadLine().Substring(0, 1)) - 1;
-                            if ((this._uscite > 0) && (this._penApp && (this.Pilo[abc].Nome != "-")))
+                            int corsia = Convert.ToInt32(fileOff.ReadLine().Substring(0, 1)) - 1;
+                            if ((this._uscite > 0) && (this._penApp && (this.Pilo[corsia].Nome != "-")))
                             {
-                                this.Pilo[abc].uscite++;
+                                this.Pilo[corsia].uscite++;
                             }
-                            this.Pilo[abc].hopremutostop = true;
+                            this.Pilo[corsia].hopremutostop = true;
                         }
                         catch
                         {
                         }
-                        cognitox.Close();
+                        fileOff.Close();
                         ControlUnit.programma(this.serial_cu, "[p]");
                         try
                         {

@@ -125,15 +125,15 @@ namespace FenvaNex
         /// with 3 sectors and 1 extra sector gives 12*3+1 = 37. A car that has reached the exit
         /// limit (_uscite &gt; 0) is pinned to 1, which ranks it behind any car with progress.
         /// </summary>
-        private int ProgressScore(Piloti azzo)
+        private int ProgressScore(Piloti pilota)
         {
-            if (azzo.uscite >= _uscite && _uscite > 0)
+            if (pilota.uscite >= _uscite && _uscite > 0)
             {
                 return 1;
             }
             else
             {
-                return azzo.Lap * _settori + azzo.Settore;
+                return pilota.Lap * _settori + pilota.Settore;
             }
 
         }
@@ -657,15 +657,15 @@ namespace FenvaNex
             for (int i = 0; i < 6; i++)
             {
                     Piloti py = Pilo[i];
-                int pro1 = px.TempoRota == 0 ? (999999990 + px.ID) : px.TempoRota;
-                int px2 = py.TempoRota == 0 ? (999999990 + py.ID) : py.TempoRota;
+                int tempoPx = px.TempoRota == 0 ? (999999990 + px.ID) : px.TempoRota;
+                int tempoPy = py.TempoRota == 0 ? (999999990 + py.ID) : py.TempoRota;
                 // The >= counts the car's own entry as well, but the ID check below skips it. Two
                 // cars with identical progress and identical times both count each other, and can
                 // end up sharing a lower rank.
                 if (ProgressScore(px) < ProgressScore(py)||
                     
                     
-                    (ProgressScore(px) == ProgressScore(py) && pro1 >= px2))
+                    (ProgressScore(px) == ProgressScore(py) && tempoPx >= tempoPy))
                 
                 {
                     if (px.ID != py.ID)

@@ -5,7 +5,7 @@ namespace FenvaNex
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager a = new System.ComponentModel.ComponentResourceManager(typeof(Principale));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Principale));
             menuStrip1 = new System.Windows.Forms.MenuStrip();
             configurazioneToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             pausaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -861,7 +861,7 @@ namespace FenvaNex
             // pictureBox15
             // 
             pictureBox15.Dock = System.Windows.Forms.DockStyle.Fill;
-            pictureBox15.Image = (System.Drawing.Image)a.GetObject("pictureBox15.Image");
+            pictureBox15.Image = (System.Drawing.Image)resources.GetObject("pictureBox15.Image");
             pictureBox15.Location = new System.Drawing.Point(582, 4);
             pictureBox15.Margin = new System.Windows.Forms.Padding(4);
             pictureBox15.Name = "pictureBox15";
@@ -1191,7 +1191,7 @@ namespace FenvaNex
             // pictureBox16
             // 
             pictureBox16.Dock = System.Windows.Forms.DockStyle.Fill;
-            pictureBox16.Image = (System.Drawing.Image)a.GetObject("pictureBox16.Image");
+            pictureBox16.Image = (System.Drawing.Image)resources.GetObject("pictureBox16.Image");
             pictureBox16.Location = new System.Drawing.Point(582, 4);
             pictureBox16.Margin = new System.Windows.Forms.Padding(4);
             pictureBox16.Name = "pictureBox16";
@@ -1731,7 +1731,7 @@ namespace FenvaNex
             // pictureBox17
             // 
             pictureBox17.Dock = System.Windows.Forms.DockStyle.Fill;
-            pictureBox17.Image = (System.Drawing.Image)a.GetObject("pictureBox17.Image");
+            pictureBox17.Image = (System.Drawing.Image)resources.GetObject("pictureBox17.Image");
             pictureBox17.Location = new System.Drawing.Point(582, 4);
             pictureBox17.Margin = new System.Windows.Forms.Padding(4);
             pictureBox17.Name = "pictureBox17";
@@ -2060,7 +2060,7 @@ namespace FenvaNex
             // pictureBox18
             // 
             pictureBox18.Dock = System.Windows.Forms.DockStyle.Fill;
-            pictureBox18.Image = (System.Drawing.Image)a.GetObject("pictureBox18.Image");
+            pictureBox18.Image = (System.Drawing.Image)resources.GetObject("pictureBox18.Image");
             pictureBox18.Location = new System.Drawing.Point(582, 4);
             pictureBox18.Margin = new System.Windows.Forms.Padding(4);
             pictureBox18.Name = "pictureBox18";
@@ -2389,7 +2389,7 @@ namespace FenvaNex
             // pictureBox19
             // 
             pictureBox19.Dock = System.Windows.Forms.DockStyle.Fill;
-            pictureBox19.Image = (System.Drawing.Image)a.GetObject("pictureBox19.Image");
+            pictureBox19.Image = (System.Drawing.Image)resources.GetObject("pictureBox19.Image");
             pictureBox19.Location = new System.Drawing.Point(582, 4);
             pictureBox19.Margin = new System.Windows.Forms.Padding(4);
             pictureBox19.Name = "pictureBox19";
@@ -2718,7 +2718,7 @@ namespace FenvaNex
             // pictureBox20
             // 
             pictureBox20.Dock = System.Windows.Forms.DockStyle.Fill;
-            pictureBox20.Image = (System.Drawing.Image)a.GetObject("pictureBox20.Image");
+            pictureBox20.Image = (System.Drawing.Image)resources.GetObject("pictureBox20.Image");
             pictureBox20.Location = new System.Drawing.Point(582, 4);
             pictureBox20.Margin = new System.Windows.Forms.Padding(4);
             pictureBox20.Name = "pictureBox20";
@@ -2807,7 +2807,7 @@ namespace FenvaNex
             DoubleBuffered = true;
             ForeColor = System.Drawing.Color.White;
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
-            Icon = (System.Drawing.Icon)a.GetObject("$this.Icon");
+            Icon = (System.Drawing.Icon)resources.GetObject("$this.Icon");
             Margin = new System.Windows.Forms.Padding(2);
             Name = "Principale";
             SizeGripStyle = System.Windows.Forms.SizeGripStyle.Show;

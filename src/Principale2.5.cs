@@ -720,16 +720,16 @@ namespace FenvaNex
         /// _settori 2, Settore 1 gives 7. A driver at or over the exit limit (with a limit set)
         /// collapses to 1, so it falls behind anyone who has completed a lap.
         /// </summary>
-        private int GetProgress(Piloti azzo)
+        private int GetProgress(Piloti pilota)
         {
             int prog = 0;
-            if (azzo.uscite >= _uscite && _uscite > 0)
+            if (pilota.uscite >= _uscite && _uscite > 0)
             {
                 prog = 1;
             }
             else
             {
-                prog = (azzo.Lap * _settori) + azzo.Settore;
+                prog = (pilota.Lap * _settori) + pilota.Settore;
             }
 
             return prog;

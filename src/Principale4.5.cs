@@ -525,12 +525,12 @@ namespace FenvaNex
             px.Pos = 1;
             for (int i = 0; i < 6; i++)                            //acalcolo posizioni qual
             {
-                Piloti azzo = Pilo[i];
+                Piloti pilota = Pilo[i];
                 // "<=" puts px behind anyone with equal progress, so a driver who has only just
                 // reached a place does not pass the one already there.
-                if (GetProgress(px)<= GetProgress(azzo))
+                if (GetProgress(px)<= GetProgress(pilota))
                 {
-                    if (px.ID != azzo.ID)
+                    if (px.ID != pilota.ID)
                     {
                         px.Pos += 1;
                     }
@@ -552,14 +552,14 @@ namespace FenvaNex
             }
             for (int i = 0; i < 6; i++)
             {
-                Piloti azzo = Pilo[i];
+                Piloti pilota = Pilo[i];
                 // The drivers whose old position was in the range px.Pos up to px.Pos + gain - 1
                 // each drop one place. For example, px moving from 4 to 2 pushes positions 2 and 3
                 // to 3 and 4.
-                if (azzo.ID != px.ID && tempPos > 0 && azzo.Pos - px.Pos<tempPos && azzo.Pos - px.Pos >= 0)
+                if (pilota.ID != px.ID && tempPos > 0 && pilota.Pos - px.Pos<tempPos && pilota.Pos - px.Pos >= 0)
                 {
-                    azzo.Pos += 1;
-                    posArr[i].Text = azzo.Pos.ToString();
+                    pilota.Pos += 1;
+                    posArr[i].Text = pilota.Pos.ToString();
                 }
 
             }
@@ -590,16 +590,16 @@ namespace FenvaNex
             px.Pos = 1;
             for (int i = 0; i < 6; i++)                            //acalcolo posizioni race
             {
-                Piloti azzo = Pilo[i];
+                Piloti pilota = Pilo[i];
                 // A zero TempoRota is given a very large value plus the ID, so drivers without a
                 // time rank last. They keep a fixed order among themselves by ID.
                 int pxdistanza = px.TempoRota==0 ? 999999990+px.ID : px.TempoRota;
-                int azzodistanza = azzo.TempoRota == 0 ? 999999990+azzo.ID: azzo.TempoRota;
+                int azzodistanza = pilota.TempoRota == 0 ? 999999990+pilota.ID: pilota.TempoRota;
                 // With equal progress, ">=" puts px behind a driver with the same time. This gives
                 // px no advantage on an exact tie.
-                if (GetProgress(px) < GetProgress(azzo) || GetProgress(px) == GetProgress(azzo) && pxdistanza >= azzodistanza)
+                if (GetProgress(px) < GetProgress(pilota) || GetProgress(px) == GetProgress(pilota) && pxdistanza >= azzodistanza)
                 {
-                    if (px.ID != azzo.ID)
+                    if (px.ID != pilota.ID)
                     {
                         px.Pos += 1;                       
                     }
@@ -615,11 +615,11 @@ namespace FenvaNex
             }
             for (int i = 0; i < 6; i++)
             {
-                Piloti azzo = Pilo[i];
-                if (azzo.ID != px.ID && tempPos > 0 && azzo.Pos - px.Pos < tempPos && azzo.Pos - px.Pos >= 0)
+                Piloti pilota = Pilo[i];
+                if (pilota.ID != px.ID && tempPos > 0 && pilota.Pos - px.Pos < tempPos && pilota.Pos - px.Pos >= 0)
                 {
-                    azzo.Pos += 1;
-                    posArr[i].Text = azzo.Pos.ToString();
+                    pilota.Pos += 1;
+                    posArr[i].Text = pilota.Pos.ToString();
                 }
             }
             for (int i = 0; i < 6; i++)
@@ -642,51 +642,51 @@ namespace FenvaNex
             px.Pos = 1;
             for (int i = 0; i < 6; i++)                            //acalcolo posizioni qual
             {              
-                Piloti azzo = Pilo[i];
-                if (azzo.TempoP == 0)
+                Piloti pilota = Pilo[i];
+                if (pilota.TempoP == 0)
                 {
                     // A missing lap time (0) is replaced in the model itself with 9999999, so
                     // drivers without a lap rank last. This writes the value back into every
                     // driver.
-                    azzo.TempoP = 9999999;
+                    pilota.TempoP = 9999999;
                 }
 
-                if (px.TempoP > azzo.TempoP)
+                if (px.TempoP > pilota.TempoP)
                 {
-                    if (px.ID != azzo.ID) px.Pos += 1;
+                    if (px.ID != pilota.ID) px.Pos += 1;
                 }
             }
             posArr[px.ID - 1].Text = px.Pos.ToString();
             tempPos -= px.Pos;
             for (int i = 0; i < 6; i++)
             {
-                Piloti azzo = Pilo[i];
-                if (azzo.ID != px.ID && tempPos > 0 && azzo.Pos - px.Pos < tempPos && azzo.Pos - px.Pos >= 0)
+                Piloti pilota = Pilo[i];
+                if (pilota.ID != px.ID && tempPos > 0 && pilota.Pos - px.Pos < tempPos && pilota.Pos - px.Pos >= 0)
                 {
-                    azzo.Pos += 1;
+                    pilota.Pos += 1;
                     // Labels are written only for positions 1 to 6, because a shift can push a
                     // position past 6 when placeholder times tie.
-                    if (azzo.Pos < 7)
+                    if (pilota.Pos < 7)
                     {
-                        posArr[i].Text = azzo.Pos.ToString();
+                        posArr[i].Text = pilota.Pos.ToString();
                     }
                     // The gap is shown only for drivers who have a real lap time and are not
                     // first. It is measured from bestlap in milliseconds and shown as seconds. For
                     // example, 12345 - 12000 shows "+0.345".
-                    if (azzo.Pos > 1 && azzo.TempoP > 0 && azzo.TempoP < 9999999)
+                    if (pilota.Pos > 1 && pilota.TempoP > 0 && pilota.TempoP < 9999999)
                     {
-                        azzo.gap = azzo.TempoP - bestlap;
-                        gapArr[azzo.ID - 1].Text = "+" + (azzo.gap / 1000.0).ToString("0.000");
+                        pilota.gap = pilota.TempoP - bestlap;
+                        gapArr[pilota.ID - 1].Text = "+" + (pilota.gap / 1000.0).ToString("0.000");
                     }
                 }
                 // When px keeps first place (no places gained), every driver's gap is recomputed,
                 // since bestlap may have just improved.
                 if (px.Pos == 1 && tempPos == 0)
                 {
-                    if (azzo.Pos > 1 && azzo.TempoP > 0 && azzo.TempoP < 9999999)
+                    if (pilota.Pos > 1 && pilota.TempoP > 0 && pilota.TempoP < 9999999)
                     {
-                        azzo.gap = azzo.TempoP - bestlap;
-                        gapArr[azzo.ID - 1].Text = "+" + (azzo.gap / 1000.0).ToString("0.000");
+                        pilota.gap = pilota.TempoP - bestlap;
+                        gapArr[pilota.ID - 1].Text = "+" + (pilota.gap / 1000.0).ToString("0.000");
                     }
                 }
             }
@@ -714,13 +714,13 @@ namespace FenvaNex
             }
         }
         //***************************************
-        private int GetProgress(Piloti azzo)
+        private int GetProgress(Piloti pilota)
         {
-            if (azzo.uscite >= _uscite && _uscite > 0)
+            if (pilota.uscite >= _uscite && _uscite > 0)
             {
                 return 1;
             }
-            return (azzo.Lap) * _settori + azzo.Settore;
+            return (pilota.Lap) * _settori + pilota.Settore;
         }
         //********************************************************
         private void resetta(bool gara, bool qual){

@@ -527,9 +527,9 @@ namespace FenvaNex
                 po.Lap++;
                 po.varset = true;
                 giriArr[po.ID - 1].Text = po.Lap.ToString();
-                SoundPlayer splay1 = new SoundPlayer(@"Sfx/Din.wav");
-                splay1.Play();
-                splay1.Dispose();
+                SoundPlayer player = new SoundPlayer(@"Sfx/Din.wav");
+                player.Play();
+                player.Dispose();
                 // Setting lamp 15 ticks back means the next manual award needs 10 more ticks, not
                 // 25. With _step at 100, lamp becomes 85 and the next award is allowed from _step
                 // 110.
@@ -596,40 +596,39 @@ namespace FenvaNex
         /// </summary>
         private void cancellaUltGV(int npilota)
         {
-            var a = npilota;
             // Acts only when a best exists and it is faster than the stored previous one, or when
             // there is no previous one. With TempoPex at 0 the best becomes 0 and shows as 0.000.
-            if (Pilo[a].TempoP > 0)
-                if (Pilo[a].TempoP < Pilo[a].TempoPex || Pilo[a].TempoPex == 0)
+            if (Pilo[npilota].TempoP > 0)
+                if (Pilo[npilota].TempoP < Pilo[npilota].TempoPex || Pilo[npilota].TempoPex == 0)
                 {
                     // If this driver held the session best, the session best goes back to
                     // bestlapEX before the driver's own time changes.
-                    if (bestlap == Pilo[a].TempoP)
+                    if (bestlap == Pilo[npilota].TempoP)
                     {
                         bestlap = bestlapEX;
                     }
 
-                    if (Pilo[a].BTempoP == Pilo[a].TempoP)
+                    if (Pilo[npilota].BTempoP == Pilo[npilota].TempoP)
                     {
                         // Example: TempoP 12000, TempoPex 12500 and TempoSex 12300 set TempoP,
                         // TempoPex and BTempoP all to 12300. With TempoSex at 12800 nothing is
                         // taken from it, and BTempoP becomes 12500.
-                        if (Pilo[a].TempoPex > Pilo[a].TempoSex || Pilo[a].TempoPex == 0)
+                        if (Pilo[npilota].TempoPex > Pilo[npilota].TempoSex || Pilo[npilota].TempoPex == 0)
                         {
-                            if (Pilo[a].TempoSex != Pilo[a].TempoP)
+                            if (Pilo[npilota].TempoSex != Pilo[npilota].TempoP)
                             {
-                                Pilo[a].TempoP = Pilo[a].TempoSex;
-                                Pilo[a].TempoPex = Pilo[a].TempoSex;
+                                Pilo[npilota].TempoP = Pilo[npilota].TempoSex;
+                                Pilo[npilota].TempoPex = Pilo[npilota].TempoSex;
                             }
                         }
-                        Pilo[a].BTempoP = Pilo[a].TempoPex;
+                        Pilo[npilota].BTempoP = Pilo[npilota].TempoPex;
                     }
-                    Pilo[a].TempoP = Pilo[a].TempoPex;
-                    bestArr[a].Text = ((double)Pilo[a].TempoP / 1000).ToString(@"0.000");
+                    Pilo[npilota].TempoP = Pilo[npilota].TempoPex;
+                    bestArr[npilota].Text = ((double)Pilo[npilota].TempoP / 1000).ToString(@"0.000");
                     // When this lane still matches the session best, only its own cell is
                     // recolored. Otherwise all six cells are recolored against bestlap.
-                    if ((@"" + Pilo[a].TempoP + "") == bestlap + "" && bestlap > 0)
-                        bestArr[a].BackColor = Color.Yellow;
+                    if ((@"" + Pilo[npilota].TempoP + "") == bestlap + "" && bestlap > 0)
+                        bestArr[npilota].BackColor = Color.Yellow;
                     else
                         for (var k = 0; k < 6; k++)
                         {
@@ -639,9 +638,9 @@ namespace FenvaNex
                                 bestArr[k].BackColor = Color.Transparent;
                         }
 
-                    var splay23 = new SoundPlayer(@"Sfx/beepV.wav");
-                    splay23.Play();
-                    splay23.Dispose();
+                    var player = new SoundPlayer(@"Sfx/beepV.wav");
+                    player.Play();
+                    player.Dispose();
                 }
         }
         private void BestB_DoubleClick(object sender, EventArgs e)
