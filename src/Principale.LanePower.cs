@@ -8,7 +8,6 @@ using System.Security.Permissions;
 using System.Management;
 using System.Speech.Synthesis;
 using ClosedXML.Excel;
-using Zen.Barcode;
 
 
 namespace FenvaNex

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
-using Zen.Barcode;
 using System.Speech.Synthesis;
 using ClosedXML.Excel;
 using System.Drawing;

@@ -10,7 +10,6 @@ namespace FenvaNex
     using System.Speech.Synthesis;
     using System.Threading;
     using System.Windows.Forms;
-    using Zen.Barcode;
 
     public partial class Principale : Form
     {
