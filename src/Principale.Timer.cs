@@ -82,7 +82,7 @@ namespace FenvaNex
                                 // penalties reached + finish time + pause − elapsed ms) / 1000.
                                 // For example, with _tempostgo 5, two penalties, TdaFine 3000, no
                                 // pause and 9000 ms elapsed: (10000 + 3000 − 9000) / 1000 = 4.000.
-                                this.ttotArr[ak].Text = (((double)(((this._tempostgo * 1000) * this.uscinit[ak]) + (this.Pilo[ak].TdaFine + this._tempopausa)) - (DateTime.Now - this.tempogara).TotalMilliseconds) / 1000.0).ToString("0.000");
+                                this.ttotArr[ak].Text = ((((this._tempostgo * 1000) * this.uscinit[ak]) + (this.Pilo[ak].TdaFine + this._tempopausa) - (DateTime.Now - this.tempogara).TotalMilliseconds) / 1000.0).ToString("0.000");
                                 try
                                 {
                                     // The whole seconds shown are rounded up by adding 0.9 before
@@ -109,7 +109,7 @@ namespace FenvaNex
                                     {
                                         this.picArr[ak].Refresh();
                                         using Graphics conta = this.picArr[ak].CreateGraphics();
-                                        using System.Drawing.Font carattere = new System.Drawing.Font("Verdana", (float)Math.Min(c, this.dimchar[ak]), FontStyle.Bold);
+                                        using System.Drawing.Font carattere = new System.Drawing.Font("Verdana", Math.Min(c, this.dimchar[ak]), FontStyle.Bold);
                                         conta.Clear(this.nomiarr[ak].ForeColor);
                                         conta.DrawString(this.dimcharLastInt[ak].ToString(), carattere, Brushes.Black, -5f, -8f);
                                     }
@@ -118,7 +118,7 @@ namespace FenvaNex
                                         if (this.dimchar[ak] < 70)
                                         {
                                             using Graphics conta = this.picArr[ak].CreateGraphics();
-                                            using System.Drawing.Font carattere = new System.Drawing.Font("Verdana", (float)Math.Min(c, this.dimchar[ak]), FontStyle.Bold);
+                                            using System.Drawing.Font carattere = new System.Drawing.Font("Verdana", Math.Min(c, this.dimchar[ak]), FontStyle.Bold);
                                             conta.Clear(this.nomiarr[ak].ForeColor);
                                             conta.DrawString(this.dimcharLastInt[ak].ToString(), carattere, Brushes.Black, -5f, -8f);
                                         }
@@ -132,7 +132,7 @@ namespace FenvaNex
                             {
                                 // This is the same countdown without the penalty term: the finish
                                 // time plus pause, minus the time elapsed since the race start.
-                                this.ttotArr[ak].Text = (((double)(this.Pilo[ak].TdaFine + this._tempopausa) - (DateTime.Now - this.tempogara).TotalMilliseconds) / 1000.0).ToString("0.000");
+                                this.ttotArr[ak].Text = ((this.Pilo[ak].TdaFine + this._tempopausa - (DateTime.Now - this.tempogara).TotalMilliseconds) / 1000.0).ToString("0.000");
                                 try
                                 {
                                     if (this.dimcharLastInt[ak] != ((int)((((this.Pilo[ak].TdaFine + this._tempopausa) - (DateTime.Now - this.tempogara).TotalMilliseconds) / 1000.0) + 0.9)))
@@ -147,7 +147,7 @@ namespace FenvaNex
                                     {
                                         this.picArr[ak].Refresh();
                                         using Graphics conta = this.picArr[ak].CreateGraphics();
-                                        using System.Drawing.Font carattere = new System.Drawing.Font("Verdana", (float)Math.Min(d1, this.dimchar[ak]), FontStyle.Bold);
+                                        using System.Drawing.Font carattere = new System.Drawing.Font("Verdana", Math.Min(d1, this.dimchar[ak]), FontStyle.Bold);
                                         conta.Clear(this.nomiarr[ak].ForeColor);
                                         conta.DrawString(this.dimcharLastInt[ak].ToString(), carattere, Brushes.Black, -5f, -8f);
                                     }
@@ -156,7 +156,7 @@ namespace FenvaNex
                                         if (this.dimchar[ak] < 70)
                                         {
                                             using Graphics conta = this.picArr[ak].CreateGraphics();
-                                            using System.Drawing.Font carattere = new System.Drawing.Font("Verdana", (float)Math.Min(d1, this.dimchar[ak]), FontStyle.Bold);
+                                            using System.Drawing.Font carattere = new System.Drawing.Font("Verdana", Math.Min(d1, this.dimchar[ak]), FontStyle.Bold);
                                             conta.Clear(this.nomiarr[ak].ForeColor);
                                             conta.DrawString(this.dimcharLastInt[ak].ToString(), carattere, Brushes.Black, -5f, -8f);
                                         }
@@ -214,7 +214,7 @@ namespace FenvaNex
                                     // Unlike the finish countdown, this one is measured from
                                     // tempogaragiri and clamped at 0, so its text never goes
                                     // negative.
-                                    this.ttotArr[al].Text = Math.Max(0.0, ((double)(((this._tempostgo * 1000) * this.uscinit[al]) + this._tempopausa) - (DateTime.Now - this.tempogaragiri).TotalMilliseconds) / 1000.0).ToString("0.00");
+                                    this.ttotArr[al].Text = Math.Max(0.0, (((this._tempostgo * 1000) * this.uscinit[al]) + this._tempopausa - (DateTime.Now - this.tempogaragiri).TotalMilliseconds) / 1000.0).ToString("0.00");
                                     try
                                     {
                                         if (this.dimcharLastInt[al] != ((int)((((((this._tempostgo * 1000) * this.uscinit[al]) + this._tempopausa) - (DateTime.Now - this.tempogaragiri).TotalMilliseconds) / 1000.0) + 0.9)))
@@ -229,7 +229,7 @@ namespace FenvaNex
                                         {
                                             this.picArr[al].Refresh();
                                             using Graphics conta = this.picArr[al].CreateGraphics();
-                                            using System.Drawing.Font carattere = new System.Drawing.Font("Verdana", (float)Math.Min(d, this.dimchar[al]), FontStyle.Bold);
+                                            using System.Drawing.Font carattere = new System.Drawing.Font("Verdana", Math.Min(d, this.dimchar[al]), FontStyle.Bold);
                                             conta.Clear(this.nomiarr[al].ForeColor);
                                             conta.DrawString(this.dimcharLastInt[al].ToString(), carattere, Brushes.Black, -5f, -8f);
                                         }
@@ -238,7 +238,7 @@ namespace FenvaNex
                                             if (this.dimchar[al] < 70)
                                             {
                                                 using Graphics conta = this.picArr[al].CreateGraphics();
-                                                using System.Drawing.Font carattere = new System.Drawing.Font("Verdana", (float)Math.Min(d, this.dimchar[al]), FontStyle.Bold);
+                                                using System.Drawing.Font carattere = new System.Drawing.Font("Verdana", Math.Min(d, this.dimchar[al]), FontStyle.Bold);
                                                 conta.Clear(this.nomiarr[al].ForeColor);
                                                 conta.DrawString(this.dimcharLastInt[al].ToString(), carattere, Brushes.Black, -5f, -8f);
                                             }
@@ -1623,17 +1623,17 @@ namespace FenvaNex
                                                                                         {
                                                                                             this.gapArr[P].Text = "-----";
                                                                                         }
-                                                                                        for (int k = 0; k < 6; k++)
+                                                                                        for (int j = 0; j < 6; j++)
                                                                                         {
-                                                                                            if ((this.Pilo[k].Pos == 2) && ((this.ProgressScore(this.Pilo[k]) - this.ProgressScore(incoming)) >= this._settori))
+                                                                                            if ((this.Pilo[j].Pos == 2) && ((this.ProgressScore(this.Pilo[j]) - this.ProgressScore(incoming)) >= this._settori))
                                                                                             {
-                                                                                                if ((this.ProgressScore(this.Pilo[k]) - this.ProgressScore(incoming)) < (this._settori * 2))
+                                                                                                if ((this.ProgressScore(this.Pilo[j]) - this.ProgressScore(incoming)) < (this._settori * 2))
                                                                                                 {
                                                                                                     this.gapArr[P].Text = this.IsItalian ? "+1 Giro" : "+1 Lap";
                                                                                                 }
                                                                                                 else
                                                                                                 {
-                                                                                                    this.gapArr[P].Text = "+" + ((int)((this.ProgressScore(this.Pilo[k]) - this.ProgressScore(incoming)) / ((double)this._settori))).ToString() + (this.IsItalian ? "Giri" : "Laps");
+                                                                                                    this.gapArr[P].Text = "+" + ((int)((this.ProgressScore(this.Pilo[j]) - this.ProgressScore(incoming)) / ((double)this._settori))).ToString() + (this.IsItalian ? "Giri" : "Laps");
                                                                                                 }
                                                                                             }
                                                                                         }
@@ -1650,17 +1650,17 @@ namespace FenvaNex
                                                                                         {
                                                                                             this.gapArr[P].Text = "-----";
                                                                                         }
-                                                                                        for (int L = 0; L < 6; L++)
+                                                                                        for (int j = 0; j < 6; j++)
                                                                                         {
-                                                                                            if ((this.Pilo[L].Pos == 3) && ((this.ProgressScore(this.Pilo[L]) - this.ProgressScore(incoming)) >= this._settori))
+                                                                                            if ((this.Pilo[j].Pos == 3) && ((this.ProgressScore(this.Pilo[j]) - this.ProgressScore(incoming)) >= this._settori))
                                                                                             {
-                                                                                                if ((this.ProgressScore(this.Pilo[L]) - this.ProgressScore(incoming)) < (this._settori * 2))
+                                                                                                if ((this.ProgressScore(this.Pilo[j]) - this.ProgressScore(incoming)) < (this._settori * 2))
                                                                                                 {
                                                                                                     this.gapArr[P].Text = this.IsItalian ? "+1 Giro" : "+1 Lap";
                                                                                                 }
                                                                                                 else
                                                                                                 {
-                                                                                                    this.gapArr[P].Text = "+" + ((int)((this.ProgressScore(this.Pilo[L]) - this.ProgressScore(incoming)) / ((double)this._settori))).ToString() + (this.IsItalian ? "Giri" : "Laps");
+                                                                                                    this.gapArr[P].Text = "+" + ((int)((this.ProgressScore(this.Pilo[j]) - this.ProgressScore(incoming)) / ((double)this._settori))).ToString() + (this.IsItalian ? "Giri" : "Laps");
                                                                                                 }
                                                                                             }
                                                                                         }
@@ -1677,17 +1677,17 @@ namespace FenvaNex
                                                                                         {
                                                                                             this.gapArr[P].Text = "-----";
                                                                                         }
-                                                                                        for (int M = 0; M < 6; M++)
+                                                                                        for (int j = 0; j < 6; j++)
                                                                                         {
-                                                                                            if ((this.Pilo[M].Pos == 4) && ((this.ProgressScore(this.Pilo[M]) - this.ProgressScore(incoming)) >= this._settori))
+                                                                                            if ((this.Pilo[j].Pos == 4) && ((this.ProgressScore(this.Pilo[j]) - this.ProgressScore(incoming)) >= this._settori))
                                                                                             {
-                                                                                                if ((this.ProgressScore(this.Pilo[M]) - this.ProgressScore(incoming)) < (this._settori * 2))
+                                                                                                if ((this.ProgressScore(this.Pilo[j]) - this.ProgressScore(incoming)) < (this._settori * 2))
                                                                                                 {
                                                                                                     this.gapArr[P].Text = this.IsItalian ? "+1 Giro" : "+1 Lap";
                                                                                                 }
                                                                                                 else
                                                                                                 {
-                                                                                                    this.gapArr[P].Text = "+" + ((int)((this.ProgressScore(this.Pilo[M]) - this.ProgressScore(incoming)) / ((double)this._settori))).ToString() + (this.IsItalian ? "Giri" : "Laps");
+                                                                                                    this.gapArr[P].Text = "+" + ((int)((this.ProgressScore(this.Pilo[j]) - this.ProgressScore(incoming)) / ((double)this._settori))).ToString() + (this.IsItalian ? "Giri" : "Laps");
                                                                                                 }
                                                                                             }
                                                                                         }
@@ -1703,17 +1703,17 @@ namespace FenvaNex
                                                                                         {
                                                                                             this.gapArr[P].Text = "-----";
                                                                                         }
-                                                                                        for (int N = 0; N < 6; N++)
+                                                                                        for (int j = 0; j < 6; j++)
                                                                                         {
-                                                                                            if ((this.Pilo[N].Pos == 5) && ((this.ProgressScore(this.Pilo[N]) - this.ProgressScore(incoming)) >= this._settori))
+                                                                                            if ((this.Pilo[j].Pos == 5) && ((this.ProgressScore(this.Pilo[j]) - this.ProgressScore(incoming)) >= this._settori))
                                                                                             {
-                                                                                                if ((this.ProgressScore(this.Pilo[N]) - this.ProgressScore(incoming)) < (this._settori * 2))
+                                                                                                if ((this.ProgressScore(this.Pilo[j]) - this.ProgressScore(incoming)) < (this._settori * 2))
                                                                                                 {
                                                                                                     this.gapArr[P].Text = this.IsItalian ? "+1 Giro" : "+1 Lap";
                                                                                                 }
                                                                                                 else
                                                                                                 {
-                                                                                                    this.gapArr[P].Text = "+" + ((int)((this.ProgressScore(this.Pilo[N]) - this.ProgressScore(incoming)) / ((double)this._settori))).ToString() + (this.IsItalian ? "Giri" : "Laps");
+                                                                                                    this.gapArr[P].Text = "+" + ((int)((this.ProgressScore(this.Pilo[j]) - this.ProgressScore(incoming)) / ((double)this._settori))).ToString() + (this.IsItalian ? "Giri" : "Laps");
                                                                                                 }
                                                                                             }
                                                                                         }
@@ -1733,17 +1733,17 @@ namespace FenvaNex
                                                                             {
                                                                                 case 2:
                                                                                     nuovo.TempoSecondo = (this.carData.tempocu - this._tempobase) + this._temporeset;
-                                                                                    for (int O = 0; O < 6; O++)
+                                                                                    for (int j = 0; j < 6; j++)
                                                                                     {
-                                                                                        if ((this.Pilo[O].Pos == 1) && ((this.ProgressScore(this.Pilo[O]) - this.ProgressScore(incoming)) >= this._settori))
+                                                                                        if ((this.Pilo[j].Pos == 1) && ((this.ProgressScore(this.Pilo[j]) - this.ProgressScore(incoming)) >= this._settori))
                                                                                         {
-                                                                                            if ((this.ProgressScore(this.Pilo[O]) - this.ProgressScore(incoming)) < (this._settori * 2))
+                                                                                            if ((this.ProgressScore(this.Pilo[j]) - this.ProgressScore(incoming)) < (this._settori * 2))
                                                                                             {
                                                                                                 this.gapArr[P].Text = this.IsItalian ? "+1 Giro" : "+1 Lap";
                                                                                             }
                                                                                             else
                                                                                             {
-                                                                                                this.gapArr[P].Text = "+" + ((int)((this.ProgressScore(this.Pilo[O]) - this.ProgressScore(incoming)) / ((double)this._settori))).ToString() + (this.IsItalian ? "Giri" : "Laps");
+                                                                                                this.gapArr[P].Text = "+" + ((int)((this.ProgressScore(this.Pilo[j]) - this.ProgressScore(incoming)) / ((double)this._settori))).ToString() + (this.IsItalian ? "Giri" : "Laps");
                                                                                             }
                                                                                         }
                                                                                     }
@@ -1751,17 +1751,17 @@ namespace FenvaNex
 
                                                                                 case 3:
                                                                                     nuovo.TempoTerzo = (this.carData.tempocu - this._tempobase) + this._temporeset;
-                                                                                    for (int Y = 0; Y < 6; Y++)
+                                                                                    for (int j = 0; j < 6; j++)
                                                                                     {
-                                                                                        if ((this.Pilo[Y].Pos == 2) && ((this.ProgressScore(this.Pilo[Y]) - this.ProgressScore(incoming)) >= this._settori))
+                                                                                        if ((this.Pilo[j].Pos == 2) && ((this.ProgressScore(this.Pilo[j]) - this.ProgressScore(incoming)) >= this._settori))
                                                                                         {
-                                                                                            if ((this.ProgressScore(this.Pilo[Y]) - this.ProgressScore(incoming)) < (this._settori * 2))
+                                                                                            if ((this.ProgressScore(this.Pilo[j]) - this.ProgressScore(incoming)) < (this._settori * 2))
                                                                                             {
                                                                                                 this.gapArr[P].Text = this.IsItalian ? "+1 Giro" : "+1 Lap";
                                                                                             }
                                                                                             else
                                                                                             {
-                                                                                                this.gapArr[P].Text = "+" + ((int)((this.ProgressScore(this.Pilo[Y]) - this.ProgressScore(incoming)) / ((double)this._settori))).ToString() + (this.IsItalian ? "Giri" : "Laps");
+                                                                                                this.gapArr[P].Text = "+" + ((int)((this.ProgressScore(this.Pilo[j]) - this.ProgressScore(incoming)) / ((double)this._settori))).ToString() + (this.IsItalian ? "Giri" : "Laps");
                                                                                             }
                                                                                         }
                                                                                     }
@@ -1769,17 +1769,17 @@ namespace FenvaNex
 
                                                                                 case 4:
                                                                                     nuovo.TempoQuarto = (this.carData.tempocu - this._tempobase) + this._temporeset;
-                                                                                    for (int Q = 0; Q < 6; Q++)
+                                                                                    for (int j = 0; j < 6; j++)
                                                                                     {
-                                                                                        if ((this.Pilo[Q].Pos == 3) && ((this.ProgressScore(this.Pilo[Q]) - this.ProgressScore(incoming)) >= this._settori))
+                                                                                        if ((this.Pilo[j].Pos == 3) && ((this.ProgressScore(this.Pilo[j]) - this.ProgressScore(incoming)) >= this._settori))
                                                                                         {
-                                                                                            if ((this.ProgressScore(this.Pilo[Q]) - this.ProgressScore(incoming)) < (this._settori * 2))
+                                                                                            if ((this.ProgressScore(this.Pilo[j]) - this.ProgressScore(incoming)) < (this._settori * 2))
                                                                                             {
                                                                                                 this.gapArr[P].Text = this.IsItalian ? "+1 Giro" : "+1 Lap";
                                                                                             }
                                                                                             else
                                                                                             {
-                                                                                                this.gapArr[P].Text = "+" + ((int)((this.ProgressScore(this.Pilo[Q]) - this.ProgressScore(incoming)) / ((double)this._settori))).ToString() + (this.IsItalian ? "Giri" : "Laps");
+                                                                                                this.gapArr[P].Text = "+" + ((int)((this.ProgressScore(this.Pilo[j]) - this.ProgressScore(incoming)) / ((double)this._settori))).ToString() + (this.IsItalian ? "Giri" : "Laps");
                                                                                             }
                                                                                         }
                                                                                     }
@@ -1787,34 +1787,34 @@ namespace FenvaNex
 
                                                                                 case 5:
                                                                                     nuovo.TempoQuinto = (this.carData.tempocu - this._tempobase) + this._temporeset;
-                                                                                    for (int R = 0; R < 6; R++)
+                                                                                    for (int j = 0; j < 6; j++)
                                                                                     {
-                                                                                        if ((this.Pilo[R].Pos == 4) && ((this.ProgressScore(this.Pilo[R]) - this.ProgressScore(incoming)) >= this._settori))
+                                                                                        if ((this.Pilo[j].Pos == 4) && ((this.ProgressScore(this.Pilo[j]) - this.ProgressScore(incoming)) >= this._settori))
                                                                                         {
-                                                                                            if ((this.ProgressScore(this.Pilo[R]) - this.ProgressScore(incoming)) < (this._settori * 2))
+                                                                                            if ((this.ProgressScore(this.Pilo[j]) - this.ProgressScore(incoming)) < (this._settori * 2))
                                                                                             {
                                                                                                 this.gapArr[P].Text = this.IsItalian ? "+1 Giro" : "+1 Lap";
                                                                                             }
                                                                                             else
                                                                                             {
-                                                                                                this.gapArr[P].Text = "+" + ((int)((this.ProgressScore(this.Pilo[R]) - this.ProgressScore(incoming)) / ((double)this._settori))).ToString() + (this.IsItalian ? "Giri" : "Laps");
+                                                                                                this.gapArr[P].Text = "+" + ((int)((this.ProgressScore(this.Pilo[j]) - this.ProgressScore(incoming)) / ((double)this._settori))).ToString() + (this.IsItalian ? "Giri" : "Laps");
                                                                                             }
                                                                                         }
                                                                                     }
                                                                                     break;
 
                                                                                 case 6:
-                                                                                    for (int S = 0; S < 6; S++)
+                                                                                    for (int j = 0; j < 6; j++)
                                                                                     {
-                                                                                        if ((this.Pilo[S].Pos == 5) && ((this.ProgressScore(this.Pilo[S]) - this.ProgressScore(incoming)) >= this._settori))
+                                                                                        if ((this.Pilo[j].Pos == 5) && ((this.ProgressScore(this.Pilo[j]) - this.ProgressScore(incoming)) >= this._settori))
                                                                                         {
-                                                                                            if ((this.ProgressScore(this.Pilo[S]) - this.ProgressScore(incoming)) < (this._settori * 2))
+                                                                                            if ((this.ProgressScore(this.Pilo[j]) - this.ProgressScore(incoming)) < (this._settori * 2))
                                                                                             {
                                                                                                 this.gapArr[P].Text = this.IsItalian ? "+1 Giro" : "+1 Lap";
                                                                                             }
                                                                                             else
                                                                                             {
-                                                                                                this.gapArr[P].Text = "+" + ((int)((this.ProgressScore(this.Pilo[S]) - this.ProgressScore(incoming)) / ((double)this._settori))).ToString() + (this.IsItalian ? "Giri" : "Laps");
+                                                                                                this.gapArr[P].Text = "+" + ((int)((this.ProgressScore(this.Pilo[j]) - this.ProgressScore(incoming)) / ((double)this._settori))).ToString() + (this.IsItalian ? "Giri" : "Laps");
                                                                                             }
                                                                                         }
                                                                                     }
@@ -1984,10 +1984,10 @@ namespace FenvaNex
                                                                         // lap time. For example, 1500 cm in 5 s is 3 m/s ×
                                                                         // 3.6 = 10.8 km/h. It is skipped while a speed trap
                                                                         // value is still showing.
-                                                                        this.veloArr[P].Text = ((double)(this._cmpista / 100.0) / Convert.ToDouble(this.tgiroArr[P].Text) * 3.6).ToString("00.00");
+                                                                        this.veloArr[P].Text = ((this._cmpista / 100.0) / Convert.ToDouble(this.tgiroArr[P].Text) * 3.6).ToString("00.00");
                                                                         if ((this._convvel > 1.0))
                                                                         {
-                                                                            this.veloArr[P].Text = (((double)(this._cmpista / 100.0) / Convert.ToDouble(this.tgiroArr[P].Text)) * 3.6 * this._convvel).ToString("00.0");
+                                                                            this.veloArr[P].Text = (((this._cmpista / 100.0) / Convert.ToDouble(this.tgiroArr[P].Text)) * 3.6 * this._convvel).ToString("00.0");
                                                                         }
                                                                         this.veloArr[P].ForeColor = Color.White;
                                                                     }
@@ -2486,7 +2486,7 @@ namespace FenvaNex
                         {
                             using Graphics fuel = this.tankArr[i].CreateGraphics();
                             using System.Drawing.Font carattere = new System.Drawing.Font("Verdana", 24f, FontStyle.Regular);
-                            fuel.DrawString(((this.tankArr[i].Value + 9) / 10).ToString() + "%", carattere, Brushes.WhiteSmoke, (float)((this.tankArr[i].Width / 2) - 30), (float)((this.tankArr[i].Height / 2) - 19));
+                            fuel.DrawString(((this.tankArr[i].Value + 9) / 10).ToString() + "%", carattere, Brushes.WhiteSmoke, (this.tankArr[i].Width / 2) - 30, (this.tankArr[i].Height / 2) - 19);
                         }
                         catch
                         {
