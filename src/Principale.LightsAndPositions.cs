@@ -1008,18 +1008,18 @@ namespace FenvaNex
 
         }
         /// <summary>
-        /// The ratio is taken from GetDeviceCaps indexes 117 and 10.
+        /// The ratio of the physical to the logical screen height.
         /// </summary>
         private float getScalingFactor()
         {
             System.Drawing.Graphics g = System.Drawing.Graphics.FromHwnd(IntPtr.Zero);
             IntPtr desktop = g.GetHdc();
-            int LogicalScreenHeight = GetDeviceCaps(desktop, 10);
-            int PhysicalScreenWidth = GetDeviceCaps(desktop, 117);
+            int LogicalScreenHeight = GetDeviceCaps(desktop, (int)ClasAvanzata.DeviceCap.VERTRES);
+            int PhysicalScreenHeight = GetDeviceCaps(desktop, (int)ClasAvanzata.DeviceCap.DESKTOPVERTRES);
             // An hdc still held when the Graphics is finalized kills the process on Mono.
             g.ReleaseHdc(desktop);
             g.Dispose();
-            return (float)PhysicalScreenWidth / (float)LogicalScreenHeight;
+            return (float)PhysicalScreenHeight / (float)LogicalScreenHeight;
         }
 
         /// <summary>
