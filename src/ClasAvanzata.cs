@@ -206,8 +206,8 @@ namespace FenvaNex
                 // formatoTempoTot, the same fixed format whatever the machine's culture, so format
                 // and parse must change together.
                 DataGritClas.Rows[p].Cells[13].Value = string.Format("{0:0}:{1:00}:{2:00},{3:000}", totalMilliseconds / 1000 / 3600, (totalMilliseconds / 1000 / 60) % 60, (totalMilliseconds / 1000) % 60, totalMilliseconds % 1000);
-                double nut = Convert.ToDouble(DataGritClas.Rows[p].Cells[4].Value.ToString());
-                DataGritClas.Rows[p].Cells[4].Value = nut.ToString("0.000");
+                double giri = Convert.ToDouble(DataGritClas.Rows[p].Cells[4].Value.ToString());
+                DataGritClas.Rows[p].Cells[4].Value = giri.ToString("0.000");
             }
             // After this sort, row 0 is treated as the leader by everything below.
             DataGritClas.Sort(DataGritClas.Columns[0], ListSortDirection.Ascending);
@@ -219,11 +219,11 @@ namespace FenvaNex
             bool primavoltachenonexpath = false;
             try
             {
-                double nlapleaderTempo = Convert.ToDouble(DataGritClas.Rows[0].Cells[4].Value);
-                nlapleader = (int)(nlapleaderTempo);
+                double nlapleaderGiri = Convert.ToDouble(DataGritClas.Rows[0].Cells[4].Value);
+                nlapleader = (int)(nlapleaderGiri);
                 // A gap is only worked out when the leader's lap count is whole; otherwise the
                 // total time and gap columns are hidden below.
-                if (nlapleaderTempo == nlapleader)
+                if (nlapleaderGiri == nlapleader)
                 {
 
                     wleader = true;
@@ -279,27 +279,27 @@ namespace FenvaNex
                     try
                     {
                         int nlaptemp = (int) Convert.ToDouble(DataGritClas.Rows[p].Cells[4].Value);
-                        double ll = TimeSpan.ParseExact(DataGritClas.Rows[p].Cells[13].Value.ToString(), formatoTempoTot, null).TotalMilliseconds;
+                        double tempoTot = TimeSpan.ParseExact(DataGritClas.Rows[p].Cells[13].Value.ToString(), formatoTempoTot, null).TotalMilliseconds;
                         string gaptemp = "";
                         // A rider whose total time is below the leader's is counted one lap
                         // further on, so the gap is measured against the leader's previous lap
                         // instead of showing a lap down. Example: leader 20 laps in 600000 ms,
                         // rider 19 laps in 590000 ms; the rider counts as 20 laps.
-                        if(ll<nlapleaderTime && primavoltachenonexpath == false)
+                        if(tempoTot<nlapleaderTime && primavoltachenonexpath == false)
                         {
                             nlaptemp = nlaptemp + 1;
                         }
                         gaptemp=(nlapleader-nlaptemp).ToString() +" L";
                         if(nlaptemp == nlapleader)
                         {
-                            double llR= nlapleaderTime;
-                            if (ll < nlapleaderTime)
+                            double tempoLeader= nlapleaderTime;
+                            if (tempoTot < nlapleaderTime)
                             {
                                 // With salvatemp at 30000 the leader's reference becomes 570000 ms
                                 // and the rider above shows "+20.00*"; the asterisk matches the
                                 // note in gapex.
-                                llR = nlapleaderTime - salvatemp;
-                                gaptemp=((ll - llR) / 1000).ToString("0.00") + "*";
+                                tempoLeader = nlapleaderTime - salvatemp;
+                                gaptemp=((tempoTot - tempoLeader) / 1000).ToString("0.00") + "*";
                                 gapex.Visible = true;
                                 // gapex starts with the Italian note set in the designer; only the
                                 // English text is set here.
@@ -310,7 +310,7 @@ namespace FenvaNex
                             }
                             else
                             {
-                                gaptemp = ((ll - llR) / 1000).ToString();
+                                gaptemp = ((tempoTot - tempoLeader) / 1000).ToString();
                             }
                         }
                         DataGritClas.Rows[p].Cells[30].Value = "+" + gaptemp;
@@ -339,19 +339,19 @@ namespace FenvaNex
             {
                 for (int g = 5; g < 11; g++)
                 {
-                    int nn = Convert.ToInt32(DataGritClas.Rows[p].Cells[g + 11].Value.ToString());
-                    if (nn > 0 & nn < 7)
+                    int corsia = Convert.ToInt32(DataGritClas.Rows[p].Cells[g + 11].Value.ToString());
+                    if (corsia > 0 & corsia < 7)
                     {
-                        DataGritClas.Rows[p].Cells[g].Style.BackColor = ccorsia[nn - 1];
+                        DataGritClas.Rows[p].Cells[g].Style.BackColor = ccorsia[corsia - 1];
                     }
                 }
                 // The same lanes colour the best-lap columns 23 to 28 (cell h + 18).
                 for (int h = 5; h < 11; h++)
                 {
-                    int giroclas = Convert.ToInt32(DataGritClas.Rows[p].Cells[h + 11].Value.ToString());
-                    if (giroclas > 0 & giroclas < 7)
+                    int corsia = Convert.ToInt32(DataGritClas.Rows[p].Cells[h + 11].Value.ToString());
+                    if (corsia > 0 & corsia < 7)
                     {
-                        DataGritClas.Rows[p].Cells[h + 18].Style.BackColor = ccorsia[giroclas - 1];
+                        DataGritClas.Rows[p].Cells[h + 18].Style.BackColor = ccorsia[corsia - 1];
                     }
                 }
             }
@@ -460,26 +460,26 @@ namespace FenvaNex
             Graphics FromImg = Graphics.FromImage(bmp);
             FromImg.CopyFromScreen(myPointupper, myPoint, bmp.Size);
             FromImg.Dispose();
-            SaveFileDialog savefilace = new System.Windows.Forms.SaveFileDialog();
-            savefilace.Filter = "png files (*.png)|*.png";
-            savefilace.FilterIndex = 1;
-            savefilace.Title = (ita == true ? "Per generare QRcode non cambiare il nome del file" : "To generate QRcode dont change file's name");
-            savefilace.RestoreDirectory = true;
-            savefilace.InitialDirectory = Path.Combine(Application.StartupPath, "Screen");
+            SaveFileDialog saveFileDialog = new System.Windows.Forms.SaveFileDialog();
+            saveFileDialog.Filter = "png files (*.png)|*.png";
+            saveFileDialog.FilterIndex = 1;
+            saveFileDialog.Title = (ita == true ? "Per generare QRcode non cambiare il nome del file" : "To generate QRcode dont change file's name");
+            saveFileDialog.RestoreDirectory = true;
+            saveFileDialog.InitialDirectory = Path.Combine(Application.StartupPath, "Screen");
             string nomess = System.DateTime.Now.ToString("yyMMdd-HHmmss") + "_Classifica";
-            savefilace.FileName = nomess;
-            if (savefilace.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            saveFileDialog.FileName = nomess;
+            if (saveFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                bmp.Save(savefilace.FileName, System.Drawing.Imaging.ImageFormat.Png);
+                bmp.Save(saveFileDialog.FileName, System.Drawing.Imaging.ImageFormat.Png);
                 // Upload and QR only happen when the suggested file name is kept; the dialog title
                 // asks for this.
-                if (nomess + ".png" == Path.GetFileName(savefilace.FileName))
+                if (nomess + ".png" == Path.GetFileName(saveFileDialog.FileName))
                 {
                     // On any failure the previous link and QR stay as they were.
                     try
                     {
                         FtpWebRequest request;
-                        request = (FtpWebRequest)WebRequest.Create(("ftp://ftp.livepages.example/Live/" + Path.GetFileName(savefilace.FileName)));
+                        request = (FtpWebRequest)WebRequest.Create(("ftp://ftp.livepages.example/Live/" + Path.GetFileName(saveFileDialog.FileName)));
                         request.Method = WebRequestMethods.Ftp.UploadFile;
                         // The account is a setting in FenvaNex.exe.config, beside this assembly.
                         var ftp = System.Configuration.ConfigurationManager.OpenExeConfiguration(typeof(ClasAvanzata).Assembly.Location).AppSettings.Settings;
@@ -489,7 +489,7 @@ namespace FenvaNex
                         // connection after this single upload.
                         request.UseBinary = true;
                         request.KeepAlive = false;
-                        using FileStream stream = File.OpenRead(savefilace.FileName);
+                        using FileStream stream = File.OpenRead(saveFileDialog.FileName);
                         byte[] buffer = new byte[stream.Length];
                         stream.Read(buffer, 0, buffer.Length);
                         stream.Close();
@@ -498,7 +498,7 @@ namespace FenvaNex
                         reqStream.Write(buffer, 0, buffer.Length);
                         reqStream.Close();
 
-                        LiveLink = "livepages.example/livepage.php?sc=Live/" + Path.GetFileName(savefilace.FileName);
+                        LiveLink = "livepages.example/livepage.php?sc=Live/" + Path.GetFileName(saveFileDialog.FileName);
                         Zen.Barcode.CodeQrBarcodeDraw qrcode = Zen.Barcode.BarcodeDrawFactory.CodeQr;
                         picQR.Image = qrcode.Draw(LiveLink, 200);
                     }
@@ -668,12 +668,12 @@ namespace FenvaNex
                 MessageBox.Show(ex.Message);
             }
 
-            SaveFileDialog savefilace = new System.Windows.Forms.SaveFileDialog();
-            savefilace.Filter = "csv files (*.csv)|*.csv";
-            savefilace.FilterIndex = 1;
-            savefilace.RestoreDirectory = false;
-            savefilace.FileName = nome;
-            if (savefilace.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            SaveFileDialog saveFileDialog = new System.Windows.Forms.SaveFileDialog();
+            saveFileDialog.Filter = "csv files (*.csv)|*.csv";
+            saveFileDialog.FilterIndex = 1;
+            saveFileDialog.RestoreDirectory = false;
+            saveFileDialog.FileName = nome;
+            if (saveFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 string columnsCsv = string.Empty;
                 // The CSV takes every column, hidden ones included, with the renamed header texts,
@@ -696,7 +696,7 @@ namespace FenvaNex
 
                 try
                 {
-                    File.WriteAllText(savefilace.FileName, columnsCsv);
+                    File.WriteAllText(saveFileDialog.FileName, columnsCsv);
                 }
                 catch (Exception ex)
                 {

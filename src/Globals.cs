@@ -1,7 +1,6 @@
 namespace FenvaNex
 {
     using System;
-    using System.Text.RegularExpressions;
 
     /// <summary>
     /// Shared interface texts in Italian, kept as mutable statics so every form reads the same
@@ -102,7 +101,8 @@ namespace FenvaNex
         public static String _stornmen = "TORNA AL MENU (ESC)";
 
         /// <summary>
-        /// One name per lane, six lanes in all, while the decoder below maps up to eight sensors.
+        /// One name per lane, six lanes in all, while the control unit's decoder maps up to eight
+        /// sensors.
         /// </summary>
         public static String _scorsiau = "Corsia1";
         public static String _scorsiad = "Corsia2";

@@ -2,12 +2,8 @@ namespace FenvaNex
 {
     using System;
 
-    using System.Windows.Forms;
     using System.IO.Ports;
     using System.Threading;
-
-    using System.Speech.Synthesis;
-    using System.Management;
 
     /// <summary>
     /// Serial protocol helpers. Commands are bracketed ASCII tokens, and the fixed sleeps give the
