@@ -5,8 +5,6 @@ namespace FenvaNex
     using System.Speech.Synthesis;
     using System.Windows.Forms;
     using ClosedXML.Excel;
-    using Fleck;
-    using Zen.Barcode;
 
 
     public partial class Principale2 : Form

@@ -5,7 +5,6 @@ using System.Media;
 using System.Management;
 using System.IO.Ports;
 using System.Speech.Synthesis;
-using Fleck;
 
 using ClosedXML.Excel;
 
@@ -80,7 +79,7 @@ namespace FenvaNex
                     posArr[0].Text = " ";
                     usciteA.Text = Pilo[0].uscite.ToString();
 
-                    SoundPlayer m1 = new SoundPlayer("Sfx/beepV.wav"); m1.Play(); m1.Dispose();
+                    SoundPlayer player = new SoundPlayer("Sfx/beepV.wav"); player.Play(); player.Dispose();
 
                     bestArr[0].BackColor = Color.Transparent;
 
@@ -125,7 +124,7 @@ namespace FenvaNex
                     posArr[1].Text = " ";
                     usciteB.Text = Pilo[1].uscite.ToString();
 
-                    SoundPlayer m2 = new SoundPlayer("Sfx/beepV.wav"); m2.Play(); m2.Dispose();
+                    SoundPlayer player = new SoundPlayer("Sfx/beepV.wav"); player.Play(); player.Dispose();
 
                     bestArr[1].BackColor = Color.Transparent;
 
@@ -170,7 +169,7 @@ namespace FenvaNex
                     posArr[2].Text = " ";
                     usciteC.Text = Pilo[2].uscite.ToString();
 
-                    SoundPlayer m3 = new SoundPlayer("Sfx/beepV.wav"); m3.Play(); m3.Dispose();
+                    SoundPlayer player = new SoundPlayer("Sfx/beepV.wav"); player.Play(); player.Dispose();
 
                     bestArr[2].BackColor = Color.Transparent;
 
@@ -214,7 +213,7 @@ namespace FenvaNex
                     contsost[3].Text = "0";
                     posArr[3].Text = " ";
                     usciteD.Text = Pilo[3].uscite.ToString();
-                    SoundPlayer m4 = new SoundPlayer("Sfx/beepV.wav"); m4.Play(); m4.Dispose();
+                    SoundPlayer player = new SoundPlayer("Sfx/beepV.wav"); player.Play(); player.Dispose();
 
                     bestArr[3].BackColor = Color.Transparent;
 
@@ -259,7 +258,7 @@ namespace FenvaNex
                     posArr[4].Text = " ";
                     usciteE.Text = Pilo[4].uscite.ToString();
 
-                    SoundPlayer m5 = new SoundPlayer("Sfx/beepV.wav"); m5.Play(); m5.Dispose();
+                    SoundPlayer player = new SoundPlayer("Sfx/beepV.wav"); player.Play(); player.Dispose();
 
                     bestArr[4].BackColor = Color.Transparent;
                     #endregion
@@ -302,7 +301,7 @@ namespace FenvaNex
                     posArr[5].Text = " ";
                     usciteF.Text = Pilo[5].uscite.ToString();
 
-                    SoundPlayer m6 = new SoundPlayer("Sfx/beepV.wav"); m6.Play(); m6.Dispose();
+                    SoundPlayer player = new SoundPlayer("Sfx/beepV.wav"); player.Play(); player.Dispose();
 
                     bestArr[5].BackColor = Color.Transparent;
                     #endregion
@@ -318,7 +317,7 @@ namespace FenvaNex
                     Pilo[0].scontapar = true;
                     Pilo[0].uscite++;
                     usciteA.Text = Pilo[0].uscite.ToString();
-                    SoundPlayer m7 = new SoundPlayer("Sfx/Din.wav"); m7.Play(); m7.Dispose();
+                    SoundPlayer player = new SoundPlayer("Sfx/Din.wav"); player.Play(); player.Dispose();
                     // The panel colour uses a priority order: indanno first, then the limit
                     // reached, then one exit short of it. Example: with _uscite 3, the second exit
                     // turns the panel brown and the third turns it dark red.
@@ -349,7 +348,7 @@ namespace FenvaNex
                     Pilo[1].scontapar = true;
                     Pilo[1].uscite++;
                     usciteB.Text = Pilo[1].uscite.ToString();
-                    SoundPlayer m8 = new SoundPlayer("Sfx/Din.wav"); m8.Play(); m8.Dispose();
+                    SoundPlayer player = new SoundPlayer("Sfx/Din.wav"); player.Play(); player.Dispose();
                     if (Pilo[1].indanno)
                     {
                         driverGroupBoxes[1].BackColor = Color.DarkSlateGray;
@@ -377,7 +376,7 @@ namespace FenvaNex
                     Pilo[2].scontapar = true;
                     Pilo[2].uscite++;
                     usciteC.Text = Pilo[2].uscite.ToString();
-                    SoundPlayer m9 = new SoundPlayer("Sfx/Din.wav"); m9.Play(); m9.Dispose();
+                    SoundPlayer player = new SoundPlayer("Sfx/Din.wav"); player.Play(); player.Dispose();
                     if (Pilo[2].indanno)
                     {
                         driverGroupBoxes[2].BackColor = Color.DarkSlateGray;
@@ -405,7 +404,7 @@ namespace FenvaNex
                     Pilo[3].scontapar = true;
                     Pilo[3].uscite++;
                     usciteD.Text = Pilo[3].uscite.ToString();
-                    SoundPlayer m10 = new SoundPlayer("Sfx/Din.wav"); m10.Play(); m10.Dispose();
+                    SoundPlayer player = new SoundPlayer("Sfx/Din.wav"); player.Play(); player.Dispose();
                     if (Pilo[3].indanno)
                     {
                         driverGroupBoxes[3].BackColor = Color.DarkSlateGray;
@@ -433,7 +432,7 @@ namespace FenvaNex
                     Pilo[4].scontapar = true;
                     Pilo[4].uscite++;
                     usciteE.Text = Pilo[4].uscite.ToString();
-                    SoundPlayer m11 = new SoundPlayer("Sfx/Din.wav"); m11.Play(); m11.Dispose();
+                    SoundPlayer player = new SoundPlayer("Sfx/Din.wav"); player.Play(); player.Dispose();
                     if (Pilo[4].indanno)
                     {
                         driverGroupBoxes[4].BackColor = Color.DarkSlateGray;
@@ -461,7 +460,7 @@ namespace FenvaNex
                     Pilo[5].scontapar = true;
                     Pilo[5].uscite++;
                     usciteF.Text = Pilo[5].uscite.ToString();
-                    SoundPlayer m12 = new SoundPlayer("Sfx/Din.wav"); m12.Play(); m12.Dispose();
+                    SoundPlayer player = new SoundPlayer("Sfx/Din.wav"); player.Play(); player.Dispose();
                     if (Pilo[5].indanno)
                     {
                         driverGroupBoxes[5].BackColor = Color.DarkSlateGray;
@@ -575,13 +574,13 @@ namespace FenvaNex
                 // Such a driver loses every tie against a driver who has a real time. Two drivers
                 // without a time still get distinct values, so the tie-break stays strict.
                 // Example: IDs 2 and 5 with no time compare as 999999992 vs 999999995.
-                int t1 = px.TempoRota == 0 ? 999999990 + px.ID : px.TempoRota;
-                int t2 = pfor.TempoRota == 0 ? 999999990 + pfor.ID : pfor.TempoRota;
+                int tempoPx = px.TempoRota == 0 ? 999999990 + px.ID : px.TempoRota;
+                int tempoPy = pfor.TempoRota == 0 ? 999999990 + pfor.ID : pfor.TempoRota;
 
                 // A driver with less progress goes behind. With equal progress, a time greater
                 // than or equal to the other's also goes behind. An exact tie in time therefore
                 // counts against the driver being recalculated.
-                if (GetProgress(px) < GetProgress(pfor) || (GetProgress(px) == GetProgress(pfor) && t1 >= t2))
+                if (GetProgress(px) < GetProgress(pfor) || (GetProgress(px) == GetProgress(pfor) && tempoPx >= tempoPy))
                 {
                     if (px.ID != pfor.ID)
                     {

@@ -6,7 +6,6 @@ using System.Media;
 using System.Speech.Synthesis;
 using ClosedXML.Excel;
 using System.Management;
-using Fleck;
 
 namespace FenvaNex {
     public partial class Principale2 : Form {

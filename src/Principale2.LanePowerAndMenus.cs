@@ -8,8 +8,6 @@ using System.Speech;
 using System.Speech.Synthesis;
 using ClosedXML.Excel;
 using System.Management;
-using Fleck;
-using Zen.Barcode;
 
 namespace FenvaNex {
 	public partial class Principale2 : System.Windows.Forms.Form {

@@ -2,9 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Speech.Synthesis;
-using Fleck;
 using System.Management;
-using Zen.Barcode;
 
 namespace FenvaNex
 {
@@ -260,28 +258,28 @@ namespace FenvaNex
                 {
                     try
                     {
-                        StreamWriter aitext = new StreamWriter("rotaz.tem");
-                        aitext.WriteLine("m:" + (numrotazione + 1));
-                        aitext.WriteLine("time:" + _timeRacenp);
+                        StreamWriter streamWriter = new StreamWriter("rotaz.tem");
+                        streamWriter.WriteLine("m:" + (numrotazione + 1));
+                        streamWriter.WriteLine("time:" + _timeRacenp);
                         // Fixed at six lanes, so Pilo must hold at least six entries.
                         for (int j = 0; j < 6; j++)
                         {
-                            aitext.WriteLine("cor" + (j + 1) + ":" + Pilo[j].Nome);
-                            aitext.WriteLine("lap" + (j + 1) + ":" + Pilo[j].Lap);
-                            aitext.WriteLine("best" + (j + 1) + ":" + Pilo[j].BTempoP);
-                            aitext.WriteLine("cbl" + (j + 1) + ":" + Pilo[j].corBl);
-                            aitext.WriteLine("tRot" + (j + 1) + ":" + Pilo[j].TempoT);
-                            aitext.WriteLine("temS" + (j + 1) + ":" + Pilo[j].TempoS);
-                            aitext.WriteLine("tank" + (j + 1) + ":" + Pilo[j].tank);
-                            aitext.WriteLine("tminv" + (j + 1) + ":" + Pilo[j].tminvar);
-                            aitext.WriteLine("tdafi" + (j + 1) + ":" + Pilo[j].TdaFine);
+                            streamWriter.WriteLine("cor" + (j + 1) + ":" + Pilo[j].Nome);
+                            streamWriter.WriteLine("lap" + (j + 1) + ":" + Pilo[j].Lap);
+                            streamWriter.WriteLine("best" + (j + 1) + ":" + Pilo[j].BTempoP);
+                            streamWriter.WriteLine("cbl" + (j + 1) + ":" + Pilo[j].corBl);
+                            streamWriter.WriteLine("tRot" + (j + 1) + ":" + Pilo[j].TempoT);
+                            streamWriter.WriteLine("temS" + (j + 1) + ":" + Pilo[j].TempoS);
+                            streamWriter.WriteLine("tank" + (j + 1) + ":" + Pilo[j].tank);
+                            streamWriter.WriteLine("tminv" + (j + 1) + ":" + Pilo[j].tminvar);
+                            streamWriter.WriteLine("tdafi" + (j + 1) + ":" + Pilo[j].TdaFine);
                             // nrot is written only for lanes with a lap, so a reader of rotaz.tem
                             // must treat that key as optional per lane.
                             if (Pilo[j].TempoP > 0)
-                                aitext.WriteLine("nrot" + (j + 1) + ":" + (Pilo[j].numPilRota[0] + 1));
+                                streamWriter.WriteLine("nrot" + (j + 1) + ":" + (Pilo[j].numPilRota[0] + 1));
                         }
 
-                        aitext.Close();
+                        streamWriter.Close();
                     }
                     catch
                     {
@@ -292,27 +290,27 @@ namespace FenvaNex
                 {
                     try
                     {
-                        StreamWriter aitext = new StreamWriter("rotaz.tem");
-                        aitext.WriteLine("m:" + (numrotazione + 1));
+                        StreamWriter streamWriter = new StreamWriter("rotaz.tem");
+                        streamWriter.WriteLine("m:" + (numrotazione + 1));
                         // Integer division gives laps per rotation. Example: _giri 50 over 3
                         // rotations writes 16. numrotazione is at least 0 here, so the divisor is
                         // never zero.
-                        aitext.WriteLine("giri:" + (_giri / (numrotazione + 1)));
+                        streamWriter.WriteLine("giri:" + (_giri / (numrotazione + 1)));
                         for (int j = 0; j < 6; j++)
                         {
-                            aitext.WriteLine("cor" + (j + 1) + ":" + Pilo[j].Nome);
-                            aitext.WriteLine("lap" + (j + 1) + ":" + Pilo[j].Lap);
-                            aitext.WriteLine("best" + (j + 1) + ":" + Pilo[j].BTempoP);
-                            aitext.WriteLine("cbl" + (j + 1) + ":" + Pilo[j].corBl);
-                            aitext.WriteLine("tRot" + (j + 1) + ":" + Pilo[j].TempoT);
-                            aitext.WriteLine("temS" + (j + 1) + ":" + Pilo[j].TempoS);
-                            aitext.WriteLine("tank" + (j + 1) + ":" + Pilo[j].tank);
-                            aitext.WriteLine("tdafi" + (j + 1) + ":" + Pilo[j].TdaFine);
+                            streamWriter.WriteLine("cor" + (j + 1) + ":" + Pilo[j].Nome);
+                            streamWriter.WriteLine("lap" + (j + 1) + ":" + Pilo[j].Lap);
+                            streamWriter.WriteLine("best" + (j + 1) + ":" + Pilo[j].BTempoP);
+                            streamWriter.WriteLine("cbl" + (j + 1) + ":" + Pilo[j].corBl);
+                            streamWriter.WriteLine("tRot" + (j + 1) + ":" + Pilo[j].TempoT);
+                            streamWriter.WriteLine("temS" + (j + 1) + ":" + Pilo[j].TempoS);
+                            streamWriter.WriteLine("tank" + (j + 1) + ":" + Pilo[j].tank);
+                            streamWriter.WriteLine("tdafi" + (j + 1) + ":" + Pilo[j].TdaFine);
                             if (Pilo[j].TempoP > 0)
-                                aitext.WriteLine("nrot" + (j + 1) + ":" + (Pilo[j].numPilRota[0] + 1));
+                                streamWriter.WriteLine("nrot" + (j + 1) + ":" + (Pilo[j].numPilRota[0] + 1));
                         }
 
-                        aitext.Close();
+                        streamWriter.Close();
                     }
                     catch
                     {
@@ -338,16 +336,16 @@ namespace FenvaNex
                     // earlier session stays unchanged.
                     if (ArrClassGen.Count > 0)
                     {
-                        StreamWriter aitext = new StreamWriter(Application.StartupPath + @"\Avanzate\Tmp\ClassProv.csv");
+                        StreamWriter streamWriter = new StreamWriter(Application.StartupPath + @"\Avanzate\Tmp\ClassProv.csv");
                         for (int i = 0; i < ArrClassGen.Count; i++)
                         {
                             ClassGen cg = (ClassGen)ArrClassGen[i];
                             string prov = "";
                             // Each row ends in a trailing semicolon, leaving an empty fifth field.
                             prov = cg.nom + ";" + cg.minuto + ";" + cg.giri + ";" + cg.tprg + ";";
-                            aitext.WriteLine(prov);
+                            streamWriter.WriteLine(prov);
                         }
-                        aitext.Close();
+                        streamWriter.Close();
                     }
                 }
                 catch
@@ -364,10 +362,10 @@ namespace FenvaNex
                 {
                     try
                     {
-                        StreamWriter mytextz = new StreamWriter(Application.StartupPath +
+                        StreamWriter streamWriter = new StreamWriter(Application.StartupPath +
                                                                 @"\MsgApp\" + Pilo[kk].Nome.ToUpper() + ".txt");
-                        mytextz.WriteLine("99???");
-                        mytextz.Close();
+                        streamWriter.WriteLine("99???");
+                        streamWriter.Close();
                     }
                     catch
                     {

@@ -5,12 +5,10 @@ using System.Windows.Forms;
 using System.IO;
 using Microsoft.VisualBasic;
 using FenvaNex.Properties;
-using Stuff;
 using System.Speech.Synthesis;
 using Microsoft.Win32;
 using System.Collections;
 using System.Management;
-using BaseClass;
 using static System.Math;
 
 namespace FenvaNex

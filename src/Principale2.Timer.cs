@@ -68,14 +68,14 @@ namespace FenvaNex
                                     {
                                         this.picArr[index].Refresh();
                                         using Graphics conta = this.picArr[index].CreateGraphics();
-                                        using Font carattere = new Font("Verdana", (float)Math.Min(fontSize, this.dimchar[index]), FontStyle.Bold);
+                                        using Font carattere = new Font("Verdana", Math.Min(fontSize, this.dimchar[index]), FontStyle.Bold);
                                         conta.Clear(this.nomiarr[index].ForeColor);
                                         conta.DrawString(this.dimcharLastInt[index].ToString(), carattere, Brushes.Black, new PointF(-5f, -8f));
                                     }
                                     else if (this.dimchar[index] < 80)
                                     {
                                         using Graphics conta = this.picArr[index].CreateGraphics();
-                                        using Font carattere = new Font("Verdana", (float)Math.Min(fontSize, this.dimchar[index]), FontStyle.Bold);
+                                        using Font carattere = new Font("Verdana", Math.Min(fontSize, this.dimchar[index]), FontStyle.Bold);
                                         conta.Clear(this.nomiarr[index].ForeColor);
                                         conta.DrawString(this.dimcharLastInt[index].ToString(), carattere, Brushes.Black, new PointF(-5f, -8f));
                                     }
@@ -101,14 +101,14 @@ namespace FenvaNex
                                     {
                                         this.picArr[index].Refresh();
                                         using Graphics conta = this.picArr[index].CreateGraphics();
-                                        using Font carattere = new Font("Verdana", (float)Math.Min(fontSize, this.dimchar[index]), FontStyle.Bold);
+                                        using Font carattere = new Font("Verdana", Math.Min(fontSize, this.dimchar[index]), FontStyle.Bold);
                                         conta.Clear(this.nomiarr[index].ForeColor);
                                         conta.DrawString(this.dimcharLastInt[index].ToString(), carattere, Brushes.Black, new PointF(-5f, -8f));
                                     }
                                     else if (this.dimchar[index] < 80)
                                     {
                                         using Graphics conta = this.picArr[index].CreateGraphics();
-                                        using Font carattere = new Font("Verdana", (float)Math.Min(fontSize, this.dimchar[index]), FontStyle.Bold);
+                                        using Font carattere = new Font("Verdana", Math.Min(fontSize, this.dimchar[index]), FontStyle.Bold);
                                         conta.Clear(this.nomiarr[index].ForeColor);
                                         conta.DrawString(this.dimcharLastInt[index].ToString(), carattere, Brushes.Black, new PointF(-5f, -8f));
                                     }
@@ -167,14 +167,14 @@ namespace FenvaNex
                                         {
                                             this.picArr[index].Refresh();
                                             using Graphics conta = this.picArr[index].CreateGraphics();
-                                            using Font carattere = new Font("Verdana", (float)Math.Min(fontSize, this.dimchar[index]), FontStyle.Bold);
+                                            using Font carattere = new Font("Verdana", Math.Min(fontSize, this.dimchar[index]), FontStyle.Bold);
                                             conta.Clear(this.nomiarr[index].ForeColor);
                                             conta.DrawString(this.dimcharLastInt[index].ToString(), carattere, Brushes.Black, new PointF(-5f, -8f));
                                         }
                                         else if (this.dimchar[index] < 80)
                                         {
                                             using Graphics conta = this.picArr[index].CreateGraphics();
-                                            using Font carattere = new Font("Verdana", (float)Math.Min(fontSize, this.dimchar[index]), FontStyle.Bold);
+                                            using Font carattere = new Font("Verdana", Math.Min(fontSize, this.dimchar[index]), FontStyle.Bold);
                                             conta.Clear(this.nomiarr[index].ForeColor);
                                             conta.DrawString(this.dimcharLastInt[index].ToString(), carattere, Brushes.Black, new PointF(-5f, -8f));
                                         }

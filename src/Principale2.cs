@@ -10,9 +10,7 @@ using System.Runtime.InteropServices;
 using System.Speech.Synthesis;
 using System.Threading;
 using System.Windows.Forms;
-using Fleck;
 
-using FenvaNex;
 
 
 namespace FenvaNex
