@@ -1,17 +1,3 @@
-using ClosedXML.Excel;
-using Fleck;
-using System.Management;
-using System.Net.NetworkInformation;
-using System.Security.Cryptography;
-using System.Windows.Forms;
-using static System.Windows.Forms.VisualStyles.VisualStyleElement.Button;
-using static System.Windows.Forms.VisualStyles.VisualStyleElement.ListView;
-using static System.Windows.Forms.VisualStyles.VisualStyleElement.Window;
-using System.IO.Ports;
-using Zen.Barcode;
-using System.Drawing.Printing;
-using static System.Runtime.CompilerServices.RuntimeHelpers;
-
 namespace FenvaNex
 {
     public partial class Principale4 : System.Windows.Forms.Form

@@ -19,32 +19,32 @@ namespace FenvaNex
 			// zero.
 			if (cuData.semaforost > 8 && falsapar && !_start && _garozzo && Pilo[cuData.semaforost - 9].TdaFine == 0)
 			{
-				int num = cuData.semaforost - 9;
+				int corsiaPenalitàStart = cuData.semaforost - 9;
 				if (_voce)
 				{
 					_vocal?.Dispose();
 					_vocal = new SpeechSynthesizer();
-					_vocal.SpeakAsync(englishVoice ? (Pilo[num].Nome + ", False Start!") : (Globals._falsapartdi + Pilo[num].Nome + ", corsia" + (num + 1).ToString()));
+					_vocal.SpeakAsync(englishVoice ? (Pilo[corsiaPenalitàStart].Nome + ", False Start!") : (Globals._falsapartdi + Pilo[corsiaPenalitàStart].Nome + ", corsia" + (corsiaPenalitàStart + 1).ToString()));
 				}
-				driverGroupBoxes[num].Visible = true;
+				driverGroupBoxes[corsiaPenalitàStart].Visible = true;
 				// When false starts are paid at the start, the lane is sent its "s" command right
 				// away. datadanno marks when that penalty began.
 				if (_scontaPenPart && _uscite > 0)
 				{
-					ControlUnit.programma(serial_cu, "[" + (num + 1).ToString() + "s]");
-					Pilo[num].datadanno = DateTime.Now;
+					ControlUnit.programma(serial_cu, "[" + (corsiaPenalitàStart + 1).ToString() + "s]");
+					Pilo[corsiaPenalitàStart].datadanno = DateTime.Now;
 				}
 				if (_uscite > 0)
 				{
 					// hofattofalsa stops a lane's count from rising more than once while the same
 					// state keeps arriving. It is cleared again when the lights go out with
 					// penalties served at the start.
-					if (!Pilo[num].hofattofalsa)
+					if (!Pilo[corsiaPenalitàStart].hofattofalsa)
 					{
-						Pilo[num].uscite++;
-						Pilo[num].hofattofalsa = true;
+						Pilo[corsiaPenalitàStart].uscite++;
+						Pilo[corsiaPenalitàStart].hofattofalsa = true;
 					}
-					switch (num)
+					switch (corsiaPenalitàStart)
 					{
 						case 0:
 							usciteA.Text = Pilo[0].uscite.ToString();
@@ -97,12 +97,12 @@ namespace FenvaNex
 				}
 				semaforo = new Semaforo(_uscite > 0, Pilo, savedNameBoxes, beepSemaforoToolStripMenuItem.Checked, italianUi, serial_cu, TeleAvArr);
 				semaforo.Location = Screen.FromControl(this).WorkingArea.Location;
-				int num2 = Screen.FromControl(this).WorkingArea.Height;
-				int num3 = Screen.FromControl(this).WorkingArea.Width;
+				int alte = Screen.FromControl(this).WorkingArea.Height;
+				int larg = Screen.FromControl(this).WorkingArea.Width;
 				// Centres the light window on the working area of this form's screen. The window
 				// is assumed to be 1000 by 600.
-				semaforo.Top = semaforo.Location.Y + (num2 - 600) / 2;
-				semaforo.Left = semaforo.Location.X + (num3 - 1000) / 2;
+				semaforo.Top = semaforo.Location.Y + (alte - 600) / 2;
+				semaforo.Left = semaforo.Location.X + (larg - 1000) / 2;
 				semaforo.Show();
 				semaforo.stato(1);
 				menuStrip1.BackColor = Color.Red;
@@ -152,21 +152,21 @@ namespace FenvaNex
 				{
 					// Resuming after a pause: the paused time is measured from _tstoppa, plus 1000
 					// ms. For example, a 4.2 s stop gives 5200 ms. That amount is added to the
-					// base time and to the pause total, and num4 / 1000 whole seconds are added to
+					// base time and to the pause total, and spaziot / 1000 whole seconds are added to
 					// _timeRace, so the race clock excludes the stop.
-					int num4 = (int)(DateTime.Now - _tstoppa).TotalMilliseconds + 1000;
+					int spaziot = (int)(DateTime.Now - _tstoppa).TotalMilliseconds + 1000;
 					if (_tempobase > 0)
 					{
-						_tempobase += num4;
+						_tempobase += spaziot;
 					}
 					if (_timeRace > 0)
 					{
-						_timeRace += num4 / 1000;
+						_timeRace += spaziot / 1000;
 						ExtraMenuItem.Text = Orologio.Text + " check OK";
-						_tempopausa += num4;
+						_tempopausa += spaziot;
 						if (_finegara)
 						{
-							_tpausfinefudo += num4;
+							_tpausfinefudo += spaziot;
 						}
 						if (_PautSec > 0)
 						{
@@ -194,19 +194,19 @@ namespace FenvaNex
 						{
 							// Unlike the resume at state 6, this path adds no extra 1000 ms. It
 							// also sets _tpausfinefudo rather than adding to it.
-							int num5 = (int)(DateTime.Now - _tstoppa).TotalMilliseconds;
+							int spaziot = (int)(DateTime.Now - _tstoppa).TotalMilliseconds;
 							if (_tempobase > 0)
 							{
-								_tempobase += num5;
+								_tempobase += spaziot;
 							}
 							if (_timeRace > 0)
 							{
-								_timeRace += num5 / 1000;
-								_tempopausa += num5;
+								_timeRace += spaziot / 1000;
+								_tempopausa += spaziot;
 								screen.Text = "verificare passaggi durante la pausa";
 								if (_finegara)
 								{
-									_tpausfinefudo += num5;
+									_tpausfinefudo += spaziot;
 								}
 								if (_PautSec > 0)
 								{
@@ -311,23 +311,23 @@ namespace FenvaNex
 						usciteF.Text = Pilo[5].uscite.ToString();
 						// Panel colour follows penalty status: a damaged lane first, then lanes at
 						// or over the limit, then lanes one short of the limit, then all others.
-						for (int num6 = 0; num6 < 6; num6++)
+						for (int i = 0; i < 6; i++)
 						{
-							if (Pilo[num6].indanno)
+							if (Pilo[i].indanno)
 							{
-								driverGroupBoxes[num6].BackColor = Color.DarkSlateGray;
+								driverGroupBoxes[i].BackColor = Color.DarkSlateGray;
 							}
-							else if (Pilo[num6].uscite >= _uscite)
+							else if (Pilo[i].uscite >= _uscite)
 							{
-								driverGroupBoxes[num6].BackColor = Color.DarkRed;
+								driverGroupBoxes[i].BackColor = Color.DarkRed;
 							}
-							else if (Pilo[num6].uscite + 1 == _uscite)
+							else if (Pilo[i].uscite + 1 == _uscite)
 							{
-								driverGroupBoxes[num6].BackColor = Color.FromArgb(-12964351);
+								driverGroupBoxes[i].BackColor = Color.FromArgb(-12964351);
 							}
 							else
 							{
-								driverGroupBoxes[num6].BackColor = Color.Transparent;
+								driverGroupBoxes[i].BackColor = Color.Transparent;
 							}
 						}
 					}
@@ -336,27 +336,27 @@ namespace FenvaNex
 					// reaches _giri.
 					if (semaforo.variazioni)
 					{
-						for (int num7 = 0; num7 < 6; num7++)
+						for (int i = 0; i < 6; i++)
 						{
-							if (_garozzo && !_qual && (giriArr[num7].Text != Pilo[num7].Lap.ToString() || settArr[num7].Text != Pilo[num7].Settore.ToString()))
+							if (_garozzo && !_qual && (giriArr[i].Text != Pilo[i].Lap.ToString() || settArr[i].Text != Pilo[i].Settore.ToString()))
 							{
-								calcoloposArr(Pilo[num7], false);
-								giriArr[num7].Text = Pilo[num7].Lap.ToString();
+								calcoloposArr(Pilo[i], false);
+								giriArr[i].Text = Pilo[i].Lap.ToString();
 								if (!scrivoCG)
 								{
-									settArr[num7].Text = Pilo[num7].Settore.ToString();
+									settArr[i].Text = Pilo[i].Settore.ToString();
 								}
-								if (Pilo[num7].Lap >= _giri)
+								if (Pilo[i].Lap >= _giri)
 								{
-									Pilo[num7].finegara = true;
-									picArr[num7].Visible = true;
+									Pilo[i].finegara = true;
+									picArr[i].Visible = true;
 									// In this mode the race ends for everyone once the leader
 									// finishes.
-									if (Pilo[num7].Pos == 1 && _f1mod)
+									if (Pilo[i].Pos == 1 && _f1mod)
 									{
 										_finegara = true;
 									}
-									Pilo[num7].TempoT += Pilo[num7].TempoP;
+									Pilo[i].TempoT += Pilo[i].TempoP;
 								}
 							}
 						}
@@ -422,53 +422,52 @@ namespace FenvaNex
 		/// </summary>
 		private void assgnoTuttePos()
 		{
-			int[] array = new int[6];
+			int[] arrayPos = new int[6];
 			for (int i = 0; i < 6; i++)
 			{
 				Piloti piloti = Pilo[i];
 				if (driverGroupBoxes[i].Visible)
 				{
-					int pos = piloti.Pos;
-					switch (pos)
+					switch (piloti.Pos)
 					{
 						case 1:
-							array[0] = piloti.ID;
+							arrayPos[0] = piloti.ID;
 							continue;
 						case 2:
-							array[1] = piloti.ID;
+							arrayPos[1] = piloti.ID;
 							continue;
 						case 3:
-							array[2] = piloti.ID;
+							arrayPos[2] = piloti.ID;
 							continue;
 						case 4:
-							array[3] = piloti.ID;
+							arrayPos[3] = piloti.ID;
 							continue;
 						case 5:
-							array[4] = piloti.ID;
+							arrayPos[4] = piloti.ID;
 							continue;
 						case 6:
-							array[5] = piloti.ID;
+							arrayPos[5] = piloti.ID;
 							continue;
 						default:
 							continue;
 					}
 				}
 			}
-			int num = 0;
+			int idmax = 0;
 			for (int j = 0; j < 6; j++)
 			{
-				if (array[j] > 0)
+				if (arrayPos[j] > 0)
 				{
-					num = j + 1;
+					idmax = j + 1;
 				}
 			}
-			int pos2 = num + 1;
+			int pos = idmax + 1;
 			for (int k = 0; k < 6; k++)
 			{
 				if (!driverGroupBoxes[k].Visible)
 				{
-					Pilo[k].Pos = pos2;
-					pos2++;
+					Pilo[k].Pos = pos;
+					pos++;
 				}
 			}
 		}
@@ -479,40 +478,40 @@ namespace FenvaNex
 		/// </summary>
 		private void riordino()
 		{
-			bool[] array = new bool[6];
-			bool[] array2 = new bool[6];
-			bool[] array3 = new bool[6];
-			bool[] array4 = new bool[6];
-			bool[] array5 = new bool[6];
-			bool[] array6 = new bool[6];
+			bool[] p1 = new bool[6];
+			bool[] p2 = new bool[6];
+			bool[] p3 = new bool[6];
+			bool[] p4 = new bool[6];
+			bool[] p5 = new bool[6];
+			bool[] p6 = new bool[6];
 			for (int i = 0; i < 6; i++)
 			{
 				int pos = Pilo[i].Pos;
 				switch (pos)
 				{
 					case 1:
-						array[0] = true;
+						p1[0] = true;
 						break;
 					case 2:
-						array2[1] = true;
+						p2[1] = true;
 						break;
 					case 3:
-						array3[2] = true;
+						p3[2] = true;
 						break;
 					case 4:
-						array4[3] = true;
+						p4[3] = true;
 						break;
 					case 5:
-						array5[4] = true;
+						p5[4] = true;
 						break;
 					case 6:
-						array6[5] = true;
+						p6[5] = true;
 						break;
 					default:
 						continue;
 				}
 			}
-			if (array[0] && array2[1] && array3[2] && array4[3] && array5[4] && array6[5])
+			if (p1[0] && p2[1] && p3[2] && p4[3] && p5[4] && p6[5])
 			{
 				for (int j = 0; j < 6; j++)
 				{
@@ -673,12 +672,12 @@ namespace FenvaNex
 		/// </summary>
 		private void catturaSchermataToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			float num = (float)Screen.FromControl(this).WorkingArea.Width;
-			float num2 = (float)Screen.FromControl(this).WorkingArea.Height;
+			float getwidSR = Screen.FromControl(this).WorkingArea.Width;
+			float getheiSR = Screen.FromControl(this).WorkingArea.Height;
 			Point point = new Point(0, 0);
-			float num3 = num * getScalingFactor();
-			num2 *= getScalingFactor();
-			using Bitmap bitmap = new Bitmap((int)num3, (int)num2, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+			float screenwid = getwidSR * getScalingFactor();
+			getheiSR *= getScalingFactor();
+			using Bitmap bitmap = new Bitmap((int)screenwid, (int)getheiSR, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 			using (Graphics copia = Graphics.FromImage(bitmap))
 				copia.CopyFromScreen(Screen.FromControl(this).WorkingArea.Location, point, bitmap.Size, CopyPixelOperation.SourceCopy);
 			screen.Text = "Tab_" + DateTime.Now.ToString("yyMMdd-HHmmss") + ".png salvato";
@@ -686,15 +685,15 @@ namespace FenvaNex
 		}
 
 		/// <summary>
-		/// GetDeviceCaps index 117 is the desktop's physical vertical resolution and index 10 is
-		/// the logical one. Their ratio is the display scaling, for example 1.25 at 125%.
+		/// DESKTOPVERTRES is the desktop's physical vertical resolution and VERTRES the logical
+		/// one. Their ratio is the display scaling, for example 1.25 at 125%.
 		/// </summary>
 		private float getScalingFactor()
 		{
 			Graphics g = Graphics.FromHwnd(IntPtr.Zero);
 			IntPtr hdc = g.GetHdc();
-			int deviceCaps = GetDeviceCaps(hdc, 10);
-			float fattore = (float)GetDeviceCaps(hdc, 117) / (float)deviceCaps;
+			int LogicalScreenHeight = GetDeviceCaps(hdc, (int)DeviceCap.VERTRES);
+			float fattore = (float)GetDeviceCaps(hdc, (int)DeviceCap.DESKTOPVERTRES) / (float)LogicalScreenHeight;
 			g.ReleaseHdc(hdc);
 			g.Dispose();
 			return fattore;
@@ -891,53 +890,49 @@ namespace FenvaNex
 			if (Pilo[0].progPrest > 0 && !_real && !_danni && _ctrlVel && !_uscitedanni)
 			{
 				Pilo[0].progPrest--;
-				ToolStripMenuItem toolStripMenuItem = ExtraMenuItem;
-				string text = "+L 1: ";
-				int num = 10 - Math.Abs(Pilo[0].progPrest);
-				toolStripMenuItem.Text = text + num.ToString();
+				ExtraMenuItem.Text = "+L 1: " + (10 - Math.Abs(Pilo[0].progPrest));
 				ExtraMenuItem.ForeColor = Color.DarkGreen;
-				int progPrest = Pilo[0].progPrest;
-				switch (progPrest)
+				switch (Pilo[0].progPrest)
 				{
 				case 0:
-					ControlUnit.programma(serial_cu, "[" + 1.ToString() + "]" + _basepower.ToString());
+					ControlUnit.programma(serial_cu, "[" + 1 + "]" + _basepower.ToString());
 					// Short pause after each serial command.
 					Thread.Sleep(20);
 					return;
 				case 1:
-					ControlUnit.programma(serial_cu, "[" + 1.ToString() + "]" + (_basepower - 10).ToString());
+					ControlUnit.programma(serial_cu, "[" + 1 + "]" + (_basepower - 10).ToString());
 					Thread.Sleep(20);
 					return;
 				case 2:
-					ControlUnit.programma(serial_cu, "[" + 1.ToString() + "]" + (_basepower - 20).ToString());
+					ControlUnit.programma(serial_cu, "[" + 1 + "]" + (_basepower - 20).ToString());
 					Thread.Sleep(20);
 					return;
 				case 3:
-					ControlUnit.programma(serial_cu, "[" + 1.ToString() + "]" + (_basepower - 30).ToString());
+					ControlUnit.programma(serial_cu, "[" + 1 + "]" + (_basepower - 30).ToString());
 					Thread.Sleep(20);
 					return;
 				case 4:
-					ControlUnit.programma(serial_cu, "[" + 1.ToString() + "]" + (_basepower - 40).ToString());
+					ControlUnit.programma(serial_cu, "[" + 1 + "]" + (_basepower - 40).ToString());
 					Thread.Sleep(20);
 					return;
 				case 5:
-					ControlUnit.programma(serial_cu, "[" + 1.ToString() + "]" + (_basepower - 50).ToString());
+					ControlUnit.programma(serial_cu, "[" + 1 + "]" + (_basepower - 50).ToString());
 					Thread.Sleep(20);
 					return;
 				case 6:
-					ControlUnit.programma(serial_cu, "[" + 1.ToString() + "]" + (_basepower - 60).ToString());
+					ControlUnit.programma(serial_cu, "[" + 1 + "]" + (_basepower - 60).ToString());
 					Thread.Sleep(20);
 					return;
 				case 7:
-					ControlUnit.programma(serial_cu, "[" + 1.ToString() + "]" + (_basepower - 70).ToString());
+					ControlUnit.programma(serial_cu, "[" + 1 + "]" + (_basepower - 70).ToString());
 					Thread.Sleep(20);
 					return;
 				case 8:
-					ControlUnit.programma(serial_cu, "[" + 1.ToString() + "]" + (_basepower - 80).ToString());
+					ControlUnit.programma(serial_cu, "[" + 1 + "]" + (_basepower - 80).ToString());
 					Thread.Sleep(20);
 					return;
 				case 9:
-					ControlUnit.programma(serial_cu, "[" + 1.ToString() + "]" + (_basepower - 90).ToString());
+					ControlUnit.programma(serial_cu, "[" + 1 + "]" + (_basepower - 90).ToString());
 					Thread.Sleep(20);
 					return;
 				default:
@@ -954,52 +949,48 @@ namespace FenvaNex
 			if (Pilo[1].progPrest > 0 && !_real && !_danni && _ctrlVel && !_uscitedanni)
 			{
 				Pilo[1].progPrest--;
-				ToolStripMenuItem toolStripMenuItem = ExtraMenuItem;
-				string text = "+L 2: ";
-				int num = 10 - Math.Abs(Pilo[1].progPrest);
-				toolStripMenuItem.Text = text + num.ToString();
+				ExtraMenuItem.Text = "+L 2: " + (10 - Math.Abs(Pilo[1].progPrest));
 				ExtraMenuItem.ForeColor = Color.DarkGreen;
-				int progPrest = Pilo[1].progPrest;
-				switch (progPrest)
+				switch (Pilo[1].progPrest)
 				{
 				case 0:
-					ControlUnit.programma(serial_cu, "[" + 2.ToString() + "]" + _basepower.ToString());
+					ControlUnit.programma(serial_cu, "[" + 2 + "]" + _basepower.ToString());
 					Thread.Sleep(20);
 					return;
 				case 1:
-					ControlUnit.programma(serial_cu, "[" + 2.ToString() + "]" + (_basepower - 10).ToString());
+					ControlUnit.programma(serial_cu, "[" + 2 + "]" + (_basepower - 10).ToString());
 					Thread.Sleep(20);
 					return;
 				case 2:
-					ControlUnit.programma(serial_cu, "[" + 2.ToString() + "]" + (_basepower - 20).ToString());
+					ControlUnit.programma(serial_cu, "[" + 2 + "]" + (_basepower - 20).ToString());
 					Thread.Sleep(20);
 					return;
 				case 3:
-					ControlUnit.programma(serial_cu, "[" + 2.ToString() + "]" + (_basepower - 30).ToString());
+					ControlUnit.programma(serial_cu, "[" + 2 + "]" + (_basepower - 30).ToString());
 					Thread.Sleep(20);
 					return;
 				case 4:
-					ControlUnit.programma(serial_cu, "[" + 2.ToString() + "]" + (_basepower - 40).ToString());
+					ControlUnit.programma(serial_cu, "[" + 2 + "]" + (_basepower - 40).ToString());
 					Thread.Sleep(20);
 					return;
 				case 5:
-					ControlUnit.programma(serial_cu, "[" + 2.ToString() + "]" + (_basepower - 50).ToString());
+					ControlUnit.programma(serial_cu, "[" + 2 + "]" + (_basepower - 50).ToString());
 					Thread.Sleep(20);
 					return;
 				case 6:
-					ControlUnit.programma(serial_cu, "[" + 2.ToString() + "]" + (_basepower - 60).ToString());
+					ControlUnit.programma(serial_cu, "[" + 2 + "]" + (_basepower - 60).ToString());
 					Thread.Sleep(20);
 					return;
 				case 7:
-					ControlUnit.programma(serial_cu, "[" + 2.ToString() + "]" + (_basepower - 70).ToString());
+					ControlUnit.programma(serial_cu, "[" + 2 + "]" + (_basepower - 70).ToString());
 					Thread.Sleep(20);
 					return;
 				case 8:
-					ControlUnit.programma(serial_cu, "[" + 2.ToString() + "]" + (_basepower - 80).ToString());
+					ControlUnit.programma(serial_cu, "[" + 2 + "]" + (_basepower - 80).ToString());
 					Thread.Sleep(20);
 					return;
 				case 9:
-					ControlUnit.programma(serial_cu, "[" + 2.ToString() + "]" + (_basepower - 90).ToString());
+					ControlUnit.programma(serial_cu, "[" + 2 + "]" + (_basepower - 90).ToString());
 					Thread.Sleep(20);
 					return;
 				default:
@@ -1016,52 +1007,48 @@ namespace FenvaNex
 			if (Pilo[2].progPrest > 0 && !_real && !_danni && _ctrlVel && !_uscitedanni)
 			{
 				Pilo[2].progPrest--;
-				ToolStripMenuItem toolStripMenuItem = ExtraMenuItem;
-				string text = "+L 3: ";
-				int num = 10 - Math.Abs(Pilo[2].progPrest);
-				toolStripMenuItem.Text = text + num.ToString();
+				ExtraMenuItem.Text = "+L 3: " + (10 - Math.Abs(Pilo[2].progPrest));
 				ExtraMenuItem.ForeColor = Color.DarkGreen;
-				int progPrest = Pilo[2].progPrest;
-				switch (progPrest)
+				switch (Pilo[2].progPrest)
 				{
 				case 0:
-					ControlUnit.programma(serial_cu, "[" + 3.ToString() + "]" + _basepower.ToString());
+					ControlUnit.programma(serial_cu, "[" + 3 + "]" + _basepower.ToString());
 					Thread.Sleep(20);
 					return;
 				case 1:
-					ControlUnit.programma(serial_cu, "[" + 3.ToString() + "]" + (_basepower - 10).ToString());
+					ControlUnit.programma(serial_cu, "[" + 3 + "]" + (_basepower - 10).ToString());
 					Thread.Sleep(20);
 					return;
 				case 2:
-					ControlUnit.programma(serial_cu, "[" + 3.ToString() + "]" + (_basepower - 20).ToString());
+					ControlUnit.programma(serial_cu, "[" + 3 + "]" + (_basepower - 20).ToString());
 					Thread.Sleep(20);
 					return;
 				case 3:
-					ControlUnit.programma(serial_cu, "[" + 3.ToString() + "]" + (_basepower - 30).ToString());
+					ControlUnit.programma(serial_cu, "[" + 3 + "]" + (_basepower - 30).ToString());
 					Thread.Sleep(20);
 					return;
 				case 4:
-					ControlUnit.programma(serial_cu, "[" + 3.ToString() + "]" + (_basepower - 40).ToString());
+					ControlUnit.programma(serial_cu, "[" + 3 + "]" + (_basepower - 40).ToString());
 					Thread.Sleep(20);
 					return;
 				case 5:
-					ControlUnit.programma(serial_cu, "[" + 3.ToString() + "]" + (_basepower - 50).ToString());
+					ControlUnit.programma(serial_cu, "[" + 3 + "]" + (_basepower - 50).ToString());
 					Thread.Sleep(20);
 					return;
 				case 6:
-					ControlUnit.programma(serial_cu, "[" + 3.ToString() + "]" + (_basepower - 60).ToString());
+					ControlUnit.programma(serial_cu, "[" + 3 + "]" + (_basepower - 60).ToString());
 					Thread.Sleep(20);
 					return;
 				case 7:
-					ControlUnit.programma(serial_cu, "[" + 3.ToString() + "]" + (_basepower - 70).ToString());
+					ControlUnit.programma(serial_cu, "[" + 3 + "]" + (_basepower - 70).ToString());
 					Thread.Sleep(20);
 					return;
 				case 8:
-					ControlUnit.programma(serial_cu, "[" + 3.ToString() + "]" + (_basepower - 80).ToString());
+					ControlUnit.programma(serial_cu, "[" + 3 + "]" + (_basepower - 80).ToString());
 					Thread.Sleep(20);
 					return;
 				case 9:
-					ControlUnit.programma(serial_cu, "[" + 3.ToString() + "]" + (_basepower - 90).ToString());
+					ControlUnit.programma(serial_cu, "[" + 3 + "]" + (_basepower - 90).ToString());
 					Thread.Sleep(20);
 					return;
 				default:

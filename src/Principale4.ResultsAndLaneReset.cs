@@ -1,12 +1,9 @@
-using FenvaNex;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using System.Speech.Recognition;
 using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
-using Zen.Barcode;
 using System.Media;
 using System.Speech.Synthesis;
 using ClosedXML.Excel;
@@ -262,29 +259,29 @@ namespace FenvaNex
 				{
 					try
 					{
-						StreamWriter streamWriter2 = new StreamWriter("rotaz.tem");
-						streamWriter2.WriteLine("m:" + (numrotazione + 1).ToString());
-						streamWriter2.WriteLine("time:" + _timeRacenp.ToString());
+						StreamWriter streamWriter = new StreamWriter("rotaz.tem");
+						streamWriter.WriteLine("m:" + (numrotazione + 1).ToString());
+						streamWriter.WriteLine("time:" + _timeRacenp.ToString());
 						for (int i = 0; i < 6; i++)
 						{
-							streamWriter2.WriteLine("cor" + (i + 1).ToString() + ":" + Pilo[i].Nome);
-							streamWriter2.WriteLine("lap" + (i + 1).ToString() + ":" + Pilo[i].Lap.ToString());
-							streamWriter2.WriteLine("best" + (i + 1).ToString() + ":" + Pilo[i].BTempoP.ToString());
-							streamWriter2.WriteLine("cbl" + (i + 1).ToString() + ":" + Pilo[i].corBl.ToString());
-							streamWriter2.WriteLine("tRot" + (i + 1).ToString() + ":" + Pilo[i].TempoT.ToString());
-							streamWriter2.WriteLine("temS" + (i + 1).ToString() + ":" + Pilo[i].TempoS.ToString());
-							streamWriter2.WriteLine("tank" + (i + 1).ToString() + ":" + Pilo[i].tank.ToString());
-							streamWriter2.WriteLine("tminv" + (i + 1).ToString() + ":" + Pilo[i].tminvar.ToString());
-							streamWriter2.WriteLine("tdafi" + (i + 1).ToString() + ":" + Pilo[i].TdaFine.ToString());
+							streamWriter.WriteLine("cor" + (i + 1).ToString() + ":" + Pilo[i].Nome);
+							streamWriter.WriteLine("lap" + (i + 1).ToString() + ":" + Pilo[i].Lap.ToString());
+							streamWriter.WriteLine("best" + (i + 1).ToString() + ":" + Pilo[i].BTempoP.ToString());
+							streamWriter.WriteLine("cbl" + (i + 1).ToString() + ":" + Pilo[i].corBl.ToString());
+							streamWriter.WriteLine("tRot" + (i + 1).ToString() + ":" + Pilo[i].TempoT.ToString());
+							streamWriter.WriteLine("temS" + (i + 1).ToString() + ":" + Pilo[i].TempoS.ToString());
+							streamWriter.WriteLine("tank" + (i + 1).ToString() + ":" + Pilo[i].tank.ToString());
+							streamWriter.WriteLine("tminv" + (i + 1).ToString() + ":" + Pilo[i].tminvar.ToString());
+							streamWriter.WriteLine("tdafi" + (i + 1).ToString() + ":" + Pilo[i].TdaFine.ToString());
 							if (Pilo[i].TempoP > 0)
 							{
 								// The rotation number is written one higher than the stored
 								// counter, and only for drivers with a lap time; readers must
 								// treat a missing nrot line as a lane that did not run.
-								streamWriter2.WriteLine("nrot" + (i + 1).ToString() + ":" + (Pilo[i].numPilRota[0] + 1).ToString());
+								streamWriter.WriteLine("nrot" + (i + 1).ToString() + ":" + (Pilo[i].numPilRota[0] + 1).ToString());
 							}
 						}
-						streamWriter2.Close();
+						streamWriter.Close();
 					}
 					catch
 					{
@@ -295,29 +292,29 @@ namespace FenvaNex
 				{
 					try
 					{
-						StreamWriter streamWriter3 = new StreamWriter("rotaz.tem");
-						streamWriter3.WriteLine("m:" + (numrotazione + 1).ToString());
+						StreamWriter streamWriter = new StreamWriter("rotaz.tem");
+						streamWriter.WriteLine("m:" + (numrotazione + 1).ToString());
 						// Integer division: 50 laps over 3 rotations (numrotazione 2) writes
 						// giri:16.
-						streamWriter3.WriteLine("giri:" + (_giri / (numrotazione + 1)).ToString());
+						streamWriter.WriteLine("giri:" + (_giri / (numrotazione + 1)).ToString());
 						for (int j = 0; j < 6; j++)
 						{
-							streamWriter3.WriteLine("cor" + (j + 1).ToString() + ":" + Pilo[j].Nome);
-							streamWriter3.WriteLine("lap" + (j + 1).ToString() + ":" + Pilo[j].Lap.ToString());
-							streamWriter3.WriteLine("best" + (j + 1).ToString() + ":" + Pilo[j].BTempoP.ToString());
-							streamWriter3.WriteLine("cbl" + (j + 1).ToString() + ":" + Pilo[j].corBl.ToString());
-							streamWriter3.WriteLine("tRot" + (j + 1).ToString() + ":" + Pilo[j].TempoT.ToString());
-							streamWriter3.WriteLine("temS" + (j + 1).ToString() + ":" + Pilo[j].TempoS.ToString());
-							streamWriter3.WriteLine("tank" + (j + 1).ToString() + ":" + Pilo[j].tank.ToString());
+							streamWriter.WriteLine("cor" + (j + 1).ToString() + ":" + Pilo[j].Nome);
+							streamWriter.WriteLine("lap" + (j + 1).ToString() + ":" + Pilo[j].Lap.ToString());
+							streamWriter.WriteLine("best" + (j + 1).ToString() + ":" + Pilo[j].BTempoP.ToString());
+							streamWriter.WriteLine("cbl" + (j + 1).ToString() + ":" + Pilo[j].corBl.ToString());
+							streamWriter.WriteLine("tRot" + (j + 1).ToString() + ":" + Pilo[j].TempoT.ToString());
+							streamWriter.WriteLine("temS" + (j + 1).ToString() + ":" + Pilo[j].TempoS.ToString());
+							streamWriter.WriteLine("tank" + (j + 1).ToString() + ":" + Pilo[j].tank.ToString());
 							// The lap-race file has no tminv line, unlike the timed-race file.
-							streamWriter3.WriteLine("tdafi" + (j + 1).ToString() + ":" + Pilo[j].TdaFine.ToString());
+							streamWriter.WriteLine("tdafi" + (j + 1).ToString() + ":" + Pilo[j].TdaFine.ToString());
 
 							if (Pilo[j].TempoP > 0)
 							{
-								streamWriter3.WriteLine("nrot" + (j + 1).ToString() + ":" + (Pilo[j].numPilRota[0] + 1).ToString());
+								streamWriter.WriteLine("nrot" + (j + 1).ToString() + ":" + (Pilo[j].numPilRota[0] + 1).ToString());
 							}
 						}
-						streamWriter3.Close();
+						streamWriter.Close();
 					}
 					catch
 					{
@@ -347,7 +344,7 @@ namespace FenvaNex
 						// The provisional standings are written only when there is at least one
 						// entry, so an empty standings list leaves any earlier ClassProv.csv in
 						// place. Each row is name;minute;laps;tprg; with a trailing separator.
-						StreamWriter streamWriter4 = new StreamWriter(Application.StartupPath + "\\Avanzate\\Tmp\\ClassProv.csv");
+						StreamWriter streamWriter = new StreamWriter(Application.StartupPath + "\\Avanzate\\Tmp\\ClassProv.csv");
 						for (int k = 0; k < ArrClassGen.Count; k++)
 						{
 							ClassGen classGen = (ClassGen)ArrClassGen[k];
@@ -363,9 +360,9 @@ namespace FenvaNex
 							classGen.tprg.ToString(),
 							";"
 							});
-							streamWriter4.WriteLine(value);
+							streamWriter.WriteLine(value);
 						}
-						streamWriter4.Close();
+						streamWriter.Close();
 					}
 				}
 				catch
@@ -382,9 +379,9 @@ namespace FenvaNex
 						// A file named after each driver in upper case carries the end-of-race
 						// message for the voice app. Errors are swallowed per driver, so one bad
 						// name does not stop the others.
-						StreamWriter streamWriter5 = new StreamWriter(Application.StartupPath + "\\MsgApp\\" + Pilo[k].Nome.ToUpper() + ".txt");
-						streamWriter5.WriteLine("99???");
-						streamWriter5.Close();
+						StreamWriter streamWriter = new StreamWriter(Application.StartupPath + "\\MsgApp\\" + Pilo[k].Nome.ToUpper() + ".txt");
+						streamWriter.WriteLine("99???");
+						streamWriter.Close();
 					}
 					catch
 					{

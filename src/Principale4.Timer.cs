@@ -6,8 +6,6 @@ using System.Speech.Synthesis;
 using System.Windows.Forms;
 using ClosedXML.Excel;
 using System.IO.Ports;
-using Fleck;
-using Zen.Barcode;
 namespace FenvaNex
 {
     public partial class Principale4 : Form

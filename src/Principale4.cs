@@ -1,13 +1,10 @@
 using System;
-using System.Security.Cryptography;
 using System.IO.Ports;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Media;
-using Fleck;
 using ClosedXML.Excel;
 using System.Speech.Synthesis;
-using System.Drawing.Printing;
 using System.Runtime.InteropServices;
 using System.Threading;
 
