@@ -1217,45 +1217,45 @@ namespace FenvaNex
                 switch (Pilo[0].progPrest)
                 {
                     case 0:
-                        ControlUnit.programma(serial_cu, "[" + 1.ToString() + "]" + _basepower.ToString());
+                        ControlUnit.programma(serial_cu, "[" + 1 + "]" + _basepower.ToString());
                         // A short pause follows each send, presumably to leave the control unit
                         // time between commands; the shown code does not say why.
                         Thread.Sleep(20);
                         break;
                     case 1:
-                        ControlUnit.programma(serial_cu, "[" + 1.ToString() + "]" + (_basepower - 10).ToString());
+                        ControlUnit.programma(serial_cu, "[" + 1 + "]" + (_basepower - 10).ToString());
                         Thread.Sleep(20);
                         break;
                     case 2:
-                        ControlUnit.programma(serial_cu, "[" + 1.ToString() + "]" + (_basepower - 20).ToString());
+                        ControlUnit.programma(serial_cu, "[" + 1 + "]" + (_basepower - 20).ToString());
                         Thread.Sleep(20);
                         break;
                     case 3:
-                        ControlUnit.programma(serial_cu, "[" + 1.ToString() + "]" + (_basepower - 30).ToString());
+                        ControlUnit.programma(serial_cu, "[" + 1 + "]" + (_basepower - 30).ToString());
                         Thread.Sleep(20);
                         break;
                     case 4:
-                        ControlUnit.programma(serial_cu, "[" + 1.ToString() + "]" + (_basepower - 40).ToString());
+                        ControlUnit.programma(serial_cu, "[" + 1 + "]" + (_basepower - 40).ToString());
                         Thread.Sleep(20);
                         break;
                     case 5:
-                        ControlUnit.programma(serial_cu, "[" + 1.ToString() + "]" + (_basepower - 50).ToString());
+                        ControlUnit.programma(serial_cu, "[" + 1 + "]" + (_basepower - 50).ToString());
                         Thread.Sleep(20);
                         break;
                     case 6:
-                        ControlUnit.programma(serial_cu, "[" + 1.ToString() + "]" + (_basepower - 60).ToString());
+                        ControlUnit.programma(serial_cu, "[" + 1 + "]" + (_basepower - 60).ToString());
                         Thread.Sleep(20);
                         break;
                     case 7:
-                        ControlUnit.programma(serial_cu, "[" + 1.ToString() + "]" + (_basepower - 70).ToString());
+                        ControlUnit.programma(serial_cu, "[" + 1 + "]" + (_basepower - 70).ToString());
                         Thread.Sleep(20);
                         break;
                     case 8:
-                        ControlUnit.programma(serial_cu, "[" + 1.ToString() + "]" + (_basepower - 80).ToString());
+                        ControlUnit.programma(serial_cu, "[" + 1 + "]" + (_basepower - 80).ToString());
                         Thread.Sleep(20);
                         break;
                     case 9:
-                        ControlUnit.programma(serial_cu, "[" + 1.ToString() + "]" + (_basepower - 90).ToString());
+                        ControlUnit.programma(serial_cu, "[" + 1 + "]" + (_basepower - 90).ToString());
                         Thread.Sleep(20);
                         break;
                 }
