@@ -328,11 +328,11 @@ namespace FenvaNex
 				{
 					// Without rotation saving, a heat that ends on a finished lap gives each
 					// driver with a total the nominal time plus TdaFine, in milliseconds.
-					for (int k = 0; k < 6; k++)
+					for (int i = 0; i < 6; i++)
 					{
-						if (this.Pilo[k].TempoT > 0)
+						if (this.Pilo[i].TempoT > 0)
 						{
-							this.Pilo[k].TempoT = this._timeRacenp * 1000 + this.Pilo[k].TdaFine;
+							this.Pilo[i].TempoT = this._timeRacenp * 1000 + this.Pilo[i].TdaFine;
 						}
 					}
 				}
@@ -347,9 +347,9 @@ namespace FenvaNex
 						// fields: name, minute, laps, progress. It is written only when there are
 						// entries.
 						StreamWriter streamWriter = new StreamWriter(Application.StartupPath + "\\Avanzate\\Tmp\\ClassProv.csv");
-						for (int l = 0; l < this.ArrClassGen.Count; l++)
+						for (int i = 0; i < this.ArrClassGen.Count; i++)
 						{
-							ClassGen classGen = (ClassGen)this.ArrClassGen[l];
+							ClassGen classGen = (ClassGen)this.ArrClassGen[i];
 							string text = classGen.nom + ";" + classGen.minuto + ";" + classGen.giri + ";" + classGen.tprg + ";";
 							streamWriter.WriteLine(text);
 						}
@@ -364,13 +364,13 @@ namespace FenvaNex
 			this.riss = true;
 			if (this.AppVocale.Checked)
 			{
-				for (int m = 0; m < 6; m++)
+				for (int i = 0; i < 6; i++)
 				{
 					try
 					{
 						// Each driver gets a message file named after the upper-cased driver name.
 						// A failure for one driver does not stop the others.
-						StreamWriter streamWriter = new StreamWriter(Application.StartupPath + "\\MsgApp\\" + this.Pilo[m].Nome.ToUpper() + ".txt");
+						StreamWriter streamWriter = new StreamWriter(Application.StartupPath + "\\MsgApp\\" + this.Pilo[i].Nome.ToUpper() + ".txt");
 						streamWriter.WriteLine("99???");
 						streamWriter.Close();
 					}
@@ -963,17 +963,17 @@ namespace FenvaNex
 					this.posArr[j].Text = piloti2.Pos.ToString();
 				}
 			}
-			for (int k = 0; k < 6; k++)
+			for (int i = 0; i < 6; i++)
 			{
 				// The leader highlight is taken from the label text, not from Pos, so it follows
 				// whatever the labels show.
-				if (this.posArr[k].Text == "1")
+				if (this.posArr[i].Text == "1")
 				{
-					this.posArr[k].BackColor = Color.Sienna;
+					this.posArr[i].BackColor = Color.Sienna;
 				}
 				else
 				{
-					this.posArr[k].BackColor = Color.Transparent;
+					this.posArr[i].BackColor = Color.Transparent;
 				}
 			}
 			if (this.OrdinamentoPos.Checked)

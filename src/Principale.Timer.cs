@@ -58,69 +58,69 @@ namespace FenvaNex
                 // plus the pause time.
                 if ((((this.terminagiro && this._start) && this._garozzo) && !this._qual) && (this.semaforo == null))
                 {
-                    for (int ak = 0; ak < 6; ak++)
+                    for (int i = 0; i < 6; i++)
                     {
-                        if (!this.Pilo[ak].tdafisconta && !this.Pilo[ak].finegara)
+                        if (!this.Pilo[i].tdafisconta && !this.Pilo[i].finegara)
                         {
                             // The "[n s]" command is sent again on every tick while the lane
                             // waits. The lane is held while it has a finish time, or while a start
                             // penalty is still to be served.
-                            if ((this.Pilo[ak].TdaFine > 0) || (((this._uscite > 0) && this._scontaPenPart) && (this.Pilo[ak].uscite > 0)))
+                            if ((this.Pilo[i].TdaFine > 0) || (((this._uscite > 0) && this._scontaPenPart) && (this.Pilo[i].uscite > 0)))
                             {
-                                ControlUnit.programma(this.serial_cu, "[" + (ak + 1) + "s]");
+                                ControlUnit.programma(this.serial_cu, "[" + (i + 1) + "s]");
                             }
-                            if ((this._uscite > 0) && (this._scontaPenPart && (this.Pilo[ak].uscite > 0)))
+                            if ((this._uscite > 0) && (this._scontaPenPart && (this.Pilo[i].uscite > 0)))
                             {
                                 // uscinit holds the highest penalty count this lane has reached.
                                 // It only grows, so serving a penalty does not shorten the
                                 // countdown already shown.
-                                if (this.uscinit[ak] < this.Pilo[ak].uscite)
+                                if (this.uscinit[i] < this.Pilo[i].uscite)
                                 {
-                                    this.uscinit[ak] = this.Pilo[ak].uscite;
+                                    this.uscinit[i] = this.Pilo[i].uscite;
                                 }
                                 // Remaining wait in seconds = (_tempostgo seconds per penalty ×
                                 // penalties reached + finish time + pause − elapsed ms) / 1000.
                                 // For example, with _tempostgo 5, two penalties, TdaFine 3000, no
                                 // pause and 9000 ms elapsed: (10000 + 3000 − 9000) / 1000 = 4.000.
-                                this.ttotArr[ak].Text = ((((this._tempostgo * 1000) * this.uscinit[ak]) + (this.Pilo[ak].TdaFine + this._tempopausa) - (DateTime.Now - this.tempogara).TotalMilliseconds) / 1000.0).ToString("0.000");
+                                this.ttotArr[i].Text = ((((this._tempostgo * 1000) * this.uscinit[i]) + (this.Pilo[i].TdaFine + this._tempopausa) - (DateTime.Now - this.tempogara).TotalMilliseconds) / 1000.0).ToString("0.000");
                                 try
                                 {
                                     // The whole seconds shown are rounded up by adding 0.9 before
                                     // truncating, so 3.2 s is drawn as 4. When that number
                                     // changes, the growing-text animation starts again from size
                                     // 0.
-                                    if (this.dimcharLastInt[ak] != ((int)((((((this._tempostgo * 1000) * this.uscinit[ak]) + (this.Pilo[ak].TdaFine + this._tempopausa)) - (DateTime.Now - this.tempogara).TotalMilliseconds) / 1000.0) + 0.9)))
+                                    if (this.dimcharLastInt[i] != ((int)((((((this._tempostgo * 1000) * this.uscinit[i]) + (this.Pilo[i].TdaFine + this._tempopausa)) - (DateTime.Now - this.tempogara).TotalMilliseconds) / 1000.0) + 0.9)))
                                     {
-                                        this.dimcharLastInt[ak] = (int)((((((this._tempostgo * 1000) * this.uscinit[ak]) + (this.Pilo[ak].TdaFine + this._tempopausa)) - (DateTime.Now - this.tempogara).TotalMilliseconds) / 1000.0) + 0.9);
-                                        this.dimchar[ak] = 0;
-                                        this.picArr[ak].Refresh();
+                                        this.dimcharLastInt[i] = (int)((((((this._tempostgo * 1000) * this.uscinit[i]) + (this.Pilo[i].TdaFine + this._tempopausa)) - (DateTime.Now - this.tempogara).TotalMilliseconds) / 1000.0) + 0.9);
+                                        this.dimchar[i] = 0;
+                                        this.picArr[i].Refresh();
                                     }
                                     // The font grows by 10 points per tick up to a cap c. The cap
                                     // is 35 for three digits, 45 for two and 60 for one, so wider
                                     // numbers still fit in the picture box.
-                                    this.dimchar[ak] += 10;
-                                    int c = (this.dimcharLastInt[ak] > 99) ? 35 : ((this.dimcharLastInt[ak] > 9) ? 45 : 60);
+                                    this.dimchar[i] += 10;
+                                    int c = (this.dimcharLastInt[i] > 99) ? 35 : ((this.dimcharLastInt[i] > 9) ? 45 : 60);
                                     // When the box shows an image, the box is refreshed and the
                                     // number is drawn over it on every tick. Without an image,
                                     // drawing stops once the size reaches 70, leaving the last
                                     // frame in place. The try/catch around this also hides a null
                                     // ImageLocation.
-                                    if (this.picArr[ak].ImageLocation.Length > 1)
+                                    if (this.picArr[i].ImageLocation.Length > 1)
                                     {
-                                        this.picArr[ak].Refresh();
-                                        using Graphics conta = this.picArr[ak].CreateGraphics();
-                                        using System.Drawing.Font carattere = new System.Drawing.Font("Verdana", Math.Min(c, this.dimchar[ak]), FontStyle.Bold);
-                                        conta.Clear(this.nomiarr[ak].ForeColor);
-                                        conta.DrawString(this.dimcharLastInt[ak].ToString(), carattere, Brushes.Black, -5f, -8f);
+                                        this.picArr[i].Refresh();
+                                        using Graphics conta = this.picArr[i].CreateGraphics();
+                                        using System.Drawing.Font carattere = new System.Drawing.Font("Verdana", Math.Min(c, this.dimchar[i]), FontStyle.Bold);
+                                        conta.Clear(this.nomiarr[i].ForeColor);
+                                        conta.DrawString(this.dimcharLastInt[i].ToString(), carattere, Brushes.Black, -5f, -8f);
                                     }
                                     else
                                     {
-                                        if (this.dimchar[ak] < 70)
+                                        if (this.dimchar[i] < 70)
                                         {
-                                            using Graphics conta = this.picArr[ak].CreateGraphics();
-                                            using System.Drawing.Font carattere = new System.Drawing.Font("Verdana", Math.Min(c, this.dimchar[ak]), FontStyle.Bold);
-                                            conta.Clear(this.nomiarr[ak].ForeColor);
-                                            conta.DrawString(this.dimcharLastInt[ak].ToString(), carattere, Brushes.Black, -5f, -8f);
+                                            using Graphics conta = this.picArr[i].CreateGraphics();
+                                            using System.Drawing.Font carattere = new System.Drawing.Font("Verdana", Math.Min(c, this.dimchar[i]), FontStyle.Bold);
+                                            conta.Clear(this.nomiarr[i].ForeColor);
+                                            conta.DrawString(this.dimcharLastInt[i].ToString(), carattere, Brushes.Black, -5f, -8f);
                                         }
                                     }
                                 }
@@ -132,33 +132,33 @@ namespace FenvaNex
                             {
                                 // This is the same countdown without the penalty term: the finish
                                 // time plus pause, minus the time elapsed since the race start.
-                                this.ttotArr[ak].Text = ((this.Pilo[ak].TdaFine + this._tempopausa - (DateTime.Now - this.tempogara).TotalMilliseconds) / 1000.0).ToString("0.000");
+                                this.ttotArr[i].Text = ((this.Pilo[i].TdaFine + this._tempopausa - (DateTime.Now - this.tempogara).TotalMilliseconds) / 1000.0).ToString("0.000");
                                 try
                                 {
-                                    if (this.dimcharLastInt[ak] != ((int)((((this.Pilo[ak].TdaFine + this._tempopausa) - (DateTime.Now - this.tempogara).TotalMilliseconds) / 1000.0) + 0.9)))
+                                    if (this.dimcharLastInt[i] != ((int)((((this.Pilo[i].TdaFine + this._tempopausa) - (DateTime.Now - this.tempogara).TotalMilliseconds) / 1000.0) + 0.9)))
                                     {
-                                        this.dimcharLastInt[ak] = (int)((((this.Pilo[ak].TdaFine + this._tempopausa) - (DateTime.Now - this.tempogara).TotalMilliseconds) / 1000.0) + 0.9);
-                                        this.dimchar[ak] = 0;
-                                        this.picArr[ak].Refresh();
+                                        this.dimcharLastInt[i] = (int)((((this.Pilo[i].TdaFine + this._tempopausa) - (DateTime.Now - this.tempogara).TotalMilliseconds) / 1000.0) + 0.9);
+                                        this.dimchar[i] = 0;
+                                        this.picArr[i].Refresh();
                                     }
-                                    this.dimchar[ak] += 10;
-                                    int d1 = (this.dimcharLastInt[ak] > 99) ? 35 : ((this.dimcharLastInt[ak] > 9) ? 45 : 60);
-                                    if (this.picArr[ak].ImageLocation.Length > 1)
+                                    this.dimchar[i] += 10;
+                                    int d1 = (this.dimcharLastInt[i] > 99) ? 35 : ((this.dimcharLastInt[i] > 9) ? 45 : 60);
+                                    if (this.picArr[i].ImageLocation.Length > 1)
                                     {
-                                        this.picArr[ak].Refresh();
-                                        using Graphics conta = this.picArr[ak].CreateGraphics();
-                                        using System.Drawing.Font carattere = new System.Drawing.Font("Verdana", Math.Min(d1, this.dimchar[ak]), FontStyle.Bold);
-                                        conta.Clear(this.nomiarr[ak].ForeColor);
-                                        conta.DrawString(this.dimcharLastInt[ak].ToString(), carattere, Brushes.Black, -5f, -8f);
+                                        this.picArr[i].Refresh();
+                                        using Graphics conta = this.picArr[i].CreateGraphics();
+                                        using System.Drawing.Font carattere = new System.Drawing.Font("Verdana", Math.Min(d1, this.dimchar[i]), FontStyle.Bold);
+                                        conta.Clear(this.nomiarr[i].ForeColor);
+                                        conta.DrawString(this.dimcharLastInt[i].ToString(), carattere, Brushes.Black, -5f, -8f);
                                     }
                                     else
                                     {
-                                        if (this.dimchar[ak] < 70)
+                                        if (this.dimchar[i] < 70)
                                         {
-                                            using Graphics conta = this.picArr[ak].CreateGraphics();
-                                            using System.Drawing.Font carattere = new System.Drawing.Font("Verdana", Math.Min(d1, this.dimchar[ak]), FontStyle.Bold);
-                                            conta.Clear(this.nomiarr[ak].ForeColor);
-                                            conta.DrawString(this.dimcharLastInt[ak].ToString(), carattere, Brushes.Black, -5f, -8f);
+                                            using Graphics conta = this.picArr[i].CreateGraphics();
+                                            using System.Drawing.Font carattere = new System.Drawing.Font("Verdana", Math.Min(d1, this.dimchar[i]), FontStyle.Bold);
+                                            conta.Clear(this.nomiarr[i].ForeColor);
+                                            conta.DrawString(this.dimcharLastInt[i].ToString(), carattere, Brushes.Black, -5f, -8f);
                                         }
                                     }
                                 }
@@ -169,21 +169,21 @@ namespace FenvaNex
                             // When the lane's own finish time is reached, it is released with "[n
                             // c]". A lane still serving a start penalty is held here and is
                             // released later by the penalty block instead.
-                            if ((this.Pilo[ak].TdaFine + this._tempopausa) <= (DateTime.Now - this.tempogara).TotalMilliseconds)
+                            if ((this.Pilo[i].TdaFine + this._tempopausa) <= (DateTime.Now - this.tempogara).TotalMilliseconds)
                             {
-                                if (!this._scontaPenPart || ((this._scontaPenPart && (this._uscite > 0) && (this.Pilo[ak].uscite == 0)) || (this._scontaPenPart && (this._uscite == 0))))
+                                if (!this._scontaPenPart || ((this._scontaPenPart && (this._uscite > 0) && (this.Pilo[i].uscite == 0)) || (this._scontaPenPart && (this._uscite == 0))))
                                 {
-                                    ControlUnit.programma(this.serial_cu, "[" + (ak + 1) + "c]");
-                                    this.Pilo[ak].tdafisconta = true;
+                                    ControlUnit.programma(this.serial_cu, "[" + (i + 1) + "c]");
+                                    this.Pilo[i].tdafisconta = true;
                                     // tminvar is raised to at least _mintgiro, so the next
                                     // detection on the lane line is not taken as a lap that is too
                                     // short.
-                                    this.Pilo[ak].tminvar = Math.Max(this._mintgiro, this.Pilo[ak].tminvar);
-                                    this.nomiarr[ak].BackColor = Color.Transparent;
-                                    this.ttotArr[ak].BackColor = Color.Transparent;
-                                    this.ttotArr[ak].Text = "0.000";
-                                    this.picArr[ak].Refresh();
-                                    this.dimchar[ak] = 0;
+                                    this.Pilo[i].tminvar = Math.Max(this._mintgiro, this.Pilo[i].tminvar);
+                                    this.nomiarr[i].BackColor = Color.Transparent;
+                                    this.ttotArr[i].BackColor = Color.Transparent;
+                                    this.ttotArr[i].Text = "0.000";
+                                    this.picArr[i].Refresh();
+                                    this.dimchar[i] = 0;
                                 }
                             }
                         }
@@ -195,52 +195,52 @@ namespace FenvaNex
                 // whose start penalties are all served.
                 if (((((this._uscite > 0) && this._scontaPenPart) && (this.semaforo == null)) && this._start))
                 {
-                    for (int al = 0; al < 6; al++)
+                    for (int i = 0; i < 6; i++)
                     {
-                        if ((this.Pilo[al].uscite > 0) && !this.Pilo[al].scontapar)
+                        if ((this.Pilo[i].uscite > 0) && !this.Pilo[i].scontapar)
                         {
-                            if (this.Pilo[al].Nome != "-")
+                            if (this.Pilo[i].Nome != "-")
                             {
-                                this.grpbxArr[al].Visible = true;
+                                this.grpbxArr[i].Visible = true;
                                 // During the finish-lap phase, the countdown is shown only for
                                 // lanes without their own finish time, so the two countdowns do
                                 // not fight over the same label.
-                                if (!this.terminagiro || (this.terminagiro && (this.Pilo[al].TdaFine < 1)))
+                                if (!this.terminagiro || (this.terminagiro && (this.Pilo[i].TdaFine < 1)))
                                 {
-                                    if (this.uscinit[al] < this.Pilo[al].uscite)
+                                    if (this.uscinit[i] < this.Pilo[i].uscite)
                                     {
-                                        this.uscinit[al] = this.Pilo[al].uscite;
+                                        this.uscinit[i] = this.Pilo[i].uscite;
                                     }
                                     // Unlike the finish countdown, this one is measured from
                                     // tempogaragiri and clamped at 0, so its text never goes
                                     // negative.
-                                    this.ttotArr[al].Text = Math.Max(0.0, (((this._tempostgo * 1000) * this.uscinit[al]) + this._tempopausa - (DateTime.Now - this.tempogaragiri).TotalMilliseconds) / 1000.0).ToString("0.00");
+                                    this.ttotArr[i].Text = Math.Max(0.0, (((this._tempostgo * 1000) * this.uscinit[i]) + this._tempopausa - (DateTime.Now - this.tempogaragiri).TotalMilliseconds) / 1000.0).ToString("0.00");
                                     try
                                     {
-                                        if (this.dimcharLastInt[al] != ((int)((((((this._tempostgo * 1000) * this.uscinit[al]) + this._tempopausa) - (DateTime.Now - this.tempogaragiri).TotalMilliseconds) / 1000.0) + 0.9)))
+                                        if (this.dimcharLastInt[i] != ((int)((((((this._tempostgo * 1000) * this.uscinit[i]) + this._tempopausa) - (DateTime.Now - this.tempogaragiri).TotalMilliseconds) / 1000.0) + 0.9)))
                                         {
-                                            this.dimcharLastInt[al] = (int)((((((this._tempostgo * 1000) * this.uscinit[al]) + this._tempopausa) - (DateTime.Now - this.tempogaragiri).TotalMilliseconds) / 1000.0) + 0.9);
-                                            this.dimchar[al] = 0;
-                                            this.picArr[al].Refresh();
+                                            this.dimcharLastInt[i] = (int)((((((this._tempostgo * 1000) * this.uscinit[i]) + this._tempopausa) - (DateTime.Now - this.tempogaragiri).TotalMilliseconds) / 1000.0) + 0.9);
+                                            this.dimchar[i] = 0;
+                                            this.picArr[i].Refresh();
                                         }
-                                        this.dimchar[al] += 10;
-                                        int d = (this.dimcharLastInt[al] > 99) ? 35 : ((this.dimcharLastInt[al] > 9) ? 45 : 60);
-                                        if (this.picArr[al].ImageLocation.Length > 1)
+                                        this.dimchar[i] += 10;
+                                        int d = (this.dimcharLastInt[i] > 99) ? 35 : ((this.dimcharLastInt[i] > 9) ? 45 : 60);
+                                        if (this.picArr[i].ImageLocation.Length > 1)
                                         {
-                                            this.picArr[al].Refresh();
-                                            using Graphics conta = this.picArr[al].CreateGraphics();
-                                            using System.Drawing.Font carattere = new System.Drawing.Font("Verdana", Math.Min(d, this.dimchar[al]), FontStyle.Bold);
-                                            conta.Clear(this.nomiarr[al].ForeColor);
-                                            conta.DrawString(this.dimcharLastInt[al].ToString(), carattere, Brushes.Black, -5f, -8f);
+                                            this.picArr[i].Refresh();
+                                            using Graphics conta = this.picArr[i].CreateGraphics();
+                                            using System.Drawing.Font carattere = new System.Drawing.Font("Verdana", Math.Min(d, this.dimchar[i]), FontStyle.Bold);
+                                            conta.Clear(this.nomiarr[i].ForeColor);
+                                            conta.DrawString(this.dimcharLastInt[i].ToString(), carattere, Brushes.Black, -5f, -8f);
                                         }
                                         else
                                         {
-                                            if (this.dimchar[al] < 70)
+                                            if (this.dimchar[i] < 70)
                                             {
-                                                using Graphics conta = this.picArr[al].CreateGraphics();
-                                                using System.Drawing.Font carattere = new System.Drawing.Font("Verdana", Math.Min(d, this.dimchar[al]), FontStyle.Bold);
-                                                conta.Clear(this.nomiarr[al].ForeColor);
-                                                conta.DrawString(this.dimcharLastInt[al].ToString(), carattere, Brushes.Black, -5f, -8f);
+                                                using Graphics conta = this.picArr[i].CreateGraphics();
+                                                using System.Drawing.Font carattere = new System.Drawing.Font("Verdana", Math.Min(d, this.dimchar[i]), FontStyle.Bold);
+                                                conta.Clear(this.nomiarr[i].ForeColor);
+                                                conta.DrawString(this.dimcharLastInt[i].ToString(), carattere, Brushes.Black, -5f, -8f);
                                             }
                                         }
                                     }
@@ -249,13 +249,13 @@ namespace FenvaNex
                                     }
                                 }
                             }
-                            if (((this.Pilo[al].uscite > 1) && ((DateTime.Now - this.Pilo[al].datadanno).TotalSeconds > this._tempostgo)) || ((this.Pilo[al].uscite == 1) && (Convert.ToDouble(this.ttotArr[al].Text) < 0.01)))
+                            if (((this.Pilo[i].uscite > 1) && ((DateTime.Now - this.Pilo[i].datadanno).TotalSeconds > this._tempostgo)) || ((this.Pilo[i].uscite == 1) && (Convert.ToDouble(this.ttotArr[i].Text) < 0.01)))
                             {
                                 SoundPlayer player = new SoundPlayer(@"Sfx/Din.wav");
                                 player.Play();
                                 player.Dispose();
-                                Pilo[al].uscite--;
-                                switch (al)
+                                Pilo[i].uscite--;
+                                switch (i)
                                 {
                                     case 0:
                                         usciteA.Text = Pilo[0].uscite.ToString();
@@ -279,24 +279,24 @@ namespace FenvaNex
                                 // When the last start penalty is served, the lane is released and
                                 // flagged scontapar. The pause-penalty block below depends on that
                                 // flag.
-                                if (this.Pilo[al].uscite < 1)
+                                if (this.Pilo[i].uscite < 1)
                                 {
-                                    this.picChiArr[al].Visible = false;
-                                    Pilo[al].scontapar = true;
-                                    ControlUnit.programma(this.serial_cu, "[" + (al + 1) + "c]");
-                                    this.grpbxArr[al].BackColor = Color.Transparent;
-                                    this.ttotArr[al].Text = "0.000";
-                                    this.picArr[al].Refresh();
-                                    this.dimchar[al] = 0;
+                                    this.picChiArr[i].Visible = false;
+                                    Pilo[i].scontapar = true;
+                                    ControlUnit.programma(this.serial_cu, "[" + (i + 1) + "c]");
+                                    this.grpbxArr[i].BackColor = Color.Transparent;
+                                    this.ttotArr[i].Text = "0.000";
+                                    this.picArr[i].Refresh();
+                                    this.dimchar[i] = 0;
                                 }
                                 // datadanno is reset after each decrement, so the next penalty is
                                 // timed from now.
-                                Pilo[al].datadanno = DateTime.Now;
+                                Pilo[i].datadanno = DateTime.Now;
                             }
                         }
-                        else if (this.Pilo[al].uscite == 0 && !this.Pilo[al].scontapar)
+                        else if (this.Pilo[i].uscite == 0 && !this.Pilo[i].scontapar)
                         {
-                            Pilo[al].scontapar = true;
+                            Pilo[i].scontapar = true;
                         }
                     }
                 }
@@ -305,21 +305,21 @@ namespace FenvaNex
                 // counted at all.
                 if (this._scontaPenPau && (this._uscite > 0) && ((this.semaforo == null) && this._start))
                 {
-                    for (int am = 0; am < 6; am++)
+                    for (int i = 0; i < 6; i++)
                     {
-                        if (this.Pilo[am].scontaPau)
+                        if (this.Pilo[i].scontaPau)
                         {
-                            if (this.Pilo[am].scontapar || !this._scontaPenPart)
+                            if (this.Pilo[i].scontapar || !this._scontaPenPart)
                             {
-                                if (this.Pilo[am].uscite > 0)
+                                if (this.Pilo[i].uscite > 0)
                                 {
-                                    if ((DateTime.Now - this.Pilo[am].datadanno).TotalSeconds > this._tempostpau)
+                                    if ((DateTime.Now - this.Pilo[i].datadanno).TotalSeconds > this._tempostpau)
                                     {
                                         SoundPlayer player = new SoundPlayer(@"Sfx/Din.wav");
                                         player.Play();
                                         player.Dispose();
-                                        this.Pilo[am].uscite--;
-                                        switch (am)
+                                        this.Pilo[i].uscite--;
+                                        switch (i)
                                         {
                                             case 0:
                                                 this.usciteA.Text = this.Pilo[0].uscite.ToString();
@@ -345,20 +345,20 @@ namespace FenvaNex
                                                 this.usciteF.Text = this.Pilo[5].uscite.ToString();
                                                 break;
                                         }
-                                        if (this.Pilo[am].uscite < 1)
+                                        if (this.Pilo[i].uscite < 1)
                                         {
-                                            this.Pilo[am].scontaPau = false;
+                                            this.Pilo[i].scontaPau = false;
                                             // On release, the lane is re-powered with "[n c]" only
                                             // if it has not finished. A finished lane keeps its
                                             // power cut.
-                                            if (!this.Pilo[am].finegara && !this.picFinArr[am].Visible)
+                                            if (!this.Pilo[i].finegara && !this.picFinArr[i].Visible)
                                             {
-                                                this.grpbxArr[am].BackColor = Color.Transparent;
-                                                ControlUnit.programma(this.serial_cu, "[" + (am + 1) + "c]");
+                                                this.grpbxArr[i].BackColor = Color.Transparent;
+                                                ControlUnit.programma(this.serial_cu, "[" + (i + 1) + "c]");
                                             }
-                                            this.picChiArr[am].Visible = false;
+                                            this.picChiArr[i].Visible = false;
                                         }
-                                        this.Pilo[am].datadanno = DateTime.Now;
+                                        this.Pilo[i].datadanno = DateTime.Now;
                                     }
                                 }
                             }
@@ -852,11 +852,11 @@ namespace FenvaNex
                 }
                 if (((this._velox < 1000.0) && (this._ledstep > 0)) && (((this._ledstep + 40) == this._step && this.semaforo == null)))
                 {
-                    for (int n = 0; n < 6; n++)
+                    for (int i = 0; i < 6; i++)
                     {
-                        if (this.veloArr[n].BackColor == System.Drawing.Color.LightGray)
+                        if (this.veloArr[i].BackColor == System.Drawing.Color.LightGray)
                         {
-                            this.veloArr[n].BackColor = Color.Transparent;
+                            this.veloArr[i].BackColor = Color.Transparent;
                         }
                     }
                 }
