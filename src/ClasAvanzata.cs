@@ -50,7 +50,7 @@ namespace FenvaNex
         /// The code treats index 30 as the added gap column, so dd is expected to have exactly 30
         /// columns. colocor needs an entry for each lane 1 to 6. gr3 to gr6 show rounds 3 to 6.
         /// </summary>
-        public ClasAvanzata(System.Data.DataTable dd, bool ital, bool gr3, bool gr4, bool gr5, bool gr6, string nomesesso, bool benza, bool uscite, Color[] colocor)
+        public ClasAvanzata(System.Data.DataTable dd, bool ital, bool gr3, bool gr4, bool gr5, bool gr6, string nomesessione, bool benza, bool uscite, Color[] colocor)
         {
             InitializeComponent();
             dtracec = dd.Copy();
@@ -71,7 +71,7 @@ namespace FenvaNex
             DataGritClas.Columns[8].HeaderText = "r4";
             DataGritClas.Columns[9].HeaderText = "r5";
             DataGritClas.Columns[10].HeaderText = "r6";
-            textBox1.Text = DateTime.Now.ToShortDateString() + " " + nomesesso;
+            textBox1.Text = DateTime.Now.ToShortDateString() + " " + nomesessione;
             // Slashes from the short date are removed because they cannot appear in a file name;
             // the result is the default CSV name.
             nome = textBox1.Text.Replace("/", "");
