@@ -143,7 +143,7 @@ namespace FenvaNex {
         private void BestD_DoubleClick(object sender, EventArgs e) {
             cancellaUltGV(3);
         }
-        private void Principale4_ResizeEnd(object sender, EventArgs e) {
+        private void Principale_ResizeEnd(object sender, EventArgs e) {
             // Fonts shrink only once, on the first resize that ends below 1199 pixels wide. The
             // _resizzata flag prevents shrinking again.
             if (this.Width < 1199 && !_resizzata) {
@@ -175,7 +175,7 @@ namespace FenvaNex {
                 }
             }
         }
-        private void Principale4_FormClosed(object sender, FormClosedEventArgs e) {
+        private void Principale_FormClosed(object sender, FormClosedEventArgs e) {
         }
 
         protected override void Dispose(bool disposing) {
