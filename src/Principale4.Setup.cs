@@ -411,8 +411,8 @@ namespace FenvaNex
                                 // tempiqualarr holds only real qualifying times.
                                 if (ristatistiche.dataGridView1.Rows[lppq].Cells[2].Value != null && ristatistiche.dataGridView1.Rows[lppq].Cells[2].Value.ToString() != "0" && ristatistiche.dataGridView1.Rows[lppq].Cells[2].Value.ToString() != "")
                                 {
-                                    string ola = ristatistiche.dataGridView1.Rows[lppq].Cells[2].Value.ToString();
-                                    tempiqualarr.Add(Convert.ToDouble(ola));
+                                    string str = ristatistiche.dataGridView1.Rows[lppq].Cells[2].Value.ToString();
+                                    tempiqualarr.Add(Convert.ToDouble(str));
                                 }
                             }
                         }
@@ -771,15 +771,15 @@ namespace FenvaNex
             // If at least one of the first four lanes has a picture, the lanes without one get the
             // border image on their colour so the layout matches. If none has a picture, only the
             // colours are shown and the ID labels are hidden.
-            bool oc = false;
+            bool picpres = false;
             for (int i = 0; i < 4; i++)
             {
                 if (picArr[i].ImageLocation.Length > 4 && nomiarr[i].Text != "-")
                 {
-                    oc = true;
+                    picpres = true;
                 }
             }
-            if (oc)
+            if (picpres)
             {
                 for (int i = 0; i < 4; i++)
                 {
@@ -861,18 +861,18 @@ namespace FenvaNex
                         // Seconds are split into hours, minutes and rounded seconds. For example,
                         // 5430 s gives 1.5083 h, then hours 1, minutes 30 and seconds 30, shown as
                         // 01:30:30. A rounded 60 is carried into the minutes.
-                        double tosec58 = _timeRace / 3600.0;
-                        int hgio = (int)tosec58;
-                        double frernd = (tosec58 - hgio);
-                        int mingio = (int)(frernd * 60);
-                        int secgio = (int)((((frernd * 60) - mingio) * 60) + 0.5);
-                        if (secgio == 60) { secgio = 0; mingio = mingio + 1; }
+                        double tempo = _timeRace / 3600.0;
+                        int ore = (int)tempo;
+                        double minuti = (tempo - ore);
+                        int min = (int)(minuti * 60);
+                        int sec = (int)((((minuti * 60) - min) * 60) + 0.5);
+                        if (sec == 60) { sec = 0; min = min + 1; }
                         if (_mostra)
                         {
                             if (_qual)
-                                TIPO.Text = "QUALIFICA " + hgio.ToString("00") + ":" + mingio.ToString("00") + ":" + secgio.ToString("00");
+                                TIPO.Text = "QUALIFICA " + ore.ToString("00") + ":" + min.ToString("00") + ":" + sec.ToString("00");
                             else
-                                TIPO.Text = "GARA " + hgio.ToString("00") + ":" + mingio.ToString("00") + ":" + secgio.ToString("00");
+                                TIPO.Text = "GARA " + ore.ToString("00") + ":" + min.ToString("00") + ":" + sec.ToString("00");
                             if (mostraTempoRimanenteIngranditoToolStripMenuItem.Checked) Orologio.Visible = true;
                         }
                         else
@@ -901,18 +901,18 @@ namespace FenvaNex
                     {
                         // The same split is done for the English label. For example, 3600 s is
                         // shown as 01:00:00. A rounded 60 is carried into the minutes.
-                        float tosec58 = _timeRace / 3600f;
-                        int hgio = (int)tosec58;
-                        float frernd = (tosec58 - hgio);
-                        int mingio = (int)(frernd * 60);
-                        int secgio = (int)((((frernd * 60) - mingio) * 60) + 0.5);
-                        if (secgio == 60) { secgio = 0; mingio = mingio + 1; }
+                        float tempo = _timeRace / 3600f;
+                        int ore = (int)tempo;
+                        float minuti = (tempo - ore);
+                        int min = (int)(minuti * 60);
+                        int sec = (int)((((minuti * 60) - min) * 60) + 0.5);
+                        if (sec == 60) { sec = 0; min = min + 1; }
                         if (_mostra)
                         {
                             if (_qual)
-                                TIPO.Text = "QUALIFYING " + hgio.ToString("00") + ":" + mingio.ToString("00") + ":" + secgio.ToString("00");
+                                TIPO.Text = "QUALIFYING " + ore.ToString("00") + ":" + min.ToString("00") + ":" + sec.ToString("00");
                             else
-                                TIPO.Text = "RACE " + hgio.ToString("00") + ":" + mingio.ToString("00") + ":" + secgio.ToString("00");
+                                TIPO.Text = "RACE " + ore.ToString("00") + ":" + min.ToString("00") + ":" + sec.ToString("00");
                             if (mostraTempoRimanenteIngranditoToolStripMenuItem.Checked) Orologio.Visible = true;
                         }
                         else

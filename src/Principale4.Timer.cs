@@ -1437,8 +1437,8 @@ namespace FenvaNex
                                                                 {
                                                                     // While the classification uses settArr, that label
                                                                     // holds the position number.
-                                                                    int gigi = Convert.ToInt32(settArr[pilota].Text);
-                                                                    if (_garozzo && !_qual && gigi != Pil.PosApp) { archivio += (englishVoice ? ". Position number: " : "." + Globals._posizia) + settArr[pilota].Text; Pil.PosApp = Convert.ToInt32(settArr[pilota].Text); }
+                                                                    int posizioneInizioSessione = Convert.ToInt32(settArr[pilota].Text);
+                                                                    if (_garozzo && !_qual && posizioneInizioSessione != Pil.PosApp) { archivio += (englishVoice ? ". Position number: " : "." + Globals._posizia) + settArr[pilota].Text; Pil.PosApp = Convert.ToInt32(settArr[pilota].Text); }
                                                                 }
                                                                 else if (_garozzo && !_qual && Pil.Pos != Pil.PosApp && !scrivoCG) { archivio += (englishVoice ? ". Position number: " : "." + Globals._posizia) + Pil.Pos.ToString(); Pil.PosApp = Pil.Pos; }
                                                             }
