@@ -21,12 +21,12 @@ namespace FenvaNex {
             int posiz;
             posiz = 1;
             for (int k = 0; k < ArrClassGen.Count; k++) {
-                ClassGen objclassgen = (ClassGen)ArrClassGen[k];
-                if (objclassgen.minuto == min) {
-                    if (objclassgen.DriverName != pilota.Nome) {
-                        if (objclassgen.giri > pilota.Lap) {
+                ClassGen classGen = (ClassGen)ArrClassGen[k];
+                if (classGen.minuto == min) {
+                    if (classGen.nom != pilota.Nome) {
+                        if (classGen.giri > pilota.Lap) {
                             posiz += 1;
-                        } else if (objclassgen.giri == pilota.Lap && objclassgen.ElapsedMs < pilota.TempoProgGiro) {
+                        } else if (classGen.giri == pilota.Lap && classGen.tprg < pilota.TempoProgGiro) {
                             posiz += 1;
                         }
                     }

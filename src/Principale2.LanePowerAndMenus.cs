@@ -723,25 +723,24 @@ namespace FenvaNex {
 		/// Appends rows from Avanzate\Tmp\ClassProv.csv under the program folder to ArrClassGen.
 		/// Each row is semicolon-separated as name;minute;laps;tprg, and the row whose first field
 		/// is "Nome" is skipped as the header. Any error, such as a missing file, a short row or a
-		/// non-numeric field, stops the load silently and keeps the rows already added. The reader
-		/// is then left unclosed.
+		/// non-numeric field, stops the load silently and keeps the rows already added.
 		/// </summary>
 		private void CaricaClassGeneraleCSV() {
 			try {
-				using StreamReader readerCass = new StreamReader(Application.StartupPath + "\\Avanzate\\Tmp\\ClassProv.csv");
+				using StreamReader sr = new StreamReader(Application.StartupPath + "\\Avanzate\\Tmp\\ClassProv.csv");
 				String line;
-				while ((line = readerCass.ReadLine()) != null) {
-					string[] pprov = line.Split(';');
-					if (pprov[0] != "Nome") {
-						ClassGen c1 = new ClassGen();
-						c1.nom = pprov[0];
-						c1.minuto = Convert.ToInt32(pprov[1]);
-						c1.giri = Convert.ToInt32(pprov[2]);
-						c1.tprg = Convert.ToInt32(pprov[3]);
-						this.ArrClassGen.Add(c1);
+				while ((line = sr.ReadLine()) != null) {
+					string[] fields = line.Split(';');
+					if (fields[0] != "Nome") {
+						ClassGen cls = new ClassGen();
+						cls.nom = fields[0];
+						cls.minuto = Convert.ToInt32(fields[1]);
+						cls.giri = Convert.ToInt32(fields[2]);
+						cls.tprg = Convert.ToInt32(fields[3]);
+						this.ArrClassGen.Add(cls);
 					}
 				}
-				readerCass.Close();
+				sr.Close();
 			} catch { }
 		}
 		/// <summary>
@@ -750,8 +749,8 @@ namespace FenvaNex {
 		/// </summary>
 		private Boolean verificaDoppioinCG(string nom, int min) {
 			for (int i = 0; i < ArrClassGen.Count; i++) {
-				ClassGen gc = (ClassGen)ArrClassGen[i];
-				if (gc.minuto == min && gc.nom == nom) {
+				ClassGen classGen = (ClassGen)ArrClassGen[i];
+				if (classGen.minuto == min && classGen.nom == nom) {
 					return false;
 				}
 			}
