@@ -20,11 +20,11 @@ namespace FenvaNex
             {
                 ClassGen h = (ClassGen)ArrClassGen[y];
                 if (h.minuto == min)
-                    if (h.DriverName != pilota.Nome)
+                    if (h.nom != pilota.Nome)
                         if (h.giri > pilota.Lap)
                             i += 1;
                         else if (h.giri == pilota.Lap)
-                            if (h.ElapsedMs < pilota.TempoProgGiro)
+                            if (h.tprg < pilota.TempoProgGiro)
                                 i += 1;
             }
             if (!settArr[pilota.ID - 1].Visible)
