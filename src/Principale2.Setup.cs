@@ -79,75 +79,75 @@ namespace FenvaNex
 			{
 				// Settings are read line by line and matched by prefix; lines that match no key
 				// are ignored, so an empty or partial file leaves the field defaults in place.
-				using StreamReader f2 = new StreamReader("confTab.cfg");
-				string sx2;
-                while ((sx2 = f2.ReadLine()) != null)
+				using StreamReader sr = new StreamReader("confTab.cfg");
+				string line;
+                while ((line = sr.ReadLine()) != null)
                 {
 					// Min(length, n) keeps Substring from throwing on lines shorter than the key,
 					// so short lines just fail to match.
-					if (sx2.Substring(0, Min(sx2.Length, 19)) == "OrdinamentoPos:True") { OrdinamentoPos.Checked = true; OrdinamentoID.Checked = false; }
-                    if (sx2.Substring(0, Min(sx2.Length, 12)) == "PratPos:True") { PratPos.Checked = true; pratID.Checked = false; }
-                    if (sx2.Substring(0, Min(sx2.Length, 9)) == "Dist:True") { daChiPrecedeToolStripMenuItem.Checked = true; dalPrimoToolStripMenuItem.Checked = false; }
-                    if (sx2.Substring(0, Min(sx2.Length, 11)) == "Preci:False") { preciso = false; }
+					if (line.Substring(0, Min(line.Length, 19)) == "OrdinamentoPos:True") { OrdinamentoPos.Checked = true; OrdinamentoID.Checked = false; }
+                    if (line.Substring(0, Min(line.Length, 12)) == "PratPos:True") { PratPos.Checked = true; pratID.Checked = false; }
+                    if (line.Substring(0, Min(line.Length, 9)) == "Dist:True") { daChiPrecedeToolStripMenuItem.Checked = true; dalPrimoToolStripMenuItem.Checked = false; }
+                    if (line.Substring(0, Min(line.Length, 11)) == "Preci:False") { preciso = false; }
 
-                    if (sx2.Substring(0, Min(sx2.Length, 11)) == "sfxit:False") { toolStripMenuItem1.Checked = false; }
-					if (sx2.Substring(0, Min(sx2.Length, 11)) == "sfxgm:False") { giroMiglioreToolStripMenuItem.Checked = false; }
-                    if (sx2.Substring(0, Min(sx2.Length, 12)) == "sfxgmp:False") { giroMigliorePilotaToolStripMenuItem.Checked = false; }
-                    if (sx2.Substring(0, Min(sx2.Length, 11)) == "sfxug:False") { ultimoGiroToolStripMenuItem.Checked = false; }
-					if (sx2.Substring(0, Min(sx2.Length, 11)) == "sfxfg:False") { fineSessioneToolStripMenuItem.Checked = false; }
-					if (sx2.Substring(0, Min(sx2.Length, 9)) == "sfxd:True") { dannoAutoToolStripMenuItem.Checked = true; }
-					if (sx2.Substring(0, Min(sx2.Length, 11)) == "sfxgl:False") { giroLentoToolStripMenuItem.Checked = false; }
-					if (sx2.Substring(0, Min(sx2.Length, 12)) == "sfxspdt:True") { _sountspdtrp = true; }
-					if (sx2.Substring(0, Min(sx2.Length, 13)) == "sfxsema:False") { beepSemaforoToolStripMenuItem.Checked = false; }
+                    if (line.Substring(0, Min(line.Length, 11)) == "sfxit:False") { toolStripMenuItem1.Checked = false; }
+					if (line.Substring(0, Min(line.Length, 11)) == "sfxgm:False") { giroMiglioreToolStripMenuItem.Checked = false; }
+                    if (line.Substring(0, Min(line.Length, 12)) == "sfxgmp:False") { giroMigliorePilotaToolStripMenuItem.Checked = false; }
+                    if (line.Substring(0, Min(line.Length, 11)) == "sfxug:False") { ultimoGiroToolStripMenuItem.Checked = false; }
+					if (line.Substring(0, Min(line.Length, 11)) == "sfxfg:False") { fineSessioneToolStripMenuItem.Checked = false; }
+					if (line.Substring(0, Min(line.Length, 9)) == "sfxd:True") { dannoAutoToolStripMenuItem.Checked = true; }
+					if (line.Substring(0, Min(line.Length, 11)) == "sfxgl:False") { giroLentoToolStripMenuItem.Checked = false; }
+					if (line.Substring(0, Min(line.Length, 12)) == "sfxspdt:True") { _sountspdtrp = true; }
+					if (line.Substring(0, Min(line.Length, 13)) == "sfxsema:False") { beepSemaforoToolStripMenuItem.Checked = false; }
 
                     // The value is converted with the current culture, so the decimal separator
                     // written in the file must match the machine's regional settings or the
                     // conversion throws and ends the read.
-                    if (sx2.Substring(0, Min(sx2.Length, 8)) == "convvel:") { _convvel = Convert.ToDouble(sx2.Substring(8, sx2.Length - 8));}
-                    if (sx2.Substring(0, Min(sx2.Length, 9)) == "mtSpTrap:") { speedTrapMultiplier = Convert.ToDouble(sx2.Substring(9, sx2.Length - 9));}
+                    if (line.Substring(0, Min(line.Length, 8)) == "convvel:") { _convvel = Convert.ToDouble(line.Substring(8, line.Length - 8));}
+                    if (line.Substring(0, Min(line.Length, 9)) == "mtSpTrap:") { speedTrapMultiplier = Convert.ToDouble(line.Substring(9, line.Length - 9));}
 
                     // This value becomes the timer interval and the divisor for _stdan below; zero
                     // here would make that division throw.
-                    if (sx2.Substring(0, Min(sx2.Length, 6)) == "tmint:") { basetimer = Convert.ToInt32(sx2.Substring(6, sx2.Length - 6));}
+                    if (line.Substring(0, Min(line.Length, 6)) == "tmint:") { basetimer = Convert.ToInt32(line.Substring(6, line.Length - 6));}
                     // Clamped to 40..400, so a value of 10 becomes 40 and 900 becomes 400.
-                    if (sx2.Substring(0, Min(sx2.Length, 6)) == "tfuel:") { _velFuel = Convert.ToInt32(sx2.Substring(6, sx2.Length - 6)); if (_velFuel < 40) { _velFuel = 40; } if (_velFuel > 400) { _velFuel = 400; } }
+                    if (line.Substring(0, Min(line.Length, 6)) == "tfuel:") { _velFuel = Convert.ToInt32(line.Substring(6, line.Length - 6)); if (_velFuel < 40) { _velFuel = 40; } if (_velFuel > 400) { _velFuel = 400; } }
                     // Anything below 1 becomes 0 rather than 1, so zero or a negative value is
                     // kept as 0; the top is capped at 25.
-                    if (sx2.Substring(0, Min(sx2.Length, 9)) == "fuelgiro:") { fuelgiro = Convert.ToInt32(sx2.Substring(9, sx2.Length - 9)); if (fuelgiro < 1) { fuelgiro = 0; } if (fuelgiro > 25) { fuelgiro = 25; } }
+                    if (line.Substring(0, Min(line.Length, 9)) == "fuelgiro:") { fuelgiro = Convert.ToInt32(line.Substring(9, line.Length - 9)); if (fuelgiro < 1) { fuelgiro = 0; } if (fuelgiro > 25) { fuelgiro = 25; } }
                     // Clamped to 1..5.
-                    if (sx2.Substring(0, Min(sx2.Length, 6)) == "xfuel:") { _xFuel =  Convert.ToInt32(sx2.Substring(6, sx2.Length - 6));if (_xFuel < 1) { _xFuel = 1; } if (_xFuel > 5) { _xFuel = 5; } }
-                    if (sx2.Substring(0, Min(sx2.Length, 6)) == "tStGo:") { _tempostgo = Convert.ToInt32(sx2.Substring(6, sx2.Length - 6)); }
-                    if (sx2.Substring(0, Min(sx2.Length, 6)) == "tStPa:") { _tempostpau = Convert.ToInt32(sx2.Substring(6, sx2.Length - 6)); }
+                    if (line.Substring(0, Min(line.Length, 6)) == "xfuel:") { _xFuel =  Convert.ToInt32(line.Substring(6, line.Length - 6));if (_xFuel < 1) { _xFuel = 1; } if (_xFuel > 5) { _xFuel = 5; } }
+                    if (line.Substring(0, Min(line.Length, 6)) == "tStGo:") { _tempostgo = Convert.ToInt32(line.Substring(6, line.Length - 6)); }
+                    if (line.Substring(0, Min(line.Length, 6)) == "tStPa:") { _tempostpau = Convert.ToInt32(line.Substring(6, line.Length - 6)); }
 
                     // Capped at 120; values from 1 to 9 are raised to 10, while 0 and negatives
                     // pass through unchanged.
-                    if (sx2.Substring(0, Min(sx2.Length, 6)) == "pasec:") { _paurip = Convert.ToInt32(sx2.Substring(6, sx2.Length - 6)); if (_paurip > 120) { _paurip = 120; } if (_paurip > 0 && _paurip<10) { _paurip = 10; } }
+                    if (line.Substring(0, Min(line.Length, 6)) == "pasec:") { _paurip = Convert.ToInt32(line.Substring(6, line.Length - 6)); if (_paurip > 120) { _paurip = 120; } if (_paurip > 0 && _paurip<10) { _paurip = 10; } }
 
-                    if (sx2.Substring(0, Min(sx2.Length, 12)) == "mostra:False") { mostraGiritempoSessioneToolStripMenuItem.Checked = false; }
-                    if (sx2.Substring(0, Min(sx2.Length, 13)) == "mtgrande:True") { mostraTempoRimanenteIngranditoToolStripMenuItem.Checked = true; }
+                    if (line.Substring(0, Min(line.Length, 12)) == "mostra:False") { mostraGiritempoSessioneToolStripMenuItem.Checked = false; }
+                    if (line.Substring(0, Min(line.Length, 13)) == "mtgrande:True") { mostraTempoRimanenteIngranditoToolStripMenuItem.Checked = true; }
 
-                    if (sx2.Substring(0, Min(sx2.Length, 13)) == "AppSmart:True") { AppVocale.Checked = true; }
-                    if (sx2.Substring(0, Min(sx2.Length, 12)) == "AppStop:True") { AccettaOff.Checked = true; }
+                    if (line.Substring(0, Min(line.Length, 13)) == "AppSmart:True") { AppVocale.Checked = true; }
+                    if (line.Substring(0, Min(line.Length, 12)) == "AppStop:True") { AccettaOff.Checked = true; }
 
-                    if (sx2.Substring(0, Min(sx2.Length, 13)) == "PenStart:True") { _scontaPenPart = true; }
+                    if (line.Substring(0, Min(line.Length, 13)) == "PenStart:True") { _scontaPenPart = true; }
                     // Unlike the keys above, the keys from here down form one else-if chain, so at
                     // most one of them is applied per line.
-                    if (sx2.Substring(0, Min(sx2.Length, 11)) == "PenPau:True") { _scontaPenPau = true; }
-                    else if (sx2.Substring(0, Min(sx2.Length, 12)) == "ResetFP:True") { _resetFalseStart = true; }
-                    else if (sx2.Substring(0, Min(sx2.Length, 5)) == "ledl:") { _velox = Convert.ToDouble(sx2.Substring(5, sx2.Length - 5)); }
-                    else if (sx2.Substring(0, Min(sx2.Length, 13)) == "stopAlim:True") { _stopAlim = true; } 
-                    else if (sx2.Substring(0, Min(sx2.Length, 11)) == "Tmedio:True") { _medio = true; }
-                    else if (sx2.Substring(0, Min(sx2.Length, 11)) == "PreGir:True") { _previsione = true; }
-                    else if (sx2.Substring(0, Min(sx2.Length, 14)) == "SemaTrasp:True") { semaTrasp = true; }
-                    else if (sx2.Substring(0, Min(sx2.Length, 12)) == "VoceLap:True") { _vLap = true; }
-                    else if (sx2.Substring(0, Min(sx2.Length, 12)) == "NoBordi:True") { _vBordi = true; }
-                    else if (sx2.Substring(0, Min(sx2.Length, 11)) == "PenApp:True") { _penApp = true; }
+                    if (line.Substring(0, Min(line.Length, 11)) == "PenPau:True") { _scontaPenPau = true; }
+                    else if (line.Substring(0, Min(line.Length, 12)) == "ResetFP:True") { _resetFalseStart = true; }
+                    else if (line.Substring(0, Min(line.Length, 5)) == "ledl:") { _velox = Convert.ToDouble(line.Substring(5, line.Length - 5)); }
+                    else if (line.Substring(0, Min(line.Length, 13)) == "stopAlim:True") { _stopAlim = true; } 
+                    else if (line.Substring(0, Min(line.Length, 11)) == "Tmedio:True") { _medio = true; }
+                    else if (line.Substring(0, Min(line.Length, 11)) == "PreGir:True") { _previsione = true; }
+                    else if (line.Substring(0, Min(line.Length, 14)) == "SemaTrasp:True") { semaTrasp = true; }
+                    else if (line.Substring(0, Min(line.Length, 12)) == "VoceLap:True") { _vLap = true; }
+                    else if (line.Substring(0, Min(line.Length, 12)) == "NoBordi:True") { _vBordi = true; }
+                    else if (line.Substring(0, Min(line.Length, 11)) == "PenApp:True") { _penApp = true; }
 
                 
                 }
 				// If any conversion above throws, control jumps to the catch, the reader is closed
 				// on the way, and the remaining lines are skipped.
-				f2.Close();
+				sr.Close();
 				// The presence of bl.ver causes the current settings to be written back and the
 				// marker deleted, both when the file reads cleanly and when it fails.
 				if (File.Exists("bl.ver")) {salvaconfig(); File.Delete("bl.ver");}
@@ -909,14 +909,14 @@ namespace FenvaNex
                         // The race length in seconds is split into h:m:s; 5430 s gives 1.508 h,
                         // then 1 h, 30 min, 30 s. Rounding can give 60 s, which is then carried
                         // into the minutes.
-                        double ore = _timeRace / 3600.0;
-                        int oree = (int)ore;
-                        double rimanente = ore - oree;
+                        double tempo = _timeRace / 3600.0;
+                        int ore = (int)tempo;
+                        double rimanente = tempo - ore;
                         int minuti = (int)(rimanente * 60);
                         rimanente = (rimanente * 60) - minuti;
                         int sec = (int)((rimanente * 60) + 0.5);
                         if (sec == 60) { sec = 0; minuti++; }
-                        if (_mostra) { TIPO.Text = _qual ? "QUALIFICA " + oree.ToString("00") + ":" + minuti.ToString("00") + ":" + sec.ToString("00") : "GARA " + oree.ToString("00") + ":" + minuti.ToString("00") + ":" + sec.ToString("00"); if (mostraTempoRimanenteIngranditoToolStripMenuItem.Checked) { Orologio.Visible = true; } } else { TIPO.Text = _qual ? "QUALIFICA" : "GARA"; }
+                        if (_mostra) { TIPO.Text = _qual ? "QUALIFICA " + ore.ToString("00") + ":" + minuti.ToString("00") + ":" + sec.ToString("00") : "GARA " + ore.ToString("00") + ":" + minuti.ToString("00") + ":" + sec.ToString("00"); if (mostraTempoRimanenteIngranditoToolStripMenuItem.Checked) { Orologio.Visible = true; } } else { TIPO.Text = _qual ? "QUALIFICA" : "GARA"; }
                     }
                     else
                     {
@@ -929,14 +929,14 @@ namespace FenvaNex
                     {
                         // The same split is done in float here, so for long races it can round
                         // differently from the double used in the Italian branch.
-                        float ore = _timeRace / 3600f;
-                        int oree = (int)ore;
-                        float rimanente = ore - oree;
+                        float tempo = _timeRace / 3600f;
+                        int ore = (int)tempo;
+                        float rimanente = tempo - ore;
                         int minuti = (int)(rimanente * 60);
                         rimanente = (rimanente * 60) - minuti;
                         int sec = (int)((rimanente * 60) + 0.5);
                         if (sec == 60) { sec = 0; minuti++; }
-                        if (_mostra) { TIPO.Text = _qual ? "QUALIFYING " + oree.ToString("00") + ":" + minuti.ToString("00") + ":" + sec.ToString("00") : "RACE " + oree.ToString("00") + ":" + minuti.ToString("00") + ":" + sec.ToString("00"); if (mostraTempoRimanenteIngranditoToolStripMenuItem.Checked) { Orologio.Visible = true; } } else { TIPO.Text = _qual ? "QUALIFYING" : "RACE"; }
+                        if (_mostra) { TIPO.Text = _qual ? "QUALIFYING " + ore.ToString("00") + ":" + minuti.ToString("00") + ":" + sec.ToString("00") : "RACE " + ore.ToString("00") + ":" + minuti.ToString("00") + ":" + sec.ToString("00"); if (mostraTempoRimanenteIngranditoToolStripMenuItem.Checked) { Orologio.Visible = true; } } else { TIPO.Text = _qual ? "QUALIFYING" : "RACE"; }
                     }
                     else
                     {
