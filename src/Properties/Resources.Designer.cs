@@ -41,27 +41,8 @@ namespace FenvaNex.Properties
         internal static System.Drawing.Bitmap ConfigTab { get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("ConfigTab", resourceCulture))); } }
         internal static System.Drawing.Bitmap due { get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("due", resourceCulture))); } }
         internal static System.Drawing.Bitmap folder { get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("folder", resourceCulture))); } }
-
-        internal static System.Drawing.Bitmap hwsfondo
-        {
-            get
-            {
-                object obj = ResourceManager.GetObject("hwsfondo", resourceCulture);
-                if (obj is null) return null;
-                return ((System.Drawing.Bitmap)obj);
-            }
-        }
-
-        internal static System.Drawing.Icon iBL
-        {
-            get
-            {
-                object obj = ResourceManager.GetObject("iBL", resourceCulture);
-                if (obj is null) return null;
-                return ((System.Drawing.Icon)obj);
-            }
-        }
-
+        internal static System.Drawing.Bitmap hwsfondo { get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("hwsfondo", resourceCulture))); } }
+        internal static System.Drawing.Icon iBL { get { return ((System.Drawing.Icon)(ResourceManager.GetObject("iBL", resourceCulture))); } }
         internal static System.Drawing.Bitmap ingrana { get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("ingrana", resourceCulture))); } }
         internal static System.Drawing.Bitmap Logo { get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("Logo", resourceCulture))); } }
         internal static System.Drawing.Bitmap logobn { get { return ((System.Drawing.Bitmap)(ResourceManager.GetObject("logobn", resourceCulture))); } }
