@@ -374,7 +374,7 @@ namespace FenvaNex
             }
             // Risultati receives the same Pilo array, so it sees every change made above. The form
             // is placed at the top-left of the working area of this screen.
-            new Risultati(Pilo, bestlap, picArr, TeleArr, _qual, _syvolix, _uscite, _cmpista, _saveDatiRota, 0, TeleAvArr)
+            new Risultati(Pilo, bestlap, picArr, TeleArr, _qual, _garozzo, _uscite, _cmpista, _saveDatiRota, 0, TeleAvArr)
             {
                 Location = Screen.FromControl(this).WorkingArea.Location
             }.Show();
@@ -403,9 +403,9 @@ namespace FenvaNex
                     }
                     break;
                 case 1:
-                    // Ignored for _syvolix outside qualifying, so in that mode lanes cannot be
+                    // Ignored for _garozzo outside qualifying, so in that mode lanes cannot be
                     // cleared from the board.
-                    if (_syvolix && !_qual)
+                    if (_garozzo && !_qual)
                         break;
                     Pilo[0].uscite = 0;
                     Pilo[0].TempoMedio = 0;
@@ -452,7 +452,7 @@ namespace FenvaNex
                     bestArr[0].BackColor = System.Drawing.Color.Transparent;
                     break;
                 case 2:
-                    if (_syvolix && !_qual)
+                    if (_garozzo && !_qual)
                         break;
                     Pilo[1].uscite = 0;
                     Pilo[1].TempoMedio = 0;
@@ -489,7 +489,7 @@ namespace FenvaNex
                         Pilo[1].finegara = true;
                     break;
                 case 3:
-                    if (_syvolix && !_qual)
+                    if (_garozzo && !_qual)
                         break;
                     Pilo[2].uscite = 0;
                     Pilo[2].TempoMedio = 0;
@@ -526,7 +526,7 @@ namespace FenvaNex
                         Pilo[2].finegara = true;
                     break;
                 case 4:
-                    if (_syvolix && !_qual)
+                    if (_garozzo && !_qual)
                         break;
                     Pilo[3].TempoMedio = 0;
                     Pilo[3].uscite = 0;
@@ -563,7 +563,7 @@ namespace FenvaNex
                         Pilo[3].finegara = true;
                     break;
                 case 5:
-                    if (_syvolix && !_qual)
+                    if (_garozzo && !_qual)
                         break;
                     Pilo[4].uscite = 0;
                     Pilo[4].TempoMedio = 0;
@@ -600,7 +600,7 @@ namespace FenvaNex
                         Pilo[4].finegara = true;
                     break;
                 case 6:
-                    if (_syvolix && !_qual)
+                    if (_garozzo && !_qual)
                         break;
                     Pilo[5].uscite = 0; 
                     Pilo[5].TempoMedio = 0;
