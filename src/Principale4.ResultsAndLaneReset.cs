@@ -420,7 +420,7 @@ namespace FenvaNex
 					}
 				}
 				Pilo[0].uscite = 0;
-				Pilo[0].TempoMedio = 0.0;
+				Pilo[0].TempoMedio = 0;
 				Pilo[0].BTempoP = 0;
 				Pilo[0].TempoP = 0;
 				Pilo[0].TempoPex = 0;
@@ -469,7 +469,7 @@ namespace FenvaNex
 					}
 				}
 				Pilo[1].uscite = 0;
-				Pilo[1].TempoMedio = 0.0;
+				Pilo[1].TempoMedio = 0;
 				Pilo[1].BTempoP = 0;
 				Pilo[1].TempoP = 0;
 				Pilo[1].TempoPex = 0;
@@ -513,7 +513,7 @@ namespace FenvaNex
 					}
 				}
 				Pilo[2].uscite = 0;
-				Pilo[2].TempoMedio = 0.0;
+				Pilo[2].TempoMedio = 0;
 				Pilo[2].BTempoP = 0;
 				Pilo[2].TempoP = 0;
 				Pilo[2].TempoPex = 0;
@@ -556,7 +556,7 @@ namespace FenvaNex
 						return;
 					}
 				}
-				Pilo[3].TempoMedio = 0.0;
+				Pilo[3].TempoMedio = 0;
 				Pilo[3].uscite = 0;
 				Pilo[3].BTempoP = 0;
 				Pilo[3].TempoP = 0;
@@ -601,7 +601,7 @@ namespace FenvaNex
 					}
 				}
 				Pilo[4].uscite = 0;
-				Pilo[4].TempoMedio = 0.0;
+				Pilo[4].TempoMedio = 0;
 				Pilo[4].BTempoP = 0;
 				Pilo[4].TempoP = 0;
 				Pilo[4].TempoPex = 0;
@@ -645,7 +645,7 @@ namespace FenvaNex
 					}
 				}
 				Pilo[5].uscite = 0;
-				Pilo[5].TempoMedio = 0.0;
+				Pilo[5].TempoMedio = 0;
 				Pilo[5].BTempoP = 0;
 				Pilo[5].TempoP = 0;
 				Pilo[5].TempoPex = 0;
